@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Hole volume that deals full max health as damage to anything with a HealthHandler inside it.
+/// </summary>
+public class DungeonKiller : MonoBehaviour
+{
+	void OnTriggerStay(Collider col)
+	{
+		HealthHandler hh = col.GetComponent<HealthHandler>();
+		if(hh == null)
+			return;
+		
+		// Damage only while alive, but the hole-kill stat is recorded on every physics step the
+		// mob stays inside.
+		if(!hh.Dead)
+			hh.TakeDamage(hh.MaxHealth, 0.1f, 2, false);
+		
+		MobHealthHandler mhh = col.GetComponent<MobHealthHandler>();
+		if(mhh != null)
+			GlobalStats.EnemyKillHole(mhh.charType);
+	}
+}

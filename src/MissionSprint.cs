@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class MissionSprint : MissionRootClass {
+	
+	void OnEnable() {
+		// Each pickup adds one. At run end, progress is reset to zero.
+		GlobalStats.onSprintCollect += CheckObjective;
+		GlobalStats.onRunEnded += MissionInvalid;
+	}
+	
+	/// <summary>
+	/// CheckObjective adds one after this, so -1 yields a reported progress of 0.
+	/// </summary>
+	void MissionInvalid() {
+		currentProgress = -1;
+		CheckObjective();		
+	}
+	
+	void OnDestroy() {
+		GlobalStats.onSprintCollect -= CheckObjective;
+		GlobalStats.onRunEnded -= MissionInvalid;
+	}
+}

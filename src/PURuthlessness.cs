@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// Critical chance power-up; the subclasses apply the stat.
+/// </summary>
+public class PURuthlessness : PowerUpBase
+{
+	GameObject tankParticlePrefabs;
+	
+	protected override void Awake ()
+	{
+		powerUpIndex = 107;
+		base.Awake ();
+		powerUpCurrentStats = new float[1];
+		InitializeParticles ();
+	}
+	
+	protected virtual void InitializeParticles ()
+	{
+	}
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class TempScriptLava : MonoBehaviour 
+{
+	Material myMat;
+	Vector2 temp;
+	void Awake()
+	{
+		// This is the shared material, so the scrolling shows on every renderer that uses it.
+		myMat = renderer.sharedMaterial;
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		// The offset grows by 1 per second on both axes.
+		temp.x += Time.deltaTime;
+		temp.y += Time.deltaTime;
+		myMat.SetTextureOffset("_MainTex", temp);
+	}
+}
