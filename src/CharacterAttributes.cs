@@ -50,6 +50,18 @@ public class CharacterAttributes {
 	/// Each result depends only on a and b, since the initializer overwrites every field the
 	/// constructor set.
 	/// </summary>
+	/// <summary>
+	/// The positive attributes, in the order PassiveTalent.GetAttributeIndex reads them.
+	/// </summary>
+	public System.Collections.Generic.List<float> GetAttributes() {
+		System.Collections.Generic.List<float> attributes = new System.Collections.Generic.List<float>();
+		foreach(float value in new float[] { health, attackPower, criticalChance, armor, movementSpeed, lifeLeech, evasion, attackSpeed, resourcefulness, aptitude, hardness }) {
+			if(value > 0)
+				attributes.Add(value);
+		}
+		return attributes;
+	}
+
 	public static CharacterAttributes operator + (CharacterAttributes a, CharacterAttributes b) {
 		return new CharacterAttributes {
 			health = a.health + b.health,

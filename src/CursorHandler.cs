@@ -2,6 +2,11 @@ using UnityEngine;
 
 public class CursorHandler : MonoBehaviour 
 {
+	/// <summary>
+	/// The indices that SetCursor takes.
+	/// </summary>
+	public enum Cursors { Regular, Sword, Crosshair }
+
 	private static CursorHandler instance;
 	/// <summary>
 	/// Finds an existing handler, or creates one on a new GameObject, so this never returns null.

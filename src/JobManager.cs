@@ -1,5 +1,4 @@
 using UnityEngine;
-using Pathfinding.Serialization.JsonFx;
 
 public class JobManager : MonoBehaviour {
 	private static JobManager instance;

@@ -1,0 +1,104 @@
+// The scene table: the build order that the code assumes, and for each scene the objects that its
+// scripts need, with blank placeholders for what they refer to. One small table per scene, not
+// authored scene files.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+namespace Host
+{
+    public static class Scenes
+    {
+        public static readonly string[] BuildOrder =
+        {
+            "0.1 - Slot Selection", "0.15 - Cutscene", "0.2 - Menu", "0.2 - Menu Tutorial",
+            "Dungeon00t", "Dungeon00", "Dungeon01", "Dungeon02",
+            "Dungeon00Gummy", "Dungeon01Gummy", "Dungeon02Gummy",
+            "Dungeon00IceKing", "Dungeon01IceKing", "Dungeon02IceKing",
+            "Dungeon00KeeOth", "Dungeon01KeeOth", "Dungeon02KeeOth",
+        };
+
+        static readonly Dictionary<string, Action> tables = new Dictionary<string, Action>
+        {
+            ["0.1 - Slot Selection"] = SlotSelection,
+            ["0.15 - Cutscene"] = Cutscene,
+        };
+
+        public static void Build(string scene)
+        {
+            Common();
+            if (tables.TryGetValue(scene, out var table)) table();
+        }
+
+        /// <summary>Adds a root object with one component; sizes sets array lengths before the
+        /// placeholders are made, setup wires the rest before Awake.</summary>
+        static T Add<T>(string name, Action<T> sizes = null, Action<T> setup = null) where T : Component
+        {
+            var go = new GameObject(name);
+            var c = go.AddComponent<T>();
+            sizes?.Invoke(c);
+            Engine.FillPlaceholders(go);
+            setup?.Invoke(c);
+            return c;
+        }
+
+        static T Child<T>(Component parent, string name) where T : Component
+        {
+            var go = new GameObject(name);
+            go.transform.parent = parent.transform;
+            var c = go.AddComponent<T>();
+            Engine.FillPlaceholders(go);
+            return c;
+        }
+
+        static void Common()
+        {
+            new GameObject("Main Camera", typeof(Camera)) { tag = "MainCamera" };
+            new GameObject("GUICamera", typeof(Camera)) { layer = LayerMask.NameToLayer("GUILayer") };
+            Add<SceneChanger>("SceneChanger");
+            Add<InputHandlerGeneric>("InputHandlerGeneric", setup: h => { h.detectGUIEvents = true; h.detectClicks = true; });
+        }
+
+        static void SlotSelection()
+        {
+            Add<StarterMenu>("StarterMenu", setup: s => s.desiredMusicName = "Menu-Theme");
+            Add<PopupHandler>("PopupHandler");
+            Add<SlotSelectionHandler>("SlotSelectionHandler",
+                h => { h.slots = new SlotItem[3]; h.hudTweeners = new GenericHudTweener[3]; },
+                h =>
+                {
+                    for (int i = 0; i < 3; i++)
+                    {
+                        // Each slot sits in the panel that its tweener slides in.
+                        h.slots[i].transform.parent = h.hudTweeners[i].transform;
+                        h.slots[i].slotIndex = i;
+                        h.slots[i].newSlotDescription.transform.parent = h.slots[i].newSlotHolder.transform;
+                        foreach (var label in new[] { h.slots[i].usedSlotCharLevel, h.slots[i].usedSlotGold, h.slots[i].usedDungeonLevel })
+                            label.transform.parent = h.slots[i].usedSlotHolder.transform;
+                    }
+                });
+        }
+
+        static void Cutscene()
+        {
+            Add<StarterMenu>("StarterMenu", setup: s => s.desiredMusicName = "Intro-Theme");
+            Add<IntroHandler>("IntroHandler",
+                h => { h.frames = new GameObject[7]; h.logos = new GameObject[3]; },
+                h =>
+                {
+                    for (int i = 0; i < h.frames.Length; i++)
+                    {
+                        var frame = h.frames[i].AddComponent<FrameHandler>();
+                        Engine.FillPlaceholders(frame.gameObject);
+                        frame.finnHolder = frame.stoneGlowHolder = frame.backgroundAnim = null;
+                        bool last = i == h.frames.Length - 1;
+                        // Frames 0-5 tell the story with intro texts 1-6; the last shows the logo.
+                        if (last) frame.chatBubble = null;
+                        else { frame.textNumber = i + 1; frame.gameLogo = null; }
+                    }
+                    foreach (var logo in h.logos) logo.transform.parent = h.frames[h.frames.Length - 1].transform;
+                });
+        }
+    }
+}

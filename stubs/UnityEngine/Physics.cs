@@ -1,0 +1,381 @@
+// Stand-in for Unity's physics: box, sphere and capsule colliders as world-space boxes and
+// spheres; each fixed step a Rigidbody integrates its forces, gravity and drag and stops at solid
+// colliders (so nothing falls through the floor), and trigger overlaps send OnTriggerEnter/Stay/Exit.
+// Raycast, RaycastAll and OverlapSphere honour layer masks. Layers are the project's fixed table.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public struct LayerMask
+    {
+        static readonly string[] names = new string[32];
+        static LayerMask()
+        {
+            names[0] = "Default"; names[1] = "TransparentFX"; names[2] = "Ignore Raycast"; names[4] = "Water"; names[5] = "UI";
+            names[8] = "Ground"; names[9] = "GroundTargeting"; names[10] = "Player"; names[11] = "Enemy"; names[12] = "Wall";
+            names[13] = "BackGUI"; names[14] = "FrontGUI"; names[15] = "GUILayer"; names[16] = "Draggable"; names[17] = "IngameIcons";
+            names[18] = "Projectile"; names[19] = "Interactive"; names[20] = "Hole"; names[21] = "Map"; names[22] = "Ghost";
+        }
+
+        int mask;
+        public int value { get => mask; set => mask = value; }
+        public static implicit operator int(LayerMask m) => m.mask;
+        public static implicit operator LayerMask(int i) => new LayerMask { mask = i };
+        public static int NameToLayer(string name) => Array.IndexOf(names, name);
+        public static string LayerToName(int layer) => layer >= 0 && layer < 32 ? names[layer] ?? "" : "";
+        public static int GetMask(params string[] layerNames) => layerNames.Aggregate(0, (m, n) => NameToLayer(n) >= 0 ? m | 1 << NameToLayer(n) : m);
+    }
+
+    public struct Bounds
+    {
+        public Vector3 center, extents;
+        public Bounds(Vector3 center, Vector3 size) { this.center = center; extents = size * 0.5f; }
+        public Vector3 size => extents * 2;
+        public Vector3 min => center - extents;
+        public Vector3 max => center + extents;
+        public bool Contains(Vector3 p) => p.x >= min.x && p.x <= max.x && p.y >= min.y && p.y <= max.y && p.z >= min.z && p.z <= max.z;
+        public bool Intersects(Bounds b) =>
+            min.x <= b.max.x && max.x >= b.min.x && min.y <= b.max.y && max.y >= b.min.y && min.z <= b.max.z && max.z >= b.min.z;
+        public Vector3 ClosestPoint(Vector3 p) =>
+            new Vector3(Mathf.Clamp(p.x, min.x, max.x), Mathf.Clamp(p.y, min.y, max.y), Mathf.Clamp(p.z, min.z, max.z));
+    }
+
+    public abstract class Collider : Behaviour
+    {
+        public bool isTrigger;
+        public PhysicMaterial material;
+        public Rigidbody attachedRigidbody => gameObject.GetComponentInParent<Rigidbody>();
+        public abstract Bounds bounds { get; }
+        /// <summary>A sphere collider's world centre and radius; other shapes give a negative radius.</summary>
+        internal virtual float SphereRadius(out Vector3 centre) { centre = bounds.center; return -1; }
+        internal bool Live => !destroyed && enabled && gameObject.activeInHierarchy;
+
+        internal static Bounds BoxBounds(Transform t, Vector3 center, Vector3 size)
+        {
+            var c = t.TransformPoint(center);
+            var s = t.lossyScale;
+            var e = new Vector3(Math.Abs(size.x * s.x), Math.Abs(size.y * s.y), Math.Abs(size.z * s.z)) * 0.5f;
+            var r = t.rotation;
+            Vector3 ax = r * Vector3.right, ay = r * Vector3.up, az = r * Vector3.forward;
+            var w = new Vector3(
+                Math.Abs(ax.x) * e.x + Math.Abs(ay.x) * e.y + Math.Abs(az.x) * e.z,
+                Math.Abs(ax.y) * e.x + Math.Abs(ay.y) * e.y + Math.Abs(az.y) * e.z,
+                Math.Abs(ax.z) * e.x + Math.Abs(ay.z) * e.y + Math.Abs(az.z) * e.z);
+            return new Bounds(c, w * 2);
+        }
+
+        internal bool Overlaps(Collider o)
+        {
+            float ra = SphereRadius(out var ca), rb = o.SphereRadius(out var cb);
+            if (ra >= 0 && rb >= 0) return (ca - cb).sqrMagnitude <= (ra + rb) * (ra + rb);
+            if (ra >= 0) return (o.bounds.ClosestPoint(ca) - ca).sqrMagnitude <= ra * ra;
+            if (rb >= 0) return (bounds.ClosestPoint(cb) - cb).sqrMagnitude <= rb * rb;
+            return bounds.Intersects(o.bounds);
+        }
+
+        public Vector3 ClosestPointOnBounds(Vector3 p) => bounds.ClosestPoint(p);
+    }
+
+    public class BoxCollider : Collider
+    {
+        public Vector3 center;
+        public Vector3 size = Vector3.one;
+        public override Bounds bounds => BoxBounds(transform, center, size);
+    }
+
+    public class SphereCollider : Collider
+    {
+        public Vector3 center;
+        public float radius = 0.5f;
+        public override Bounds bounds
+        {
+            get { var r = SphereRadius(out var c); return new Bounds(c, Vector3.one * r * 2); }
+        }
+        internal override float SphereRadius(out Vector3 c)
+        {
+            c = transform.TransformPoint(center);
+            var s = transform.lossyScale;
+            return radius * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z)));
+        }
+    }
+
+    public class CapsuleCollider : Collider
+    {
+        public Vector3 center;
+        public float radius = 0.5f;
+        public float height = 2;
+        public int direction = 1;
+        public override Bounds bounds
+        {
+            get
+            {
+                var size = Vector3.one * radius * 2;
+                size[direction] = Math.Max(height, radius * 2);
+                return BoxBounds(transform, center, size);
+            }
+        }
+    }
+
+    public class MeshCollider : Collider
+    {
+        public bool convex;
+        public override Bounds bounds => BoxBounds(transform, Vector3.zero, Vector3.one);
+    }
+
+    public class PhysicMaterial : Object { }
+
+    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+    public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
+    public enum RigidbodyInterpolation { None, Interpolate, Extrapolate }
+    public enum CollisionDetectionMode { Discrete, Continuous, ContinuousDynamic }
+
+    public class Rigidbody : Component
+    {
+        public Vector3 velocity;
+        public Vector3 angularVelocity;
+        public float mass = 1;
+        public float drag;
+        public float angularDrag = 0.05f;
+        public bool useGravity = true;
+        public bool isKinematic;
+        public bool freezeRotation;
+        public bool detectCollisions = true;
+        public RigidbodyConstraints constraints;
+        public RigidbodyInterpolation interpolation;
+        public CollisionDetectionMode collisionDetectionMode;
+        internal Vector3 pendingVelocityChange;
+
+        public Vector3 position { get => transform.position; set => transform.position = value; }
+        public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
+        public void MovePosition(Vector3 p) => transform.position = p;
+        public void MoveRotation(Quaternion r) => transform.rotation = r;
+
+        public void AddForce(Vector3 force) => AddForce(force, ForceMode.Force);
+        public void AddForce(Vector3 force, ForceMode mode)
+        {
+            if (isKinematic) return;
+            switch (mode)
+            {
+                case ForceMode.Force: pendingVelocityChange += force / mass * Time.fixedDeltaTime; break;
+                case ForceMode.Acceleration: pendingVelocityChange += force * Time.fixedDeltaTime; break;
+                case ForceMode.Impulse: pendingVelocityChange += force / mass; break;
+                default: pendingVelocityChange += force; break;
+            }
+        }
+        public void AddForce(float x, float y, float z) => AddForce(new Vector3(x, y, z));
+        public void AddRelativeForce(Vector3 force) => AddForce(transform.rotation * force);
+        public void AddRelativeForce(Vector3 force, ForceMode mode) => AddForce(transform.rotation * force, mode);
+        public void AddExplosionForce(float force, Vector3 position, float radius)
+        {
+            var d = transform.position - position;
+            if (d.magnitude <= radius) AddForce(d.normalized * force * (1 - d.magnitude / radius), ForceMode.Impulse);
+        }
+        public void AddTorque(Vector3 torque) { }
+        public void Sleep() { velocity = Vector3.zero; }
+        public void WakeUp() { }
+        public bool IsSleeping() => velocity.sqrMagnitude < 1e-6f;
+    }
+
+    public struct RaycastHit
+    {
+        public Vector3 point { get; set; }
+        public Vector3 normal { get; set; }
+        public float distance { get; set; }
+        public Collider collider { get; set; }
+        public Transform transform => collider != null ? collider.transform : null;
+        public Rigidbody rigidbody => collider != null ? collider.attachedRigidbody : null;
+    }
+
+    public static class Physics
+    {
+        public static Vector3 gravity = new Vector3(0, -9.81f, 0);
+        public const int DefaultRaycastLayers = ~4;
+        const int AllLayers = ~0;
+        static Dictionary<(Collider, Collider), bool> touching = new Dictionary<(Collider, Collider), bool>();
+        static readonly HashSet<(int, int)> ignoredLayers = new HashSet<(int, int)>();
+
+        internal static void Reset() { touching = new Dictionary<(Collider, Collider), bool>(); }
+
+        public static void IgnoreLayerCollision(int a, int b, bool ignore = true)
+        {
+            if (ignore) { ignoredLayers.Add((a, b)); ignoredLayers.Add((b, a)); }
+            else { ignoredLayers.Remove((a, b)); ignoredLayers.Remove((b, a)); }
+        }
+
+        static List<Collider> Colliders() =>
+            Engine.SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider>()).Where(c => c.Live).ToList();
+
+        internal static void Step(float dt)
+        {
+            var all = Colliders();
+            var solids = all.Where(c => !c.isTrigger).ToList();
+            foreach (var body in Engine.SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Rigidbody>()).ToList())
+                if (!body.destroyed && !body.isKinematic) Integrate(body, dt, solids);
+            Triggers(all);
+        }
+
+        static void Integrate(Rigidbody b, float dt, List<Collider> solids)
+        {
+            var v = b.velocity + b.pendingVelocityChange;
+            b.pendingVelocityChange = Vector3.zero;
+            if (b.useGravity) v += gravity * dt;
+            v *= Mathf.Clamp01(1 - b.drag * dt);
+            var own = b.gameObject.GetComponentsInChildren<Collider>().Where(c => c.Live && !c.isTrigger).ToList();
+            var others = own.Count == 0 || !b.detectCollisions ? new List<Collider>()
+                : solids.Where(s => s.attachedRigidbody != b && !own.Contains(s) && !own.Any(o => ignoredLayers.Contains((o.gameObject.layer, s.gameObject.layer)))).ToList();
+            for (int axis = 0; axis < 3; axis++)
+            {
+                float d = v[axis] * dt;
+                if (d == 0) continue;
+                var before = Blocking(own, others);
+                var p = b.transform.position;
+                p[axis] += d;
+                b.transform.position = p;
+                if (Blocking(own, others).Any(s => !before.Contains(s)))
+                {
+                    p[axis] -= d;
+                    b.transform.position = p;
+                    v[axis] = 0;
+                }
+            }
+            b.velocity = v;
+        }
+
+        static HashSet<Collider> Blocking(List<Collider> own, List<Collider> others)
+        {
+            var set = new HashSet<Collider>();
+            foreach (var o in own)
+            {
+                var ob = o.bounds;
+                foreach (var s in others)
+                    if (ob.Intersects(s.bounds) && o.Overlaps(s)) set.Add(s);
+            }
+            return set;
+        }
+
+        static void Triggers(List<Collider> all)
+        {
+            var now = new Dictionary<(Collider, Collider), bool>();
+            var sorted = all.Select(c => (c, b: c.bounds)).OrderBy(x => x.b.min.x).ToList();
+            for (int i = 0; i < sorted.Count; i++)
+            {
+                var (a, ba) = sorted[i];
+                for (int j = i + 1; j < sorted.Count && sorted[j].b.min.x <= ba.max.x; j++)
+                {
+                    var (c, bc) = sorted[j];
+                    if (!a.isTrigger && !c.isTrigger) continue;
+                    if (a.gameObject == c.gameObject || (a.attachedRigidbody != null && a.attachedRigidbody == c.attachedRigidbody)) continue;
+                    if (!ba.Intersects(bc) || !a.Overlaps(c)) continue;
+                    var key = a.GetInstanceID() < c.GetInstanceID() ? (a, c) : (c, a);
+                    now[key] = true;
+                }
+            }
+            foreach (var key in now.Keys)
+                Notify(key, touching.ContainsKey(key) ? "OnTriggerStay" : "OnTriggerEnter");
+            foreach (var key in touching.Keys)
+                if (!now.ContainsKey(key) && key.Item1.Live && key.Item2.Live) Notify(key, "OnTriggerExit");
+            touching = now;
+        }
+
+        static void Notify((Collider a, Collider b) pair, string message)
+        {
+            Deliver(pair.a, pair.b, message);
+            Deliver(pair.b, pair.a, message);
+        }
+
+        static void Deliver(Collider self, Collider other, string message)
+        {
+            if (!self.Live || !other.Live) return;
+            Messages.Send(self.gameObject, message, other, SendMessageOptions.DontRequireReceiver);
+            var body = self.attachedRigidbody;
+            if (body != null && body.gameObject != self.gameObject && self.Live && other.Live)
+                Messages.Send(body.gameObject, message, other, SendMessageOptions.DontRequireReceiver);
+        }
+
+        // ------------------------------------------------------------------ queries
+
+        static IEnumerable<RaycastHit> Hits(Ray ray, float maxDistance, int mask)
+        {
+            foreach (var c in Colliders())
+            {
+                if ((mask & (1 << c.gameObject.layer)) == 0) continue;
+                float r = c.SphereRadius(out var centre);
+                float t;
+                Vector3 normal;
+                if (r >= 0 ? RaySphere(ray, centre, r, out t, out normal) : RayBox(ray, c.bounds, out t, out normal))
+                    if (t <= maxDistance) yield return new RaycastHit { point = ray.GetPoint(t), normal = normal, distance = t, collider = c };
+            }
+        }
+
+        static bool RaySphere(Ray ray, Vector3 c, float r, out float t, out Vector3 normal)
+        {
+            var oc = ray.origin - c;
+            float b = Vector3.Dot(oc, ray.direction), q = oc.sqrMagnitude - r * r, disc = b * b - q;
+            t = 0; normal = Vector3.zero;
+            if (disc < 0) return false;
+            t = -b - Mathf.Sqrt(disc);
+            if (t < 0) t = q <= 0 ? 0 : -b + Mathf.Sqrt(disc);
+            if (t < 0) return false;
+            normal = (ray.GetPoint(t) - c).normalized;
+            return true;
+        }
+
+        static bool RayBox(Ray ray, Bounds b, out float t, out Vector3 normal)
+        {
+            float tmin = 0, tmax = float.PositiveInfinity;
+            int hitAxis = -1; float sign = 0;
+            t = 0; normal = Vector3.zero;
+            for (int i = 0; i < 3; i++)
+            {
+                float o = ray.origin[i], d = ray.direction[i], lo = b.min[i], hi = b.max[i];
+                if (Math.Abs(d) < 1e-8f) { if (o < lo || o > hi) return false; continue; }
+                float t1 = (lo - o) / d, t2 = (hi - o) / d;
+                float s = -1;
+                if (t1 > t2) { (t1, t2) = (t2, t1); s = 1; }
+                if (t1 > tmin) { tmin = t1; hitAxis = i; sign = s; }
+                tmax = Math.Min(tmax, t2);
+                if (tmin > tmax) return false;
+            }
+            t = tmin;
+            if (hitAxis >= 0) normal[hitAxis] = sign;
+            return true;
+        }
+
+        public static bool Raycast(Ray ray, out RaycastHit hit) => Raycast(ray, out hit, float.PositiveInfinity, DefaultRaycastLayers);
+        public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance) => Raycast(ray, out hit, maxDistance, DefaultRaycastLayers);
+        public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance, int layerMask)
+        {
+            var hits = Hits(ray, maxDistance, layerMask).OrderBy(h => h.distance).ToList();
+            hit = hits.FirstOrDefault();
+            return hits.Count > 0;
+        }
+        public static bool Raycast(Ray ray, float maxDistance, int layerMask) => Raycast(ray, out _, maxDistance, layerMask);
+        public static bool Raycast(Vector3 origin, Vector3 direction) => Raycast(new Ray(origin, direction), out _, float.PositiveInfinity, DefaultRaycastLayers);
+        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) => Raycast(new Ray(origin, direction), out _, maxDistance, DefaultRaycastLayers);
+        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask) => Raycast(new Ray(origin, direction), out _, maxDistance, layerMask);
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit) => Raycast(new Ray(origin, direction), out hit, float.PositiveInfinity, DefaultRaycastLayers);
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance) => Raycast(new Ray(origin, direction), out hit, maxDistance, DefaultRaycastLayers);
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance, int layerMask) => Raycast(new Ray(origin, direction), out hit, maxDistance, layerMask);
+        public static RaycastHit[] RaycastAll(Ray ray) => RaycastAll(ray, float.PositiveInfinity, DefaultRaycastLayers);
+        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance) => RaycastAll(ray, maxDistance, DefaultRaycastLayers);
+        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask) => Hits(ray, maxDistance, layerMask).ToArray();
+        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance, int layerMask) => RaycastAll(new Ray(origin, direction), maxDistance, layerMask);
+        public static bool Linecast(Vector3 start, Vector3 end, int layerMask = DefaultRaycastLayers) =>
+            Raycast(new Ray(start, end - start), out _, (end - start).magnitude, layerMask);
+
+        public static Collider[] OverlapSphere(Vector3 position, float radius) => OverlapSphere(position, radius, AllLayers);
+        public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask) =>
+            Colliders().Where(c => (layerMask & (1 << c.gameObject.layer)) != 0 && Touches(c, position, radius)).ToArray();
+
+        static bool Touches(Collider c, Vector3 p, float r)
+        {
+            float cr = c.SphereRadius(out var cc);
+            if (cr >= 0) return (cc - p).sqrMagnitude <= (cr + r) * (cr + r);
+            return (c.bounds.ClosestPoint(p) - p).sqrMagnitude <= r * r;
+        }
+
+        public static bool CheckSphere(Vector3 position, float radius, int layerMask = DefaultRaycastLayers) => OverlapSphere(position, radius, layerMask).Length > 0;
+    }
+}
