@@ -8,7 +8,7 @@ using UnityEngine;
 
 namespace Host
 {
-    public static class Scenes
+    public static partial class Scenes
     {
         public static readonly string[] BuildOrder =
         {
@@ -24,6 +24,17 @@ namespace Host
             ["0.1 - Slot Selection"] = SlotSelection,
             ["0.15 - Cutscene"] = Cutscene,
         };
+
+        static Scenes()
+        {
+            AddMenuScenes(tables);
+            AddDungeonScenes(tables);
+        }
+
+        /// <summary>The menu scenes' tables (Scenes.Menu.cs).</summary>
+        static partial void AddMenuScenes(Dictionary<string, Action> tables);
+        /// <summary>The dungeon scenes' tables (Scenes.Dungeon.cs).</summary>
+        static partial void AddDungeonScenes(Dictionary<string, Action> tables);
 
         public static void Build(string scene)
         {
