@@ -68,7 +68,7 @@ namespace Host
             new GameObject("Main Camera", typeof(Camera)) { tag = "MainCamera" };
             new GameObject("GUICamera", typeof(Camera)) { layer = LayerMask.NameToLayer("GUILayer") };
             Add<SceneChanger>("SceneChanger");
-            Add<InputHandlerGeneric>("InputHandlerGeneric", setup: h => { h.detectGUIEvents = true; h.detectClicks = true; });
+            Add<InputHandlerGeneric>("InputHandlerGeneric", setup: h => { h.detectGUIEvents = true; h.detectClicks = true; h.detectDrag = true; });
         }
 
         static void SlotSelection()

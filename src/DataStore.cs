@@ -81,7 +81,7 @@ public class DataStore : MonoBehaviour
 		PlayerStats.potionCooldown = potionCooldown;
 
 		// Populate language dictionary
-		LanguageDictionary.PopulateLanguage("en");
+		LanguageDictionary.PopulateLanguage(PlayerPrefs.GetString("lang", "en"));
 
         // Sends play to slot selection from any other starting scene; the name check keeps that
         // scene from reloading itself.

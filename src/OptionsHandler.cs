@@ -93,8 +93,7 @@ public class OptionsHandler : MonoBehaviour {
 
 	void ToggleSFX () {
 		GlobalVars.isSFXMuted = !GlobalVars.isSFXMuted;
-		// Stores the effect mute under the "isMusicMuted" key, the same key ToggleMusic writes.
-		PlayerPrefs.SetInt ("isMusicMuted", GlobalVars.isSFXMuted ? 1 : 0);
+		PlayerPrefs.SetInt ("isSFXMuted", GlobalVars.isSFXMuted ? 1 : 0);
 		// Fades the "SFX" bus over half a second instead of cutting it.
 		MasterAudio.FadeBusToVolume ("SFX", GlobalVars.isSFXMuted ? 0 : 1, 0.5f);
 		sfxToggle.spriteName = GlobalVars.isSFXMuted ? "Sound-Toggle-Off" : "Sound-Toggle-On";

@@ -87,7 +87,7 @@ public class PauseHandler : MonoBehaviour {
 
 	private void ToggleSFX() {
 		GlobalVars.isSFXMuted = !GlobalVars.isSFXMuted;
-		PlayerPrefs.SetInt("isMusicMuted", GlobalVars.isSFXMuted ? 1 : 0);
+		PlayerPrefs.SetInt("isSFXMuted", GlobalVars.isSFXMuted ? 1 : 0);
 		// The SFX bus fades over half a second instead of cutting off at once.
 		MasterAudio.FadeBusToVolume("SFX", GlobalVars.isSFXMuted ? 0 : 1, 0.5f);
 		sfxToggle.spriteName = GlobalVars.isSFXMuted ? "Sound-Toggle-Off" : "Sound-Toggle-On";

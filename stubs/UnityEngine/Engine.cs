@@ -100,8 +100,15 @@ namespace UnityEngine
         {
             var created = objects.Skip(index).Where(g => !g.destroyed && !g.isAsset).ToList();
             foreach (var g in created) Placeholders.Fill(g);
-            foreach (var g in created)
-                if (g.transform.parent == null && g.activeInHierarchy) ActivateTree(g);
+            // Every object active when the scene is built wakes, even if an Awake before it
+            // deactivates its parent; it is enabled only if it is still active then.
+            foreach (var g in created.Where(g => g.activeInHierarchy).ToList())
+                foreach (var c in g.components.ToList())
+                {
+                    if (c.destroyed) continue;
+                    if (!c.awoken) { c.awoken = true; Messages.Call(c, "Awake"); }
+                    if (g.activeInHierarchy) Wake(c);
+                }
         }
 
         internal static void ComponentAdded(Component c)
