@@ -32,6 +32,14 @@ namespace Game.Tests
             return output.ToString();
         }
 
+        /// <summary>Runs frames until show prints the text (at most the given seconds); returns the last show.</summary>
+        public string WaitFor(string text, float seconds = 20)
+        {
+            string shown = Do("show");
+            for (float t = 0; t < seconds && !shown.Contains(text); t += 0.25f) shown = Do("wait 0.25", "show");
+            return shown;
+        }
+
         /// <summary>Quits (saving PlayerPrefs) and starts the host again on the same file, as a second run.</summary>
         public void Restart(string scene = null)
         {
