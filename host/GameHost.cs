@@ -30,8 +30,10 @@ namespace Host
         /// <summary>A new player process starts with the game's static fields as they were at first load.</summary>
         static void ResetStatics()
         {
-            var fields = typeof(DataStore).Assembly.GetTypes()
-                .Where(t => !t.IsGenericTypeDefinition)
+            var types = typeof(DataStore).Assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition).ToList();
+            // A closed generic base (MonoSingleton<DungeonGenerator>) has statics of its own.
+            types.AddRange(types.Select(t => t.BaseType).Where(b => b != null && b.IsConstructedGenericType && b.Assembly == typeof(DataStore).Assembly).Distinct().ToList());
+            var fields = types
                 .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
                 .Where(f => !f.IsLiteral && !f.IsInitOnly);
             if (initialStatics == null)
@@ -112,6 +114,8 @@ namespace Host
             foreach (var root in Engine.Roots().ToList())
                 foreach (var go in root.SelfAndDescendants(false))
                 {
+                    // Scaled to nothing (a closed speech bubble) is not on the screen.
+                    if (go.transform.lossyScale.x == 0 || go.transform.lossyScale.y == 0) continue;
                     foreach (var label in go.GetComponents<UILabel>())
                         if (label.enabled && label.alpha > 0 && label.text != "") output.WriteLine(go.Path + ": " + label.text);
                     foreach (var sprite in go.GetComponents<UISprite>())

@@ -12,7 +12,9 @@ namespace Host
     {
         public static readonly string[] BuildOrder =
         {
-            "0.1 - Slot Selection", "0.15 - Cutscene", "0.2 - Menu", "0.2 - Menu Tutorial",
+            // MissionsHandler runs missions at index 2 before the missions tutorial has run, and
+            // that tutorial runs in the tutorial menu, so the tutorial menu is index 2.
+            "0.1 - Slot Selection", "0.15 - Cutscene", "0.2 - Menu Tutorial", "0.2 - Menu",
             "Dungeon00t", "Dungeon00", "Dungeon01", "Dungeon02",
             "Dungeon00Gummy", "Dungeon01Gummy", "Dungeon02Gummy",
             "Dungeon00IceKing", "Dungeon01IceKing", "Dungeon02IceKing",
