@@ -137,8 +137,10 @@ public class DungeonGenerator : MonoSingleton<DungeonGenerator> {
 	static readonly int[] sideOffset = {0, 3, 1, 2};
 
 	/// <summary>
-	/// Only the grid is made here, so that PremadeDungeon is filled before any Start reads it; the
-	/// objects are placed in Start, once every other object of the scene is awake.
+	/// The grid is made here, so that PremadeDungeon is filled before any Start reads it; the
+	/// other objects are placed in Start, once every object of the scene is awake. The player is
+	/// placed here, after the rest of the scene (this object comes last), so that it is there for
+	/// OnLevelWasLoaded, which fills the HUD's health (PlayerHealthHandler) before the HUD starts.
 	/// </summary>
 	void Awake() {
 		premade = GetComponent<PremadeDungeon>();
@@ -146,12 +148,12 @@ public class DungeonGenerator : MonoSingleton<DungeonGenerator> {
 			LoadPremade();
 		else
 			Generate();
+		PlacePlayer();
 	}
 
 	void Start() {
 		container = new GameObject("_Dungeon").transform;
 		PlaceTiles();
-		PlacePlayer();
 
 		if(premade != null) {
 			SpawnPremadeMonsters();

@@ -218,7 +218,9 @@ public class HealthHandler : MonoBehaviour
 		maxHealth = charHandler.myAttributes.health;
 		health = maxHealth * healthPercentage;
 
-		// Same as PlayerHealthHandler.OnLevelWasLoaded.
+		// Same as PlayerHealthHandler.OnLevelWasLoaded, which may have made it already.
+		if(hudText != null)
+			return;
 		GameObject go = GameObject.Instantiate(Resources.Load(charHudTextEnd, typeof(GameObject))) as GameObject;
 		go.transform.parent = HUDRoot.go.transform;
 		go.transform.localScale = Vector3.one;

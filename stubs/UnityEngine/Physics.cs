@@ -1,7 +1,9 @@
 // Stand-in for Unity's physics: box, sphere and capsule colliders as world-space boxes and
 // spheres; each fixed step a Rigidbody integrates its forces, gravity and drag and stops at solid
-// colliders (so nothing falls through the floor), and trigger overlaps send OnTriggerEnter/Stay/Exit.
+// colliders (so nothing falls through the floor), and trigger overlaps send OnTriggerEnter/Stay/Exit
+// where one side has a Rigidbody and the two layers meet in the project's collision matrix.
 // Raycast, RaycastAll and OverlapSphere honour layer masks. Layers are the project's fixed table.
+// A collider that has not moved keeps its bounds, so the many static tiles of a floor cost little.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,6 +19,7 @@ namespace UnityEngine
             names[8] = "Ground"; names[9] = "GroundTargeting"; names[10] = "Player"; names[11] = "Enemy"; names[12] = "Wall";
             names[13] = "BackGUI"; names[14] = "FrontGUI"; names[15] = "GUILayer"; names[16] = "Draggable"; names[17] = "IngameIcons";
             names[18] = "Projectile"; names[19] = "Interactive"; names[20] = "Hole"; names[21] = "Map"; names[22] = "Ghost";
+            names[23] = "EnemyActivity";
         }
 
         int mask;
@@ -49,8 +52,57 @@ namespace UnityEngine
         public Rigidbody attachedRigidbody => gameObject.GetComponentInParent<Rigidbody>();
         public abstract Bounds bounds { get; }
         /// <summary>A sphere collider's world centre and radius; other shapes give a negative radius.</summary>
-        internal virtual float SphereRadius(out Vector3 centre) { centre = bounds.center; return -1; }
-        internal bool Live => !destroyed && enabled && gameObject.activeInHierarchy;
+        internal virtual float SphereRadius(out Vector3 centre) { centre = CachedBounds().center; return -1; }
+        internal bool Live => !destroyed && gameObject != null && enabled && gameObject.activeInHierarchy;
+
+        /// <summary>Every collider made since the engine's last reset, so queries need not walk the scene.</summary>
+        internal static List<Collider> all = new List<Collider>();
+        protected Collider() { all.Add(this); }
+
+        // The body found for the cached pose, and the number of bodies made when it was found.
+        Rigidbody cachedBody;
+        int cachedBodies = -1;
+
+        /// <summary>attachedRigidbody, looked up again only when the collider or an ancestor has
+        /// moved or been reparented, or a body has been made or destroyed since.</summary>
+        internal Rigidbody CachedBody()
+        {
+            CachedBounds();
+            if (cachedBodies != Rigidbody.made || (cachedBody is object && cachedBody.destroyed))
+            {
+                cachedBody = attachedRigidbody;
+                cachedBodies = Rigidbody.made;
+            }
+            return cachedBody;
+        }
+
+        /// <summary>The shape's centre and size parameters, for the bounds cache.</summary>
+        internal abstract (Vector3, Vector3) ShapeKey { get; }
+
+        // The last bounds and the poses (own and ancestors') and shape they came from: a collider
+        // that has not moved, like a dungeon tile, is not measured again.
+        Bounds cachedBounds;
+        (Vector3, Vector3) cachedShape;
+        readonly List<(Transform t, Vector3 p, Quaternion r, Vector3 s)> cachedChain = new List<(Transform, Vector3, Quaternion, Vector3)>();
+
+        internal Bounds CachedBounds()
+        {
+            int i = 0;
+            bool same = cachedChain.Count > 0 && Same(cachedShape, ShapeKey);
+            for (var t = transform; same && t != null; t = t.parent, i++)
+                same = i < cachedChain.Count && cachedChain[i].t == t && Same(cachedChain[i].p, t.localPosition)
+                    && Same(cachedChain[i].r, t.localRotation) && Same(cachedChain[i].s, t.localScale);
+            if (same && i == cachedChain.Count) return cachedBounds;
+            cachedChain.Clear();
+            cachedBodies = -1;
+            for (var t = transform; t != null; t = t.parent) cachedChain.Add((t, t.localPosition, t.localRotation, t.localScale));
+            cachedShape = ShapeKey;
+            return cachedBounds = bounds;
+        }
+
+        static bool Same(Vector3 a, Vector3 b) => a.x == b.x && a.y == b.y && a.z == b.z;
+        static bool Same(Quaternion a, Quaternion b) => a.x == b.x && a.y == b.y && a.z == b.z && a.w == b.w;
+        static bool Same((Vector3, Vector3) a, (Vector3, Vector3) b) => Same(a.Item1, b.Item1) && Same(a.Item2, b.Item2);
 
         internal static Bounds BoxBounds(Transform t, Vector3 center, Vector3 size)
         {
@@ -70,9 +122,9 @@ namespace UnityEngine
         {
             float ra = SphereRadius(out var ca), rb = o.SphereRadius(out var cb);
             if (ra >= 0 && rb >= 0) return (ca - cb).sqrMagnitude <= (ra + rb) * (ra + rb);
-            if (ra >= 0) return (o.bounds.ClosestPoint(ca) - ca).sqrMagnitude <= ra * ra;
-            if (rb >= 0) return (bounds.ClosestPoint(cb) - cb).sqrMagnitude <= rb * rb;
-            return bounds.Intersects(o.bounds);
+            if (ra >= 0) return (o.CachedBounds().ClosestPoint(ca) - ca).sqrMagnitude <= ra * ra;
+            if (rb >= 0) return (CachedBounds().ClosestPoint(cb) - cb).sqrMagnitude <= rb * rb;
+            return CachedBounds().Intersects(o.CachedBounds());
         }
 
         public Vector3 ClosestPointOnBounds(Vector3 p) => bounds.ClosestPoint(p);
@@ -83,6 +135,7 @@ namespace UnityEngine
         public Vector3 center;
         public Vector3 size = Vector3.one;
         public override Bounds bounds => BoxBounds(transform, center, size);
+        internal override (Vector3, Vector3) ShapeKey => (center, size);
     }
 
     public class SphereCollider : Collider
@@ -93,6 +146,7 @@ namespace UnityEngine
         {
             get { var r = SphereRadius(out var c); return new Bounds(c, Vector3.one * r * 2); }
         }
+        internal override (Vector3, Vector3) ShapeKey => (center, new Vector3(radius, 0, 0));
         internal override float SphereRadius(out Vector3 c)
         {
             c = transform.TransformPoint(center);
@@ -107,6 +161,7 @@ namespace UnityEngine
         public float radius = 0.5f;
         public float height = 2;
         public int direction = 1;
+        internal override (Vector3, Vector3) ShapeKey => (center, new Vector3(radius, height, direction));
         public override Bounds bounds
         {
             get
@@ -122,6 +177,7 @@ namespace UnityEngine
     {
         public bool convex;
         public override Bounds bounds => BoxBounds(transform, Vector3.zero, Vector3.one);
+        internal override (Vector3, Vector3) ShapeKey => (Vector3.zero, Vector3.zero);
     }
 
     public class PhysicMaterial : Object { }
@@ -133,6 +189,11 @@ namespace UnityEngine
 
     public class Rigidbody : Component
     {
+        /// <summary>Every body made since the engine's last reset.</summary>
+        internal static List<Rigidbody> all = new List<Rigidbody>();
+        internal static int made;
+        public Rigidbody() { all.Add(this); made++; }
+
         public Vector3 velocity;
         public Vector3 angularVelocity;
         public float mass = 1;
@@ -196,7 +257,27 @@ namespace UnityEngine
         static Dictionary<(Collider, Collider), bool> touching = new Dictionary<(Collider, Collider), bool>();
         static readonly HashSet<(int, int)> ignoredLayers = new HashSet<(int, int)>();
 
-        internal static void Reset() { touching = new Dictionary<(Collider, Collider), bool>(); }
+        /// <summary>The project's layer collision matrix: each layer listed meets only the layers
+        /// given with it (the interaction triggers only the player; the enemy-activity triggers
+        /// only each other). Every other pair of layers meets.</summary>
+        static readonly (string layer, string[] meets)[] matrix =
+        {
+            ("Interactive", new[] { "Player" }),
+            ("EnemyActivity", new[] { "EnemyActivity" }),
+        };
+
+        static Physics() { Reset(); }
+
+        internal static void Reset()
+        {
+            touching = new Dictionary<(Collider, Collider), bool>();
+            Collider.all = new List<Collider>();
+            Rigidbody.all = new List<Rigidbody>();
+            ignoredLayers.Clear();
+            foreach (var (layer, meets) in matrix)
+                for (int b = 0; b < 32; b++)
+                    if (!meets.Any(m => LayerMask.NameToLayer(m) == b)) IgnoreLayerCollision(LayerMask.NameToLayer(layer), b);
+        }
 
         public static void IgnoreLayerCollision(int a, int b, bool ignore = true)
         {
@@ -204,27 +285,57 @@ namespace UnityEngine
             else { ignoredLayers.Remove((a, b)); ignoredLayers.Remove((b, a)); }
         }
 
-        static List<Collider> Colliders() =>
-            Engine.SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider>()).Where(c => c.Live).ToList();
+        /// <summary>The live colliders on the layers of the mask.</summary>
+        static List<Collider> Colliders(int mask = AllLayers)
+        {
+            var live = new List<Collider>();
+            foreach (var c in Collider.all)
+                if (!c.destroyed && c.gameObject != null && (mask & (1 << c.gameObject.layer)) != 0 && c.Live) live.Add(c);
+            return live;
+        }
+
+        /// <summary>A live collider as one fixed step sees it; body is null for a static collider.</summary>
+        sealed class Shape
+        {
+            public Collider c;
+            public Rigidbody body;
+            public int layer;
+            public bool trigger;
+            public Bounds b;
+        }
 
         internal static void Step(float dt)
         {
-            var all = Colliders();
-            var solids = all.Where(c => !c.isTrigger).ToList();
-            foreach (var body in Engine.SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Rigidbody>()).ToList())
+            Collider.all.RemoveAll(c => c.destroyed);
+            var shapes = Colliders().Select(c => new Shape { c = c, body = c.CachedBody(), layer = c.gameObject.layer, trigger = c.isTrigger, b = c.CachedBounds() }).ToList();
+            var solids = shapes.Where(s => !s.trigger).ToList();
+            Rigidbody.all.RemoveAll(r => r.destroyed);
+            foreach (var body in Rigidbody.all.Where(r => r.gameObject != null && r.gameObject.activeInHierarchy).ToList())
                 if (!body.destroyed && !body.isKinematic) Integrate(body, dt, solids);
-            Triggers(all);
+            foreach (var s in shapes)
+                if (s.body != null) s.b = s.c.CachedBounds();
+            Triggers(shapes);
         }
 
-        static void Integrate(Rigidbody b, float dt, List<Collider> solids)
+        static void Integrate(Rigidbody b, float dt, List<Shape> solids)
         {
             var v = b.velocity + b.pendingVelocityChange;
             b.pendingVelocityChange = Vector3.zero;
             if (b.useGravity) v += gravity * dt;
             v *= Mathf.Clamp01(1 - b.drag * dt);
             var own = b.gameObject.GetComponentsInChildren<Collider>().Where(c => c.Live && !c.isTrigger).ToList();
-            var others = own.Count == 0 || !b.detectCollisions ? new List<Collider>()
-                : solids.Where(s => s.attachedRigidbody != b && !own.Contains(s) && !own.Any(o => ignoredLayers.Contains((o.gameObject.layer, s.gameObject.layer)))).ToList();
+            var others = new List<Collider>();
+            if (own.Count > 0 && b.detectCollisions)
+            {
+                // Only the solids within this step's reach: the body's bounds grown by its move.
+                var reach = own[0].CachedBounds();
+                foreach (var o in own) reach = Union(reach, o.CachedBounds());
+                reach.extents += new Vector3(Math.Abs(v.x), Math.Abs(v.y), Math.Abs(v.z)) * dt + Vector3.one * 0.1f;
+                foreach (var s in solids)
+                    if (s.body != b && (s.body == null ? s.b : s.c.CachedBounds()).Intersects(reach) && !own.Contains(s.c)
+                        && !own.Any(o => ignoredLayers.Contains((o.gameObject.layer, s.layer))))
+                        others.Add(s.c);
+            }
             for (int axis = 0; axis < 3; axis++)
             {
                 float d = v[axis] * dt;
@@ -243,40 +354,58 @@ namespace UnityEngine
             b.velocity = v;
         }
 
+        static Bounds Union(Bounds a, Bounds b)
+        {
+            var min = new Vector3(Math.Min(a.min.x, b.min.x), Math.Min(a.min.y, b.min.y), Math.Min(a.min.z, b.min.z));
+            var max = new Vector3(Math.Max(a.max.x, b.max.x), Math.Max(a.max.y, b.max.y), Math.Max(a.max.z, b.max.z));
+            return new Bounds((min + max) * 0.5f, max - min);
+        }
+
         static HashSet<Collider> Blocking(List<Collider> own, List<Collider> others)
         {
             var set = new HashSet<Collider>();
             foreach (var o in own)
             {
-                var ob = o.bounds;
+                var ob = o.CachedBounds();
                 foreach (var s in others)
-                    if (ob.Intersects(s.bounds) && o.Overlaps(s)) set.Add(s);
+                    if (ob.Intersects(s.CachedBounds()) && o.Overlaps(s)) set.Add(s);
             }
             return set;
         }
 
-        static void Triggers(List<Collider> all)
+        /// <summary>Trigger contacts, as Unity reports them: a trigger and another collider that
+        /// overlap, on layers that meet, at least one of them on a Rigidbody (two static colliders
+        /// never touch). Static colliders are only paired with moving ones.</summary>
+        static void Triggers(List<Shape> shapes)
         {
             var now = new Dictionary<(Collider, Collider), bool>();
-            var sorted = all.Select(c => (c, b: c.bounds)).OrderBy(x => x.b.min.x).ToList();
-            for (int i = 0; i < sorted.Count; i++)
+            var movers = shapes.Where(s => s.body != null).ToList();
+            var statics = shapes.Where(s => s.body == null).OrderBy(s => s.b.min.x).ToList();
+            float widest = statics.Count == 0 ? 0 : statics.Max(s => s.b.size.x);
+            var staticMins = statics.Select(s => s.b.min.x).ToList();
+            for (int i = 0; i < movers.Count; i++)
             {
-                var (a, ba) = sorted[i];
-                for (int j = i + 1; j < sorted.Count && sorted[j].b.min.x <= ba.max.x; j++)
-                {
-                    var (c, bc) = sorted[j];
-                    if (!a.isTrigger && !c.isTrigger) continue;
-                    if (a.gameObject == c.gameObject || (a.attachedRigidbody != null && a.attachedRigidbody == c.attachedRigidbody)) continue;
-                    if (!ba.Intersects(bc) || !a.Overlaps(c)) continue;
-                    var key = a.GetInstanceID() < c.GetInstanceID() ? (a, c) : (c, a);
-                    now[key] = true;
-                }
+                var a = movers[i];
+                for (int j = i + 1; j < movers.Count; j++) Pair(a, movers[j], now);
+                int k = staticMins.BinarySearch(a.b.min.x - widest);
+                for (k = k < 0 ? ~k : k; k > 0 && staticMins[k - 1] >= a.b.min.x - widest; k--) { }
+                for (; k < statics.Count && statics[k].b.min.x <= a.b.max.x; k++) Pair(a, statics[k], now);
             }
             foreach (var key in now.Keys)
                 Notify(key, touching.ContainsKey(key) ? "OnTriggerStay" : "OnTriggerEnter");
             foreach (var key in touching.Keys)
                 if (!now.ContainsKey(key) && key.Item1.Live && key.Item2.Live) Notify(key, "OnTriggerExit");
             touching = now;
+        }
+
+        static void Pair(Shape a, Shape c, Dictionary<(Collider, Collider), bool> now)
+        {
+            if (!a.trigger && !c.trigger) return;
+            if (ignoredLayers.Contains((a.layer, c.layer))) return;
+            if (a.c.gameObject == c.c.gameObject || (a.body != null && a.body == c.body)) return;
+            if (!a.b.Intersects(c.b) || !a.c.Overlaps(c.c)) return;
+            var key = a.c.GetInstanceID() < c.c.GetInstanceID() ? (a.c, c.c) : (c.c, a.c);
+            now[key] = true;
         }
 
         static void Notify((Collider a, Collider b) pair, string message)
@@ -298,13 +427,12 @@ namespace UnityEngine
 
         static IEnumerable<RaycastHit> Hits(Ray ray, float maxDistance, int mask)
         {
-            foreach (var c in Colliders())
+            foreach (var c in Colliders(mask))
             {
-                if ((mask & (1 << c.gameObject.layer)) == 0) continue;
                 float r = c.SphereRadius(out var centre);
                 float t;
                 Vector3 normal;
-                if (r >= 0 ? RaySphere(ray, centre, r, out t, out normal) : RayBox(ray, c.bounds, out t, out normal))
+                if (r >= 0 ? RaySphere(ray, centre, r, out t, out normal) : RayBox(ray, c.CachedBounds(), out t, out normal))
                     if (t <= maxDistance) yield return new RaycastHit { point = ray.GetPoint(t), normal = normal, distance = t, collider = c };
             }
         }
@@ -347,9 +475,11 @@ namespace UnityEngine
         public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance) => Raycast(ray, out hit, maxDistance, DefaultRaycastLayers);
         public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance, int layerMask)
         {
-            var hits = Hits(ray, maxDistance, layerMask).OrderBy(h => h.distance).ToList();
-            hit = hits.FirstOrDefault();
-            return hits.Count > 0;
+            hit = default;
+            bool any = false;
+            foreach (var h in Hits(ray, maxDistance, layerMask))
+                if (!any || h.distance < hit.distance) { hit = h; any = true; }
+            return any;
         }
         public static bool Raycast(Ray ray, float maxDistance, int layerMask) => Raycast(ray, out _, maxDistance, layerMask);
         public static bool Raycast(Vector3 origin, Vector3 direction) => Raycast(new Ray(origin, direction), out _, float.PositiveInfinity, DefaultRaycastLayers);
@@ -367,13 +497,13 @@ namespace UnityEngine
 
         public static Collider[] OverlapSphere(Vector3 position, float radius) => OverlapSphere(position, radius, AllLayers);
         public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask) =>
-            Colliders().Where(c => (layerMask & (1 << c.gameObject.layer)) != 0 && Touches(c, position, radius)).ToArray();
+            Colliders(layerMask).Where(c => Touches(c, position, radius)).ToArray();
 
         static bool Touches(Collider c, Vector3 p, float r)
         {
             float cr = c.SphereRadius(out var cc);
             if (cr >= 0) return (cc - p).sqrMagnitude <= (cr + r) * (cr + r);
-            return (c.bounds.ClosestPoint(p) - p).sqrMagnitude <= r * r;
+            return (c.CachedBounds().ClosestPoint(p) - p).sqrMagnitude <= r * r;
         }
 
         public static bool CheckSphere(Vector3 position, float radius, int layerMask = DefaultRaycastLayers) => OverlapSphere(position, radius, layerMask).Length > 0;

@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.Resources: a prefab is built from Resources/<path>.json (name, tag,
-// layer, components with their field values, children, references by path); a material, texture
+// layer, components by "type" (or "class") with their field values, children, references by
+// path); a material, texture
 // or sound that the code asks for is a blank placeholder named after the path.
 using System;
 using System.Collections;
@@ -106,10 +107,12 @@ namespace UnityEngine
             {
                 foreach (var ce in comps.EnumerateArray())
                 {
-                    var typeName = ce.GetProperty("type").GetString();
+                    // The class is named by "type", or by "class" for a component with a field called type.
+                    var classKey = ce.TryGetProperty("class", out _) ? "class" : "type";
+                    var typeName = ce.GetProperty(classKey).GetString();
                     var type = TypeFinder.Find(typeName) ?? throw new InvalidDataException("unknown component " + typeName + " in " + path);
                     var c = go.GetComponent(type) is Component existing && existing.GetType() == type ? existing : go.AddComponent(type);
-                    Json.Fill(c, ce, go, refs);
+                    Json.Fill(c, ce, go, refs, classKey);
                 }
             }
             if (e.TryGetProperty("children", out var children))
@@ -125,11 +128,11 @@ namespace UnityEngine
     {
         const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-        internal static void Fill(object target, JsonElement e, GameObject owner, List<Action> refs)
+        internal static void Fill(object target, JsonElement e, GameObject owner, List<Action> refs, string classKey = null)
         {
             foreach (var p in e.EnumerateObject())
             {
-                if (p.Name == "type") continue;
+                if (p.Name == classKey) continue;
                 var t = target.GetType();
                 var f = FindField(t, p.Name);
                 if (f != null)

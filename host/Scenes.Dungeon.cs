@@ -1,0 +1,119 @@
+// The dungeon floors, "Dungeon00" to "Dungeon02" (the dungeon, junkyard and lava tilesets): the
+// generator with its tileset, enemy packs and player prefab, the handlers of a run, the camera rig
+// that follows the player, and the HUD that IngameHandler drives. The boss floors
+// ("Dungeon0NGummy", ...) are built from the same table until their bosses come.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Host
+{
+    public static partial class Scenes
+    {
+        static partial void AddDungeonScenes(Dictionary<string, Action> tables)
+        {
+            string[] tilesets = { "Dungeon", "Junkyard", "Lava" };
+            for (int i = 0; i < tilesets.Length; i++)
+            {
+                var tileset = tilesets[i];
+                foreach (var boss in new[] { "", "Gummy", "IceKing", "KeeOth" })
+                    tables["Dungeon" + i.ToString("d2") + boss] = () => Floor.Build(tileset);
+            }
+        }
+
+        static class Floor
+        {
+            static GameObject Load(string path) => (GameObject)Resources.Load(path, typeof(GameObject));
+
+            static void Under(GameObject parent, params Component[] parts)
+            {
+                foreach (var part in parts) part.transform.parent = parent.transform;
+            }
+
+            static GameObject Node(GameObject parent, string name)
+            {
+                var go = new GameObject(name);
+                go.transform.parent = parent.transform;
+                return go;
+            }
+
+            internal static void Build(string tileset)
+            {
+                Add<StarterGame>("StarterGame", s =>
+                {
+                    s.desiredMusicName = tileset + "-Theme";
+                    s.trapDoorSGCreator = Load("Trap-Door-SG-Creator");
+                    s.powerUpSGCreator = Load("PowerUp-SG-Creator");
+                    s.keySGCreator = Load("Key-SG-Creator");
+                    s.goldSGCreator = Load("Gold-SG-Creator");
+                    s.swooshShortSGCreator = Load("Swoosh-Short-SG-Creator");
+                    s.swooshMediumCreator = Load("Swoosh-Medium-SG-Creator");
+                    s.levelUpCreator = Load("Level-Up-SG-Creator");
+                    s.punchCreator = Load("Punch-SG-Creator");
+                });
+                Add<HUDRoot>("HUDRoot");
+                Add<PopupHandler>("PopupHandler");
+                Add<IngameHandler>("IngameHandler", h => h.hudTweeners = new GenericHudTweener[1], Hud);
+                Add<CameraHandler>("CameraHandler", setup: CameraRig);
+                Add<EffectsHandler>("EffectsHandler");
+                Add<MatchHandler>("MatchHandler");
+                Add<InteractiveObjectsHandler>("InteractiveObjectsHandler");
+                Add<PowerUpHandler>("PowerUpHandler", p => p.powerUpPrefab = Load("PowerUps/PowerUp-Item"));
+                Add<HazardHandler>("HazardHandler");
+                Add<GoldDropHandler>("GoldDropHandler", g => g.goldPrefab = Load("Drops/Gold"));
+                Add<KeyHandler>("KeyHandler", k => k.keyPrefab = Load("Drops/Key"));
+                Add<AmmoHandler>("AmmoHandler", a => a.ammoPrefab = Load("Drops/Ammo"));
+                Add<EnemyActivityHandler>("EnemyActivityHandler");
+                Add<EnemyGenerator>("EnemyGenerator", g => g.enemyPacks = Load("Enemy-Packs").GetComponentsInChildren<EnemyPack>());
+                Add<DungeonGenerator>("DungeonGenerator", g =>
+                {
+                    g.tileset = Load("Tilesets/" + tileset).GetComponent<DungeonTileset>();
+                    g.playerPrefab = Load("Finn");
+                });
+            }
+
+            /// <summary>The main camera looks down at the rig that CameraHandler keeps on the player,
+            /// from the side that the arrow keys take as up; the map camera looks straight down.</summary>
+            static void CameraRig(CameraHandler c)
+            {
+                var cam = GameObject.Find("Main Camera").transform;
+                cam.parent = c.cameraTransform;
+                cam.localPosition = new Vector3(10, 14, -10);
+                cam.LookAt(c.cameraTransform.position);
+                c.mapCameraGO.AddComponent<Camera>();
+                c.mapCameraGO.transform.parent = c.cameraTransform;
+                c.mapCameraGO.transform.localPosition = new Vector3(0, 60, 0);
+                c.mapCameraGO.transform.localRotation = Quaternion.Euler(90, 0, 0);
+            }
+
+            /// <summary>The HUD panel that IngameHandler slides in holds the bars, counters and the
+            /// weapon and skill icons, each icon in the holder that IngameHandler moves or hides; the
+            /// popups show their texts only while their tweeners have them in.</summary>
+            static void Hud(IngameHandler h)
+            {
+                var panel = h.hudTweeners[0].gameObject;
+                Under(panel, h.healthBar, h.healthBarBackground, h.healthLabel, h.expBarLevelLabel, h.expBarSprite,
+                    h.goldLabel, h.keysLabel, h.potionLabel, h.potionCooldownSprite, h.charFace);
+                Under(Node(panel, "MainWeapon"), h.mainWeaponSprite, h.mainWeaponCooldown);
+                Under(Node(panel, "SecondaryWeapon"), h.secondaryWeaponSprite, h.secondaryWeaponCooldown, h.secondaryWeaponAmmo);
+                Under(Node(panel, "SpecialSkill"), h.specialSkillSprite, h.specialSkillCooldown);
+                Under(panel, h.secondaryArrow.transform, h.secondaryShortcut.transform, h.specialShortcut.transform);
+                // What the scene shows until a ranged weapon is found equipped.
+                h.secondaryWeaponSprite.spriteName = "-1";
+
+                h.levelUpLabel.AddComponent<UILabel>();
+                Under(h.levelUpHolder, h.levelUpLabel.transform, h.levelUpAnimator);
+
+                var floor = h.dungeonFloor;
+                Under(floor.hudTweener.gameObject, floor.dungeonTitle);
+                var popup = h.powerUpPopup;
+                Under(popup.hudTweener.gameObject, popup.popupTitle, popup.popupContent);
+                Under(Node(popup.hudTweener.gameObject, "Icon"), popup.popupSprite);
+
+                var gameOver = h.gameOverTweener.gameObject;
+                Under(gameOver, h.gameOverLabel, h.gameOverChat.transform);
+                Under(Node(gameOver, "Portrait"), h.gameOverSprite);
+            }
+        }
+    }
+}
