@@ -1,9 +1,10 @@
 // The dungeon floors, "Dungeon00" to "Dungeon02" (the dungeon, junkyard and lava tilesets): the
 // generator with its tileset, enemy packs and player prefab, the handlers of a run, the camera rig
 // that follows the player, and the HUD that IngameHandler drives. The boss floors
-// ("Dungeon0NGummy", ...) are built from the same table until their bosses come.
+// ("Dungeon0NGummy", ...) are these floors with a boss (Scenes.Boss.cs).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 namespace Host
@@ -16,8 +17,9 @@ namespace Host
             for (int i = 0; i < tilesets.Length; i++)
             {
                 var tileset = tilesets[i];
-                foreach (var boss in new[] { "", "Gummy", "IceKing", "KeeOth" })
-                    tables["Dungeon" + i.ToString("d2") + boss] = () => Floor.Build(tileset);
+                tables["Dungeon" + i.ToString("d2")] = () => Floor.Build(tileset);
+                foreach (var boss in new[] { "Gummy", "IceKing", "KeeOth" })
+                    tables["Dungeon" + i.ToString("d2") + boss] = () => BossFloor(tileset, boss);
             }
         }
 
@@ -37,9 +39,12 @@ namespace Host
                 return go;
             }
 
-            internal static void Build(string tileset)
+            /// <summary>A floor on the tileset, with no boss: generator sets the generator up further (a
+            /// boss floor), and tutorial, when given, makes it the tutorial floor and adds its objects
+            /// before the generator.</summary>
+            internal static void Build(string tileset, Action<DungeonGenerator> generator = null, Action tutorial = null)
             {
-                Add<StarterGame>("StarterGame", s =>
+                Action<StarterGame> sounds = s =>
                 {
                     s.desiredMusicName = tileset + "-Theme";
                     s.trapDoorSGCreator = Load("Trap-Door-SG-Creator");
@@ -50,7 +55,8 @@ namespace Host
                     s.swooshMediumCreator = Load("Swoosh-Medium-SG-Creator");
                     s.levelUpCreator = Load("Level-Up-SG-Creator");
                     s.punchCreator = Load("Punch-SG-Creator");
-                });
+                };
+                if (tutorial == null) Add("StarterGame", sounds); else Add<StarterGameTutorial>("StarterGameTutorial", sounds);
                 Add<HUDRoot>("HUDRoot");
                 Add<PopupHandler>("PopupHandler");
                 Add<IngameHandler>("IngameHandler", h => h.hudTweeners = new GenericHudTweener[1], Hud);
@@ -65,10 +71,17 @@ namespace Host
                 Add<AmmoHandler>("AmmoHandler", a => a.ammoPrefab = Load("Drops/Ammo"));
                 Add<EnemyActivityHandler>("EnemyActivityHandler");
                 Add<EnemyGenerator>("EnemyGenerator", g => g.enemyPacks = Load("Enemy-Packs").GetComponentsInChildren<EnemyPack>());
+                tutorial?.Invoke();
                 Add<DungeonGenerator>("DungeonGenerator", g =>
                 {
                     g.tileset = Load("Tilesets/" + tileset).GetComponent<DungeonTileset>();
                     g.playerPrefab = Load("Finn");
+                    g.specialRooms = new[] { "Generic-Hole-Maze", "Golden-Hole-Maze", "Monster-Hole-Maze", "Generic-Treasure-Trap" }
+                        .Select(r => Load("SpecialRooms/" + r)).ToArray();
+                }, g =>
+                {
+                    g.bossPrefab = null;
+                    generator?.Invoke(g);
                 });
             }
 
@@ -98,8 +111,13 @@ namespace Host
                 Under(Node(panel, "SecondaryWeapon"), h.secondaryWeaponSprite, h.secondaryWeaponCooldown, h.secondaryWeaponAmmo);
                 Under(Node(panel, "SpecialSkill"), h.specialSkillSprite, h.specialSkillCooldown);
                 Under(panel, h.secondaryArrow.transform, h.secondaryShortcut.transform, h.specialShortcut.transform);
+                h.powerUpIconPrefab = Load("PowerUps/PowerUp-Icon");
                 // What the scene shows until a ranged weapon is found equipped.
                 h.secondaryWeaponSprite.spriteName = "-1";
+                // The ammo count's colours when it is out and when it is full, and the messages' colour.
+                h.outOfAmmoColor = new Color(1, 0.2f, 0.2f);
+                h.fullOfAmmoColor = new Color(0.3f, 1, 0.3f);
+                h.messageColor = Color.white;
 
                 h.levelUpLabel.AddComponent<UILabel>();
                 Under(h.levelUpHolder, h.levelUpLabel.transform, h.levelUpAnimator);
@@ -113,6 +131,17 @@ namespace Host
                 var gameOver = h.gameOverTweener.gameObject;
                 Under(gameOver, h.gameOverLabel, h.gameOverChat.transform);
                 Under(Node(gameOver, "Portrait"), h.gameOverSprite);
+                Pause(Child<PauseHandler>(h.pauseTweener, "PauseHandler"));
+            }
+
+            /// <summary>The pause panel that PauseButton slides in: the title, and the general and
+            /// controls pages that ControlsButton swaps.</summary>
+            static void Pause(PauseHandler p)
+            {
+                Under(p.generalContentHud.gameObject, p.controlsLabel, p.menuLabel, p.resumeLabel, p.musicLabel, p.musicToggle,
+                    p.sfxLabel, p.sfxToggle, p.fullscreenLabel, p.fullscreenToggle, p.fullscreenToggleLabel);
+                Under(p.controlsContentHud.gameObject, p.controlsBack, p.controlsMovement, p.controlsAim, p.controlsAttack,
+                    p.controlsSwitch, p.controlsAction, p.controlsSkill, p.controlsPotion, p.controlsMap, p.controlsRoll);
             }
         }
     }

@@ -118,9 +118,10 @@ namespace Host
             buffs.powerUpScrollBarMaxPos.localPosition = new Vector3(0, -300, 0);
         }
 
-        static partial void TutorialPanel(MenuTutorialHandler tutorial)
+        /// <summary>Jake and Finn of a tutorial (the menu's and the gameplay one): they come in with their
+        /// tweeners, and each bubble pulses through a parent of its own.</summary>
+        static void Guides(TutorialHandler tutorial)
         {
-            // Jake and Finn come in with their tweeners; each bubble pulses through a parent of its own.
             GameObject Bubble(GameObject holder, string name, GameObject bubble, params Component[] parts)
             {
                 var parent = Node(holder, name);
@@ -141,6 +142,11 @@ namespace Host
             };
             foreach (var (answer, message) in answers) MakeButton(answer, tutorial.gameObject, message);
             tutorial.thinkingButtonLabels = answers.Select(a => Node(a.Item1, "SelectLabel", typeof(UILabel)).GetComponent<UILabel>()).ToArray();
+        }
+
+        static partial void TutorialPanel(MenuTutorialHandler tutorial)
+        {
+            Guides(tutorial);
 
             // The slides each tutorial's steps show (skills 0-3, buffs 0-1, shop 0-1, missions 0-2);
             // every slide after the first points at what to click next.

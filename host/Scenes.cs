@@ -31,12 +31,15 @@ namespace Host
         {
             AddMenuScenes(tables);
             AddDungeonScenes(tables);
+            AddTutorialScene(tables);
         }
 
         /// <summary>The menu scenes' tables (Scenes.Menu.cs).</summary>
         static partial void AddMenuScenes(Dictionary<string, Action> tables);
         /// <summary>The dungeon scenes' tables (Scenes.Dungeon.cs).</summary>
         static partial void AddDungeonScenes(Dictionary<string, Action> tables);
+        /// <summary>The gameplay tutorial floor's table (Scenes.Tutorial.cs).</summary>
+        static partial void AddTutorialScene(Dictionary<string, Action> tables);
 
         public static void Build(string scene)
         {

@@ -2,10 +2,11 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Builds the floor of a dungeon scene: the tile grid (generated, or taken from a PremadeDungeon
-/// on the same object), its tile prefabs, the next-level door, the special room, the enemies and
-/// the player. Tiles are indexed [row, column] = [y, x]; tile (x, y) sits at world
-/// (x * TILE_SIZE, 0, y * TILE_SIZE), and north is +y (world +z).
+/// Builds the floor of a dungeon scene: the tile grid (generated, taken from a PremadeDungeon on
+/// the same object, or the boss floor when there is a boss), its tile prefabs, the next-level
+/// door, the special room, the enemies or the boss, and the player. Tiles are indexed [row, column]
+/// = [y, x]; tile (x, y) sits at world (x * TILE_SIZE, 0, y * TILE_SIZE), and north is +y (world
+/// +z).
 /// </summary>
 public class DungeonGenerator : MonoSingleton<DungeonGenerator> {
 	public float TILE_SIZE = 4;
@@ -32,12 +33,19 @@ public class DungeonGenerator : MonoSingleton<DungeonGenerator> {
 	/// empty.
 	/// </summary>
 	public GameObject[] specialRooms;
+	/// <summary>
+	/// The boss of a boss floor; when set, the floor is the start room and the boss room.
+	/// </summary>
+	public GameObject bossPrefab;
+	public int bossRoomSize = 7;
+	public int bossCorridorLength = 3;
 
 	/// <summary>
 	/// The PremadeDungeon layout, first string = top (northmost) row: ' ' empty, '.' room, ','
-	/// corridor, 'o' hole, 'S' start, 'N' next-level door (a block collider tile), 'F'/'G'/'D'
-	/// the step 5, 9 and 14 doors (on corridor tiles), 'P' trap chest, 'C' cabinet, 'a' to 'j'
-	/// the step triggers 80 to 89, 'r' a monster, 'E' an elite monster. Walls are added around.
+	/// corridor, 'o' hole, 'S' start, 'N' next-level door (GameTutorialHandler places it),
+	/// 'F'/'G'/'D' the step 5, 9 and 14 doors (on corridor tiles), 'P' trap chest, 'C' cabinet, 'a'
+	/// to 'j' the step triggers 80 to 89, 'r' a monster, 'E' an elite monster. Walls are added
+	/// around.
 	/// </summary>
 	public string[] premadeMap = {
 		"                                      ",
@@ -103,7 +111,7 @@ public class DungeonGenerator : MonoSingleton<DungeonGenerator> {
 	private PremadeDungeon premade;
 	private byte[,] turns;	// quarter turns (yaw 90 each) of each tile's prefab
 	private int startRow, startCol;
-	private Room startRoom, specialRoom;
+	private Room startRoom, specialRoom, bossRoom;
 	private GameObject specialPrefab;
 	private int specialSide, specialFirst, specialWidth;
 	private Transform container;
@@ -146,6 +154,8 @@ public class DungeonGenerator : MonoSingleton<DungeonGenerator> {
 		premade = GetComponent<PremadeDungeon>();
 		if(premade != null)
 			LoadPremade();
+		else if(bossPrefab != null)
+			GenerateBossFloor();
 		else
 			Generate();
 		PlacePlayer();
@@ -157,6 +167,14 @@ public class DungeonGenerator : MonoSingleton<DungeonGenerator> {
 
 		if(premade != null) {
 			SpawnPremadeMonsters();
+			return;
+		}
+
+		// Facing the entrance, in the middle of its room.
+		if(bossRoom != null) {
+			XY center = XY.Round(bossRoom.boundary.center);
+			GameObject boss = (GameObject)Instantiate(bossPrefab, TilePosition((int)center.y, (int)center.x) + Vector3.up, Quaternion.Euler(0f, 180f, 0f));
+			boss.transform.parent = container;
 			return;
 		}
 
@@ -210,6 +228,34 @@ public class DungeonGenerator : MonoSingleton<DungeonGenerator> {
 				Add2x2Floor(rooms[i]);
 		}
 		PlaceNextLevelDoor(endRoom);
+
+		ShapeTiles();
+	}
+
+	/// <summary>
+	/// The start room; north of it a corridor to the boss room's entrance door (the middle of its
+	/// south wall); and behind the exit door in the middle of its north wall, the next-level door.
+	/// Only the boss lives here, so that its death opens the exit (BossDoorExitBehavior).
+	/// </summary>
+	void GenerateBossFloor() {
+		int half = minRoomSize / 2, col = 1 + bossRoomSize / 2;
+		int entrance = 2 * half + 2 + bossCorridorLength, exit = entrance + bossRoomSize + 1;
+		NewGrid(exit + 3, bossRoomSize + 2);
+
+		startRoom = new Room(AABB.FromTiles(col - half, 1, col + half, 1 + 2 * half));
+		startRoom.isStartPoint = true;
+		bossRoom = new Room(AABB.FromTiles(1, entrance + 1, bossRoomSize, entrance + bossRoomSize));
+		bossRoom.isEndPoint = true;
+		rooms = new List<Room> {startRoom, bossRoom};
+		startRow = 1 + half;
+		startCol = col;
+
+		SetRoomTiles(startRoom, Tile.TILE_ROOM_SAFE);
+		SetRoomTiles(bossRoom, Tile.TILE_ROOM);
+		DigRect(col, 2 + 2 * half, col, entrance - 1);
+		tiles[entrance, col].id = Tile.TILE_BOSS_ROOM_ENTRANCE;
+		tiles[exit, col].id = Tile.TILE_BOSS_ROOM_EXIT;
+		tiles[exit + 1, col].id = Tile.TILE_DUNGEON_NEXTLEVEL;
 
 		ShapeTiles();
 	}
@@ -564,7 +610,7 @@ public class DungeonGenerator : MonoSingleton<DungeonGenerator> {
 				else if(c == 'o')
 					tiles[row, col].id = Tile.TILE_HOLE_FLOOR;
 				else if(c == 'N')
-					tiles[row, col].id = Tile.TILE_DUNGEON_COLLIDER;
+					tiles[row, col].id = Tile.TILE_DUNGEON_NEXTLEVEL;
 				else if(c == ',' || c == 'D' || c == 'F' || c == 'G')
 					tiles[row, col].id = Tile.TILE_CORRIDOR;
 				else
@@ -631,7 +677,7 @@ public class DungeonGenerator : MonoSingleton<DungeonGenerator> {
 		p[Tile.TILE_ROOM] = p[Tile.TILE_CORRIDOR] = p[Tile.TILE_ROOM_SAFE] = t.floor;
 		p[Tile.TILE_ROOM_SPECIAL] = t.floorSpecial;
 		p[Tile.TILE_ROOM_2X2SQUARE] = t.floor2x2;
-		p[Tile.TILE_DUNGEON_NEXTLEVEL] = t.nextLevelDoor;
+		p[Tile.TILE_DUNGEON_NEXTLEVEL] = premade != null ? null : t.nextLevelDoor;
 		p[Tile.TILE_BOSS_ROOM_ENTRANCE] = t.bossRoomDoorEntrance;
 		p[Tile.TILE_BOSS_ROOM_EXIT] = t.bossRoomDoorExit;
 		Map(p, t.wallSingle, Tile.TILE_WALL_UP, Tile.TILE_WALL_RIGHT);

@@ -399,6 +399,10 @@ public class FinnSkillHandler : PlayerSkillHandler {
 		// Avoid recallings
 		hasShot = true;
 
+		// A zero target (the attack key) has no aim point, so the shot goes straight ahead
+		if (rangedTargetProjectile == Vector3.zero)
+			rangedTargetProjectile = projectilePlaceholders[playerCharHandler.SecondaryWeaponIndex-1].position + myTransform.forward;
+
 		// Set same height
 		rangedTargetProjectile.y = projectilePlaceholders[playerCharHandler.SecondaryWeaponIndex-1].position.y;
 		

@@ -229,6 +229,21 @@ public class HealthHandler : MonoBehaviour
 		hudText.Initialize(placeholderOverhead, Vector3.zero);
 		hudText.CharHealthHandler = this;
 	}
+
+	/// <summary>
+	/// Coroutines stop with the object, so the timed effects, and the locks of the character's own
+	/// actions, that are running when it is switched off (the player between floors, a mob out of
+	/// range) would never end; they end here.
+	/// </summary>
+	void OnDisable()
+	{
+		movementLocks = 0;
+		rotationLocks = 0;
+		evasions = 0;
+		afflictedStatus.Clear();
+		slowMultiplier = 1f;
+		movementMultiplier = 1f;
+	}
 	#endregion
 
 	#region HEALTH

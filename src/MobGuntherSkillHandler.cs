@@ -44,7 +44,8 @@ public class MobGuntherSkillHandler : MobSkillHandler
     {
         base.OnEnable();
 
-        // Counted on enable and disable, so pooled reuse keeps the live total balanced.
+        // Counted on enable and uncounted on disable, so pooled reuse keeps the live total
+        // balanced; a death has already uncounted it (MobCharacterHandler.Death).
         GlobalVars.enemiesAlive++;
     }
 
@@ -52,7 +53,8 @@ protected override void OnDisable()
 {
     base.OnDisable();
 
-    GlobalVars.enemiesAlive--;
+    if (!healthHandler.Dead)
+        GlobalVars.enemiesAlive--;
 }
 
     public override bool CallAttack(int atkIndex, Transform targetPosition)

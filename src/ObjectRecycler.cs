@@ -11,15 +11,19 @@ public class ObjectRecycler {
 	private GameObject prefab;
 	private Transform container;
 
+	private List<int> available = new List<int>();
+
 	/// <summary>
-	/// Indices into all of the inactive copies. When every copy is in use, the pool grows by one, so
-	/// the list is never empty.
+	/// Indices into all of the inactive copies, in the order they are handed out: a copy that comes
+	/// back joins the end of the line, so every copy is used before any is used again (the Ice
+	/// King's pool holds one Gunther per summon of the fight). When every copy is in use, the pool
+	/// grows by one, so the list is never empty.
 	/// </summary>
 	public List<int> availableObjects {
 		get {
-			List<int> available = new List<int>();
+			available.RemoveAll(i => all[i] == null || all[i].activeSelf);
 			for(int i = 0; i < all.Count; i++) {
-				if(all[i] != null && !all[i].activeSelf) {
+				if(all[i] != null && !all[i].activeSelf && !available.Contains(i)) {
 					available.Add(i);
 				}
 			}
@@ -63,6 +67,7 @@ public class ObjectRecycler {
 	/// </summary>
 	public int Spawn(Vector3 position, Quaternion rotation) {
 		int index = availableObjects[0];
+		available.RemoveAt(0);
 		all[index].transform.position = position;
 		all[index].transform.rotation = rotation;
 		all[index].SetActive(true);
@@ -71,6 +76,7 @@ public class ObjectRecycler {
 
 	public int SpawnLocal(Vector3 localPosition, Quaternion localRotation) {
 		int index = availableObjects[0];
+		available.RemoveAt(0);
 		all[index].transform.localPosition = localPosition;
 		all[index].transform.localRotation = localRotation;
 		all[index].SetActive(true);

@@ -152,6 +152,8 @@ namespace Game.Tests
                     for (int r = room.boundary.BottomTile(); r <= room.boundary.TopTile(); r++)
                         for (int c = room.boundary.LeftTile(); c <= room.boundary.RightTile(); c++)
                         {
+                            // The holes of a hole-maze special room have no floor.
+                            if (!new Tile(g.tiles[r, c].id % 1000).IsNotHole) continue;
                             Assert.True(reached[r, c], "room tile " + r + "," + c + " of " + Application.loadedLevelName);
                             // Each has its floor under it.
                             Assert.True(Physics.Raycast(new Vector3(c, 0, r) * g.TILE_SIZE + Vector3.up, Vector3.down, 1.5f, 1 << LayerMask.NameToLayer("Ground")));

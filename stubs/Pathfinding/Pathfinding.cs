@@ -1,7 +1,7 @@
 // Stand-in for the A* Pathfinding package (Pathfinding): there is no navigation graph here, so a
 // path is the straight line from its start to its end, and a flee path runs straight away from
 // the point to avoid. Seeker delivers the path to its callback on the next frame, as the package
-// does when its work ends.
+// does when its work ends; a new request cancels the one still pending, whose callbacks never come.
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -45,6 +45,7 @@ namespace Pathfinding
     public class Seeker : MonoBehaviour
     {
         public OnPathDelegate pathCallback;
+        Path path;
 
         public Path StartPath(Vector3 start, Vector3 end) => StartPath(start, end, null);
         public Path StartPath(Vector3 start, Vector3 end, OnPathDelegate callback) => StartPath(ABPath.Construct(start, end), callback);
@@ -52,6 +53,7 @@ namespace Pathfinding
         public Path StartPath(Path p, OnPathDelegate callback)
         {
             if (callback != null) p.callback = callback;
+            path = p;
             p.Compute();
             if (gameObject.activeInHierarchy) StartCoroutine(Deliver(p));
             return p;
@@ -60,6 +62,7 @@ namespace Pathfinding
         IEnumerator Deliver(Path p)
         {
             yield return null;
+            if (p != path) yield break;
             p.callback?.Invoke(p);
             pathCallback?.Invoke(p);
         }

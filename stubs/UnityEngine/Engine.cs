@@ -57,7 +57,6 @@ namespace UnityEngine
             Input.Reset();
             Physics.Reset();
             Resources.Reset();
-            Screen.fullScreen = true;
         }
 
         internal static void Register(GameObject go)

@@ -19,7 +19,7 @@ namespace UnityEngine
             names[8] = "Ground"; names[9] = "GroundTargeting"; names[10] = "Player"; names[11] = "Enemy"; names[12] = "Wall";
             names[13] = "BackGUI"; names[14] = "FrontGUI"; names[15] = "GUILayer"; names[16] = "Draggable"; names[17] = "IngameIcons";
             names[18] = "Projectile"; names[19] = "Interactive"; names[20] = "Hole"; names[21] = "Map"; names[22] = "Ghost";
-            names[23] = "EnemyActivity";
+            names[23] = "EnemyActivity"; names[24] = "Boss"; names[25] = "PlayerAttack"; names[26] = "EnemyAttack"; names[27] = "Pickup";
         }
 
         int mask;
@@ -259,11 +259,14 @@ namespace UnityEngine
 
         /// <summary>The project's layer collision matrix: each layer listed meets only the layers
         /// given with it (the interaction triggers only the player; the enemy-activity triggers
-        /// only each other). Every other pair of layers meets.</summary>
+        /// only each other; attacks only their targets and walls). Every other pair of layers meets.</summary>
         static readonly (string layer, string[] meets)[] matrix =
         {
             ("Interactive", new[] { "Player" }),
             ("EnemyActivity", new[] { "EnemyActivity" }),
+            ("PlayerAttack", new[] { "Enemy", "Boss", "Wall" }),
+            ("EnemyAttack", new[] { "Player", "Wall" }),
+            ("Pickup", new[] { "Ground", "Wall" }), // the solid bodies of pickups
         };
 
         static Physics() { Reset(); }

@@ -12,7 +12,12 @@ namespace UnityEngine
     {
         public static int width { get; set; } = 1280;
         public static int height { get; set; } = 720;
-        public static bool fullScreen { get; set; } = true;
+        /// <summary>Kept in PlayerPrefs under the key the standalone player uses, so it lasts to the next run.</summary>
+        public static bool fullScreen
+        {
+            get => PlayerPrefs.GetInt("Screenmanager Is Fullscreen mode", 1) == 1;
+            set => PlayerPrefs.SetInt("Screenmanager Is Fullscreen mode", value ? 1 : 0);
+        }
         public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
     }
 

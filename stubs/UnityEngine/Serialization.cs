@@ -191,7 +191,10 @@ namespace UnityEngine
                 }
                 else if (Serialized.IsList(ft))
                 {
-                    if (v == null) f.SetValue(target, Activator.CreateInstance(ft));
+                    // Unity keeps a List<T> field as it keeps a T[] one.
+                    if (v == null) { f.SetValue(target, Activator.CreateInstance(ft)); continue; }
+                    var list = (IList)v;
+                    for (int i = 0; i < list.Count; i++) list[i] = FillElement(list[i], Serialized.ElementType(ft), f.Name + "[" + i + "]", owner, depth, path);
                 }
                 else if (Serialized.IsSerializableClass(ft) && depth < 6)
                 {
