@@ -351,11 +351,11 @@ public static class PlayerStats {
                 //runs here, if sets cooldown, etc.
                 potionCooldownJob = Job.Make(RunPotionCooldown());
 
+                Job.Make(GlobalStats.PotionUsed());
+
                 if(onPotionUse != null) {
                     onPotionUse();
                 }
-
-                Job.Make(GlobalStats.PotionUsed());
             }
             else {
                 IngameHandler.Instance.DisplayMessage(LanguageDictionary.genericStrings[105]);
@@ -379,6 +379,8 @@ public static class PlayerStats {
         }
 
         playerPotions += 1;
+        PlayerPrefs.SetInt(playerSlotString + "pp", playerPotions);
+        GlobalStats.PotionRefunded();
 
         if(potionCooldownJob != null) {
             potionCooldownJob.StopJob();

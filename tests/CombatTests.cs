@@ -164,6 +164,8 @@ namespace Game.Tests
             Assert.Contains("~Health is already full!", play.Do("press Alpha1", "wait 0.5", "show"));
             Assert.Equal(5, PlayerStats.playerPotions);
             Assert.False(PlayerStats.potionOnCooldown);
+            Assert.Equal(5, PlayerPrefs.GetInt("0pp"));
+            Assert.Equal(0, PlayerPrefs.GetInt("0pou"));
             PlayerHealth.TakeDamage(100, 0, 2);
             play.Do("send IngameHandler PotionButton");
             Assert.Equal(550, PlayerHealth.Health);
