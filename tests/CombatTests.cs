@@ -153,8 +153,8 @@ namespace Game.Tests
             Assert.Contains("~Cannot eat another sandwich now", play.Do("press Alpha1", "show"));
 
             play.Do("wait 20");
-            Assert.Contains("~Out of sandwiches", play.Do("press Alpha1", "show"));
-            Assert.Equal(525, PlayerHealth.Health);
+            Assert.Contains("~Out of sandwiches", play.Do("press Alpha1", "wait 0.1", "show"));
+            Assert.Equal(1, PlayerPrefs.GetInt("0pou"));
         }
 
         [Fact]
