@@ -3,31 +3,15 @@ using UnityEngine;
 /// <summary>
 /// Spawns pooled ammo pickups for the equipped ranged weapon.
 /// </summary>
-public class AmmoHandler : MonoBehaviour
+public class AmmoHandler : MonoSingleton<AmmoHandler>
 {
 	public GameObject ammoPrefab;
 	ObjectRecycler ammoObjects;
-	private static AmmoHandler instance;
-
-	public static AmmoHandler Instance {
-		get {
-			if (instance == null) {
-				instance = FindObjectOfType (typeof(AmmoHandler)) as AmmoHandler;
-			}
-			return instance;
-		}
-	}
 
 	void Awake ()
 	{
-		instance = this;
 		ammoObjects = new ObjectRecycler ();
 		ammoObjects.CreatePool ("_Drops", "Ammo-Object", ammoPrefab, 3);
-	}
-
-	void OnDestroy ()
-	{
-		instance = null;
 	}
 
 	public void SpawnAmmoRandomDir (Vector3 position, int amount)

@@ -3,31 +3,15 @@ using UnityEngine;
 /// <summary>
 /// Spawns pooled gold pickups; each carries the amount it gives.
 /// </summary>
-public class GoldDropHandler : MonoBehaviour
+public class GoldDropHandler : MonoSingleton<GoldDropHandler>
 {
 	public GameObject goldPrefab;
 	ObjectRecycler goldObjects;
-	private static GoldDropHandler instance;
-
-	public static GoldDropHandler Instance {
-		get {
-			if (instance == null) {
-				instance = FindObjectOfType (typeof(GoldDropHandler)) as GoldDropHandler;
-			}
-			return instance;
-		}
-	}
 
 	void Awake ()
 	{
-		instance = this;
 		goldObjects = new ObjectRecycler ();
 		goldObjects.CreatePool ("_Drops", "Gold-Object", goldPrefab, 10);
-	}
-
-	void OnDestroy ()
-	{
-		instance = null;
 	}
 
 	/// <summary>
