@@ -198,7 +198,8 @@ namespace Game.Tests
         public void AMobDiesWhenItsHealthReachesZero()
         {
             using var play = EnterDungeon();
-            var mob = Engine.SceneObjects().Select(g => g.GetComponent<MobHealthHandler>()).First(m => m != null);
+            // A mob carrying no power-ups, so no armour takes from the damage.
+            var mob = Engine.SceneObjects().Select(g => g.GetComponent<MobHealthHandler>()).First(m => m != null && m.GetComponent<MobCharacterHandler>().powerUps == 0);
             mob.gameObject.SetActive(true);
             play.Do("wait 0.1");
             float alive = GlobalVars.enemiesAlive;
