@@ -66,8 +66,7 @@ public class ObjectRecycler {
 	/// Activates the first available copy at the given pose and returns its index in all.
 	/// </summary>
 	public int Spawn(Vector3 position, Quaternion rotation) {
-		int index = availableObjects[0];
-		available.RemoveAt(0);
+		int index = Take();
 		all[index].transform.position = position;
 		all[index].transform.rotation = rotation;
 		all[index].SetActive(true);
@@ -75,11 +74,19 @@ public class ObjectRecycler {
 	}
 
 	public int SpawnLocal(Vector3 localPosition, Quaternion localRotation) {
-		int index = availableObjects[0];
-		available.RemoveAt(0);
+		int index = Take();
 		all[index].transform.localPosition = localPosition;
 		all[index].transform.localRotation = localRotation;
 		all[index].SetActive(true);
+		return index;
+	}
+
+	/// <summary>
+	/// The next copy in line, taken out of the line.
+	/// </summary>
+	private int Take() {
+		int index = availableObjects[0];
+		available.RemoveAt(0);
 		return index;
 	}
 }
