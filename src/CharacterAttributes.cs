@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 /// <summary>
 /// A stat block whose operators work field by field and always return a new instance.
@@ -47,14 +48,10 @@ public class CharacterAttributes {
 	}
 
 	/// <summary>
-	/// Each result depends only on a and b, since the initializer overwrites every field the
-	/// constructor set.
-	/// </summary>
-	/// <summary>
 	/// The positive attributes, in the order PassiveTalent.GetAttributeIndex reads them.
 	/// </summary>
-	public System.Collections.Generic.List<float> GetAttributes() {
-		System.Collections.Generic.List<float> attributes = new System.Collections.Generic.List<float>();
+	public List<float> GetAttributes() {
+		List<float> attributes = new List<float>();
 		foreach(float value in new float[] { health, attackPower, criticalChance, armor, movementSpeed, lifeLeech, evasion, attackSpeed, resourcefulness, aptitude, hardness }) {
 			if(value > 0)
 				attributes.Add(value);
@@ -62,6 +59,10 @@ public class CharacterAttributes {
 		return attributes;
 	}
 
+	/// <summary>
+	/// Each result depends only on a and b, since the initializer overwrites every field the
+	/// constructor set.
+	/// </summary>
 	public static CharacterAttributes operator + (CharacterAttributes a, CharacterAttributes b) {
 		return new CharacterAttributes {
 			health = a.health + b.health,

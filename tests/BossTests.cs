@@ -10,7 +10,7 @@ namespace Game.Tests
     /// boss room's exit opens only when the boss is dead.</summary>
     public class BossTests
     {
-        static PlayerCharacterHandler Player => Object.FindObjectOfType(typeof(PlayerCharacterHandler)) as PlayerCharacterHandler;
+        static PlayerCharacterHandler Player => Play.Player;
 
         static T Find<T>() where T : Component => Engine.SceneObjects().Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
 

@@ -9,23 +9,19 @@ namespace Game.Tests
     /// a potion at full health.</summary>
     public class CombatTests
     {
-        /// <summary>A slot whose tutorials have all run.</summary>
-        static readonly string[] Veteran = { "0s=int:1", "0in=int:1", "0rgpt=int:1", "0rskt=int:1", "0rspt=int:1", "0rmst=int:1", "0rbft=int:1" };
-
         /// <summary>Starts a run on floor 1 from the first slot, with the extra saved keys given.</summary>
         static Play EnterDungeon(params string[] keys)
         {
-            var play = new Play(null, Veteran.Concat(keys).ToArray());
-            play.Do("wait 1", "send SlotSelectionHandler FirstSlot", "wait 1");
+            var play = Play.EnterDungeon(keys);
             // Missions drawn at random would pay experience of their own.
             Object.Destroy(MissionsHandler.Instance.gameObject);
-            play.Do("wait 0.1", "send HomeHandler PlayButton", "send HomeHandler StartButton", "wait 1");
+            play.Do("wait 0.1");
             // And no hit is critical.
             Player.myAttributes.criticalChance = 0;
             return play;
         }
 
-        static PlayerCharacterHandler Player => Object.FindObjectOfType(typeof(PlayerCharacterHandler)) as PlayerCharacterHandler;
+        static PlayerCharacterHandler Player => Play.Player;
 
         static HealthHandler PlayerHealth => Player.GetComponent<HealthHandler>();
 

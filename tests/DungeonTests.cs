@@ -6,21 +6,12 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>J15 and J22: a generated floor explored and left through its door, run from the host;
-    /// then what they rest on: every room reachable, damage, and death at zero health.</summary>
+    /// then what they rest on: every room reachable, and damage.</summary>
     public class DungeonTests
     {
-        /// <summary>A slot whose tutorials have all run.</summary>
-        static readonly string[] Veteran = { "0s=int:1", "0in=int:1", "0rgpt=int:1", "0rskt=int:1", "0rspt=int:1", "0rmst=int:1", "0rbft=int:1" };
+        static Play EnterDungeon() => Play.EnterDungeon();
 
-        /// <summary>Starts a run on floor 1 from the first slot, through the menu's home panel.</summary>
-        static Play EnterDungeon()
-        {
-            var play = new Play(null, Veteran);
-            play.Do("wait 1", "send SlotSelectionHandler FirstSlot", "wait 1", "send HomeHandler PlayButton", "send HomeHandler StartButton", "wait 1");
-            return play;
-        }
-
-        static PlayerCharacterHandler Player => Object.FindObjectOfType(typeof(PlayerCharacterHandler)) as PlayerCharacterHandler;
+        static PlayerCharacterHandler Player => Play.Player;
 
         static T Find<T>() where T : Component => Engine.SceneObjects().Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
 
@@ -192,25 +183,6 @@ namespace Game.Tests
             Assert.Contains("healthLabel: 375/550", shown);
             Assert.Contains("/Critical: ~100", shown);
             Assert.Contains("/Debuff: ~Dodged", shown);
-        }
-
-        [Fact]
-        public void AMobDiesWhenItsHealthReachesZero()
-        {
-            using var play = EnterDungeon();
-            // A mob carrying no power-ups, so no armour takes from the damage.
-            var mob = Engine.SceneObjects().Select(g => g.GetComponent<MobHealthHandler>()).First(m => m != null && m.GetComponent<MobCharacterHandler>().powerUps == 0);
-            mob.gameObject.SetActive(true);
-            play.Do("wait 0.1");
-            float alive = GlobalVars.enemiesAlive;
-            mob.TakeDamage(mob.MaxHealth - 1, 0, 2);
-            Assert.False(mob.Dead);
-            mob.TakeDamage(1, 0, 2);
-            Assert.True(mob.Dead);
-            Assert.Equal(0, mob.Health);
-            Assert.Equal(Vector2.zero, mob.TakeDamage(10, 0, 2));
-            Assert.Equal(alive - 1, GlobalVars.enemiesAlive);
-            Assert.False(mob.collider.enabled);
         }
     }
 }

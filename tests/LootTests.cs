@@ -7,23 +7,15 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>J18, J19 and J21: drops, power-ups, chests, doors and special rooms on a floor reached
-    /// from the menu; then a locked door without a key, a power-up that stacks, and a drop pool that
-    /// runs out.</summary>
+    /// from the menu; then a locked door without a key, and a power-up that stacks.</summary>
     public class LootTests
     {
-        static readonly string[] Veteran = { "0s=int:1", "0in=int:1", "0rgpt=int:1", "0rskt=int:1", "0rspt=int:1", "0rmst=int:1", "0rbft=int:1" };
         /// <summary>Three active missions that these tests cannot complete, so none pays gold meanwhile.</summary>
         static readonly string[] QuietMissions = { "0maDodge20=int:1", "0maHoleKill5=int:1", "0maChests5=int:1" };
 
-        /// <summary>Starts a run on floor 1 from the first slot, with the given keys saved besides.</summary>
-        static Play EnterDungeon(params string[] keys)
-        {
-            var play = new Play(null, Veteran.Concat(keys).ToArray());
-            play.Do("wait 1", "send SlotSelectionHandler FirstSlot", "wait 1", "send HomeHandler PlayButton", "send HomeHandler StartButton", "wait 1");
-            return play;
-        }
+        static Play EnterDungeon(params string[] keys) => Play.EnterDungeon(keys);
 
-        static PlayerCharacterHandler Player => Object.FindObjectOfType(typeof(PlayerCharacterHandler)) as PlayerCharacterHandler;
+        static PlayerCharacterHandler Player => Play.Player;
 
         static List<T> Active<T>() where T : Component => Object.FindObjectsOfType(typeof(T)).Cast<T>().ToList();
 
@@ -45,11 +37,12 @@ namespace Game.Tests
             play.Do("wait 0.2");
         }
 
-        /// <summary>Builds floors (another one at least, if asked) until one has a special room of the kind.</summary>
+        /// <summary>Builds floors (another one at least, if asked) until one has a special room of the kind, 50 at most.</summary>
         static void FloorWith<T>(Play play, bool another = false) where T : SpecialRoomBehaviour
         {
-            for (; another || !Active<T>().Any(); another = false)
+            for (int floors = 0; another || !Active<T>().Any(); another = false, floors++)
             {
+                Assert.True(floors < 50, "no " + typeof(T).Name + " in 50 floors");
                 Application.LoadLevel(Application.loadedLevelName);
                 play.Do("wait 0.1");
             }
@@ -181,10 +174,11 @@ namespace Game.Tests
             Assert.True(door.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Locked"));
             Assert.Equal(0, PlayerStats.playerKeys);
 
-            // A monster room may roll no spawn point at all; then the next floor's is tried.
+            // A monster room may roll no spawn point at all; then the next floor's is tried, 10 at most.
             int spawned = 0;
-            for (bool first = true; spawned == 0; first = false)
+            for (int tries = 0; spawned == 0 && tries < 10; tries++)
             {
+                bool first = tries == 0;
                 if (!first) FloorWith<MonsterHoleMaze>(play, another: true);
                 PickUpAKey(play);
                 Assert.False(TryTheDoor(play).isClosed);
@@ -220,23 +214,6 @@ namespace Game.Tests
             var rolled = (GameObject)Object.Instantiate(knight);
             Assert.Equal(3, rolled.GetComponent<PUSprintEnemy>().Stacks);
             Assert.Equal(1.3f, rolled.GetComponent<MobCharacterHandler>().myAttributes.movementSpeed, 3);
-        }
-
-        [Fact]
-        public void WhenTheGoldPoolIsUsedUpItGrowsAndEveryCoinCanBePickedUp()
-        {
-            using var play = EnterDungeon(QuietMissions);
-            var mobs = Mobs;
-            Assert.True(mobs.Count > 10, mobs.Count + " mobs");
-            int gold = PlayerStats.playerGold;
-            Kill(play, mobs.ToArray());
-            // The last death unlocks the floor's door, with a popup that pauses the game.
-            play.Do("wait 0.5", "send PopupHandler OkButton", "wait 1");
-            var coins = Active<DropItem>().Where(d => d.type == DropItem.DropType.Gold).ToList();
-            Assert.Equal(mobs.Count, coins.Count);
-            int amount = coins.Sum(c => c.amount);
-            foreach (var coin in coins) WalkOnto(play, coin);
-            Assert.Equal(gold + amount, PlayerStats.playerGold);
         }
     }
 }

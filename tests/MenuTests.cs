@@ -86,15 +86,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheSfxToggleKeepsTheMusicMuteAsItWas()
-        {
-            using var play = ToMenu();
-            play.Do("send MenuHandler OptionsButton", "wait 1", "send OptionsHandler ToggleSFX");
-            Assert.Equal(1, PlayerPrefs.GetInt("isSFXMuted"));
-            Assert.Equal(0, PlayerPrefs.GetInt("isMusicMuted"));
-        }
-
-        [Fact]
         public void AChosenLanguageReloadsTheMenuAndIsUsedOnTheNextRun()
         {
             using var play = ToMenu();

@@ -2,6 +2,7 @@
 // PlayerPrefs in a file of the test's own.
 using System;
 using System.IO;
+using System.Linq;
 using Host;
 using UnityEngine;
 using Xunit;
@@ -47,6 +48,19 @@ namespace Game.Tests
             Host = new GameHost(output);
             Host.Start(scene);
         }
+
+        /// <summary>A slot whose tutorials have all run.</summary>
+        public static readonly string[] Veteran = { "0s=int:1", "0in=int:1", "0rgpt=int:1", "0rskt=int:1", "0rspt=int:1", "0rmst=int:1", "0rbft=int:1" };
+
+        /// <summary>Starts a run on floor 1 from the first slot, through the menu's home panel, with the extra saved keys given.</summary>
+        public static Play EnterDungeon(params string[] keys)
+        {
+            var play = new Play(null, Veteran.Concat(keys).ToArray());
+            play.Do("wait 1", "send SlotSelectionHandler FirstSlot", "wait 1", "send HomeHandler PlayButton", "send HomeHandler StartButton", "wait 1");
+            return play;
+        }
+
+        public static PlayerCharacterHandler Player => UnityEngine.Object.FindObjectOfType(typeof(PlayerCharacterHandler)) as PlayerCharacterHandler;
 
         public void Dispose()
         {
