@@ -13,18 +13,11 @@ public class MultiObjectRecycler {
 	public void CreatePool(string holderName, string poolName, int capacity) {
 		all = new List<GameObject>(capacity);
 		container = new GameObject(poolName).transform;
-		GameObject holder = GameObject.Find(holderName);
-		if(holder == null) {
-			holder = new GameObject(holderName);
-		}
-		container.parent = holder.transform;
+		ObjectRecycler.PutUnder(container, holderName);
 	}
 
 	public void AddObject(GameObject prefab) {
-		GameObject go = (GameObject)Object.Instantiate(prefab);
-		go.transform.parent = container;
-		go.SetActive(false);
-		all.Add(go);
+		all.Add(ObjectRecycler.InactiveCopy(prefab, container));
 	}
 
 	/// <summary>

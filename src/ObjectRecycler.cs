@@ -40,6 +40,10 @@ public class ObjectRecycler {
 	/// </summary>
 	public void CreatePool(string holderName, string poolName, GameObject prefab, int count) {
 		CreatePool(poolName, prefab, count);
+		PutUnder(container, holderName);
+	}
+
+	public static void PutUnder(Transform container, string holderName) {
 		GameObject holder = GameObject.Find(holderName);
 		if(holder == null) {
 			holder = new GameObject(holderName);
@@ -56,10 +60,14 @@ public class ObjectRecycler {
 	}
 
 	private void AddCopy() {
+		all.Add(InactiveCopy(prefab, container));
+	}
+
+	public static GameObject InactiveCopy(GameObject prefab, Transform container) {
 		GameObject go = (GameObject)Object.Instantiate(prefab);
 		go.transform.parent = container;
 		go.SetActive(false);
-		all.Add(go);
+		return go;
 	}
 
 	/// <summary>
