@@ -98,7 +98,7 @@ namespace DarkTonic.MasterAudio
 
         public static void TriggerPlaylistClip(string clip)
         {
-            var pc = PlaylistController.Instance;
+            var pc = FindObjectOfType(typeof(PlaylistController)) as PlaylistController;
             if (pc == null) { Debug.LogError("There is no Playlist Controller in this Scene."); return; }
             pc.currentClip = clip;
         }
@@ -108,20 +108,9 @@ namespace DarkTonic.MasterAudio
     {
         public string currentClip;
         public bool persistBetweenScenes = true;
-        static PlaylistController instance;
-
-        public static PlaylistController Instance
-        {
-            get
-            {
-                if (instance == null) instance = FindObjectOfType(typeof(PlaylistController)) as PlaylistController;
-                return instance;
-            }
-        }
 
         void Awake()
         {
-            instance = this;
             if (persistBetweenScenes) DontDestroyOnLoad(gameObject);
         }
     }

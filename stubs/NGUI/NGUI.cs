@@ -106,8 +106,6 @@ public abstract class UITweener : MonoBehaviour
     float direction = 1;
     float waited;
 
-    public float tweenFactor => factor;
-
     /// <summary>Finds or adds the tween on the object and restarts it from its current value.</summary>
     protected static T Begin<T>(GameObject go, float duration) where T : UITweener
     {

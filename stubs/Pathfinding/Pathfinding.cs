@@ -14,7 +14,6 @@ namespace Pathfinding
     {
         public List<Vector3> vectorPath = new List<Vector3>();
         public bool error;
-        public string errorLog = "";
         public OnPathDelegate callback;
         internal Vector3 start, end;
 

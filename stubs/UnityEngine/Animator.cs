@@ -33,17 +33,12 @@ namespace UnityEngine
         public float normalizedTime { get; internal set; }
         internal string name;
         public bool IsName(string n) => name == n;
-        public int nameHash => name == null ? 0 : name.GetHashCode();
     }
-
-    public class RuntimeAnimatorController : Object { }
 
     public class Animator : Behaviour, IFrameUpdate, ICloneState
     {
         public AnimatorClip[] clips = new AnimatorClip[0];
         public float speed = 1;
-        public bool applyRootMotion;
-        public RuntimeAnimatorController runtimeAnimatorController;
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         readonly HashSet<string> triggers = new HashSet<string>();
         readonly List<(AnimatorClip clip, float elapsed, HashSet<AnimatorClipEvent> fired)> playing = new List<(AnimatorClip, float, HashSet<AnimatorClipEvent>)>();
@@ -51,19 +46,14 @@ namespace UnityEngine
         float currentElapsed;
 
         public void SetTrigger(string name) { triggers.Add(name); Start(name); }
-        public void ResetTrigger(string name) { triggers.Remove(name); }
         public void SetBool(string name, bool value) => Set(name, value, value ? "true" : "false");
         public void SetFloat(string name, float value) => Set(name, value, value.ToString(CultureInfo.InvariantCulture));
         public void SetInteger(string name, int value) => Set(name, value, value.ToString(CultureInfo.InvariantCulture));
-        public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && v is bool b && b;
         public float GetFloat(string name) => parameters.TryGetValue(name, out var v) && v is float f ? f : 0;
-        public int GetInteger(string name) => parameters.TryGetValue(name, out var v) && v is int i ? i : 0;
-        public bool IsTriggerSet(string name) => triggers.Contains(name);
         public void Play(string state) => Play(state, -1, 0);
         public void Play(string state, int layer) => Play(state, layer, 0);
         public void Play(string state, int layer, float normalizedTime) => Start(state);
         public void CrossFade(string state, float duration) => Start(state);
-        public void Rebind() { parameters.Clear(); triggers.Clear(); playing.Clear(); }
 
         void Set(string name, object value, string text)
         {
@@ -108,9 +98,6 @@ namespace UnityEngine
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) =>
             new AnimatorStateInfo { length = current?.length ?? 1, normalizedTime = current == null ? 0 : currentElapsed / current.length, name = current?.on };
         public AnimatorStateInfo GetNextAnimatorStateInfo(int layer) => GetCurrentAnimatorStateInfo(layer);
-        public bool IsInTransition(int layer) => false;
-        public int layerCount => 1;
-        public void SetLayerWeight(int layer, float weight) { }
 
         void ICloneState.CopyStateTo(object target, Dictionary<Object, Object> map) { }
     }

@@ -20,6 +20,5 @@ namespace UnityEngine
         public static void DrawRay(Vector3 a, Vector3 b) { }
         public static void DrawRay(Vector3 a, Vector3 b, Color c) { }
         public static void DrawRay(Vector3 a, Vector3 b, Color c, float d) { }
-        public static void Break() { }
     }
 }

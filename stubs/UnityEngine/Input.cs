@@ -45,8 +45,6 @@ namespace UnityEngine
         public static bool GetMouseButton(int b) => GetKey(KeyCode.Mouse0 + b);
         public static bool GetMouseButtonDown(int b) => GetKeyDown(KeyCode.Mouse0 + b);
         public static bool GetMouseButtonUp(int b) => GetKeyUp(KeyCode.Mouse0 + b);
-        public static bool anyKey => now.Count > 0;
-        public static bool anyKeyDown => now.Any(k => !before.Contains(k));
 
         public static float GetAxis(string name) => GetAxisRaw(name);
         public static float GetAxisRaw(string name)
@@ -60,22 +58,15 @@ namespace UnityEngine
                 default: throw new ArgumentException("Input Axis " + name + " is not setup.");
             }
         }
-
-        public static int touchCount => 0;
-        public static Touch GetTouch(int i) => throw new ArgumentException("Index out of bounds.");
         public static Touch[] touches => new Touch[0];
-        public static bool multiTouchEnabled { get; set; }
     }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
     public struct Touch
     {
-        public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
-        public int tapCount { get; set; }
     }
 
     public enum KeyCode

@@ -62,8 +62,6 @@ namespace UnityEngine
             prefabs[path] = go;
             return go;
         }
-
-        public static void UnloadUnusedAssets() { }
     }
 
     /// <summary>Builds a GameObject tree (a prefab asset) from its JSON form.</summary>

@@ -31,14 +31,12 @@ namespace UnityEngine
         public static float time => (float)timeD;
         public static float deltaTime => inFixedStep ? fixedDeltaTime : frameDelta;
         public static float unscaledDeltaTime { get; private set; }
-        public static float smoothDeltaTime => frameDelta;
         public static float timeScale
         {
             get => scale;
             set => scale = Math.Max(0, value);
         }
         public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float fixedTime => (float)(timeD - fixedAccumulator);
         public static float realtimeSinceStartup => (float)realD;
         public static float timeSinceLevelLoad => (float)(timeD - levelLoadTime);
         public static int frameCount { get; private set; }
@@ -48,12 +46,8 @@ namespace UnityEngine
     {
         public static int loadedLevel => Engine.LoadedLevel;
         public static string loadedLevelName => Engine.LoadedLevelName;
-        public static int levelCount => Engine.BuildOrder.Count;
         public static int targetFrameRate { get; set; } = -1;
         public static bool isPlaying => true;
-        public static bool isEditor => false;
-        public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
-        public static bool runInBackground { get; set; }
 
         public static void LoadLevel(string name) => Engine.RequestLoad(Engine.LevelIndex(name));
         public static void LoadLevel(int index) => Engine.RequestLoad(index);
@@ -64,6 +58,4 @@ namespace UnityEngine
         public static void Quit() => Engine.Quit();
         public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
     }
-
-    public enum RuntimePlatform { WindowsPlayer, OSXPlayer, LinuxPlayer, IPhonePlayer, Android, WindowsEditor, OSXEditor }
 }

@@ -65,8 +65,6 @@ namespace UnityEngine
             var v = Quaternion.Inverse(rotation) * (p - position);
             return new Vector3(Div(v.x, s.x), Div(v.y, s.y), Div(v.z, s.z));
         }
-        public Vector3 TransformDirection(Vector3 d) => rotation * d;
-        public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
 
         public void Translate(Vector3 d) => Translate(d, Space.Self);
         public void Translate(Vector3 d, Space space) => position += space == Space.Self ? rotation * d : d;
@@ -80,12 +78,6 @@ namespace UnityEngine
         }
         public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
         public void Rotate(Vector3 axis, float angle) => localRotation = localRotation * Quaternion.AngleAxis(angle, axis);
-        public void RotateAround(Vector3 point, Vector3 axis, float angle)
-        {
-            var q = Quaternion.AngleAxis(angle, axis);
-            position = point + q * (position - point);
-            rotation = q * rotation;
-        }
         public void LookAt(Transform target) => LookAt(target.position);
         public void LookAt(Vector3 worldPosition) => LookAt(worldPosition, Vector3.up);
         public void LookAt(Vector3 worldPosition, Vector3 worldUp)
@@ -107,13 +99,6 @@ namespace UnityEngine
             }
             return t;
         }
-        public Transform FindChild(string path) => Find(path);
-        public bool IsChildOf(Transform p)
-        {
-            for (var t = this; t != null; t = t.parentT) if (t == p) return true;
-            return false;
-        }
-        public void DetachChildren() { foreach (var c in children.ToList()) c.parent = null; }
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
     }
 
