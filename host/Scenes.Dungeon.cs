@@ -25,20 +25,6 @@ namespace Host
 
         static class Floor
         {
-            static GameObject Load(string path) => (GameObject)Resources.Load(path, typeof(GameObject));
-
-            static void Under(GameObject parent, params Component[] parts)
-            {
-                foreach (var part in parts) part.transform.parent = parent.transform;
-            }
-
-            static GameObject Node(GameObject parent, string name)
-            {
-                var go = new GameObject(name);
-                go.transform.parent = parent.transform;
-                return go;
-            }
-
             /// <summary>A floor on the tileset, with no boss: generator sets the generator up further (a
             /// boss floor), and tutorial, when given, makes it the tutorial floor and adds its objects
             /// before the generator.</summary>
@@ -47,14 +33,14 @@ namespace Host
                 Action<StarterGame> sounds = s =>
                 {
                     s.desiredMusicName = tileset + "-Theme";
-                    s.trapDoorSGCreator = Load("Trap-Door-SG-Creator");
-                    s.powerUpSGCreator = Load("PowerUp-SG-Creator");
-                    s.keySGCreator = Load("Key-SG-Creator");
-                    s.goldSGCreator = Load("Gold-SG-Creator");
-                    s.swooshShortSGCreator = Load("Swoosh-Short-SG-Creator");
-                    s.swooshMediumCreator = Load("Swoosh-Medium-SG-Creator");
-                    s.levelUpCreator = Load("Level-Up-SG-Creator");
-                    s.punchCreator = Load("Punch-SG-Creator");
+                    s.trapDoorSGCreator = Prefab("Trap-Door-SG-Creator");
+                    s.powerUpSGCreator = Prefab("PowerUp-SG-Creator");
+                    s.keySGCreator = Prefab("Key-SG-Creator");
+                    s.goldSGCreator = Prefab("Gold-SG-Creator");
+                    s.swooshShortSGCreator = Prefab("Swoosh-Short-SG-Creator");
+                    s.swooshMediumCreator = Prefab("Swoosh-Medium-SG-Creator");
+                    s.levelUpCreator = Prefab("Level-Up-SG-Creator");
+                    s.punchCreator = Prefab("Punch-SG-Creator");
                 };
                 if (tutorial == null) Add("StarterGame", sounds); else Add<StarterGameTutorial>("StarterGameTutorial", sounds);
                 Add<HUDRoot>("HUDRoot");
@@ -64,20 +50,20 @@ namespace Host
                 Add<EffectsHandler>("EffectsHandler");
                 Add<MatchHandler>("MatchHandler");
                 Add<InteractiveObjectsHandler>("InteractiveObjectsHandler");
-                Add<PowerUpHandler>("PowerUpHandler", p => p.powerUpPrefab = Load("PowerUps/PowerUp-Item"));
+                Add<PowerUpHandler>("PowerUpHandler", p => p.powerUpPrefab = Prefab("PowerUps/PowerUp-Item"));
                 Add<HazardHandler>("HazardHandler");
-                Add<GoldDropHandler>("GoldDropHandler", g => g.goldPrefab = Load("Drops/Gold"));
-                Add<KeyHandler>("KeyHandler", k => k.keyPrefab = Load("Drops/Key"));
-                Add<AmmoHandler>("AmmoHandler", a => a.ammoPrefab = Load("Drops/Ammo"));
+                Add<GoldDropHandler>("GoldDropHandler", g => g.goldPrefab = Prefab("Drops/Gold"));
+                Add<KeyHandler>("KeyHandler", k => k.keyPrefab = Prefab("Drops/Key"));
+                Add<AmmoHandler>("AmmoHandler", a => a.ammoPrefab = Prefab("Drops/Ammo"));
                 Add<EnemyActivityHandler>("EnemyActivityHandler");
-                Add<EnemyGenerator>("EnemyGenerator", g => g.enemyPacks = Load("Enemy-Packs").GetComponentsInChildren<EnemyPack>());
+                Add<EnemyGenerator>("EnemyGenerator", g => g.enemyPacks = Prefab("Enemy-Packs").GetComponentsInChildren<EnemyPack>());
                 tutorial?.Invoke();
                 Add<DungeonGenerator>("DungeonGenerator", g =>
                 {
-                    g.tileset = Load("Tilesets/" + tileset).GetComponent<DungeonTileset>();
-                    g.playerPrefab = Load("Finn");
+                    g.tileset = Prefab("Tilesets/" + tileset).GetComponent<DungeonTileset>();
+                    g.playerPrefab = Prefab("Finn");
                     g.specialRooms = new[] { "Generic-Hole-Maze", "Golden-Hole-Maze", "Monster-Hole-Maze", "Generic-Treasure-Trap" }
-                        .Select(r => Load("SpecialRooms/" + r)).ToArray();
+                        .Select(r => Prefab("SpecialRooms/" + r)).ToArray();
                 }, g =>
                 {
                     g.bossPrefab = null;
@@ -111,7 +97,7 @@ namespace Host
                 Under(Node(panel, "SecondaryWeapon"), h.secondaryWeaponSprite, h.secondaryWeaponCooldown, h.secondaryWeaponAmmo);
                 Under(Node(panel, "SpecialSkill"), h.specialSkillSprite, h.specialSkillCooldown);
                 Under(panel, h.secondaryArrow.transform, h.secondaryShortcut.transform, h.specialShortcut.transform);
-                h.powerUpIconPrefab = Load("PowerUps/PowerUp-Icon");
+                h.powerUpIconPrefab = Prefab("PowerUps/PowerUp-Icon");
                 // What the scene shows until a ranged weapon is found equipped.
                 h.secondaryWeaponSprite.spriteName = "-1";
                 // The ammo count's colours when it is out and when it is full, and the messages' colour.

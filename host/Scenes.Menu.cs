@@ -144,15 +144,8 @@ namespace Host
 
         static void CreditsPanel(CreditsHandler credits)
         {
-            // The list is dragged with the mouse: a draggable collider in front of the GUI camera.
-            var list = credits.creditsContainer.gameObject;
-            list.tag = "Draggable";
-            list.layer = LayerMask.NameToLayer("Draggable");
-            list.AddComponent<BoxCollider>().size = new Vector3(10, 10, 1);
-            list.transform.localPosition = new Vector3(0, 0, 10);
-            var drag = list.AddComponent<GenericDragStartBehaviour>();
-            drag.targetObject = credits.gameObject;
-            drag.message = "StartDragList";
+            // The list is dragged with the mouse.
+            DragArea(credits.creditsContainer.gameObject, credits.gameObject, "StartDragList");
             credits.creditsListMax.localPosition = new Vector3(0, 2000, 0);
             credits.creditsScrollBarMax.localPosition = new Vector3(0, -400, 0);
         }

@@ -38,7 +38,7 @@ namespace Host
             return go.GetComponent<T>();
         }
 
-        /// <summary>A draggable area behind a list (as the credits have) that starts the handler's drag.</summary>
+        /// <summary>A draggable area behind a list (a collider in front of the GUI camera) that starts the handler's drag.</summary>
         static void DragArea(GameObject area, GameObject target, string message)
         {
             area.tag = "Draggable";
