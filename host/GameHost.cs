@@ -69,7 +69,7 @@ namespace Host
                 case "": return true;
                 case "send": Send(rest); return true;
                 case "press": Press(rest); return true;
-                case "wait": Engine.RunSeconds(ParseFloat(rest)); return true;
+                case "wait": if (TryFloat(rest, out var seconds)) Engine.RunSeconds(seconds); else output.WriteLine("usage: wait SECONDS"); return true;
                 case "show": Show(); return true;
                 case "quit": return false;
                 default: output.WriteLine("unknown command: " + parts[0]); return true;
@@ -78,7 +78,7 @@ namespace Host
 
         public void Quit() => Engine.Quit();
 
-        static float ParseFloat(string s) => float.Parse(s, CultureInfo.InvariantCulture);
+        static bool TryFloat(string s, out float f) => float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out f);
 
         void Send(string args)
         {
@@ -101,8 +101,9 @@ namespace Host
         void Press(string args)
         {
             var words = args.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-            if (words.Length == 0 || !Enum.TryParse<KeyCode>(words[0], out var key)) { output.WriteLine("usage: press KEY [SECONDS]"); return; }
-            int frames = words.Length > 1 ? Math.Max(1, (int)Math.Round(ParseFloat(words[1]) / Engine.FrameTime)) : 1;
+            float seconds = 0;
+            if (words.Length == 0 || !Enum.TryParse<KeyCode>(words[0], out var key) || words.Length > 1 && !TryFloat(words[1], out seconds)) { output.WriteLine("usage: press KEY [SECONDS]"); return; }
+            int frames = words.Length > 1 ? Math.Max(1, (int)Math.Round(seconds / Engine.FrameTime)) : 1;
             Input.Hold(key, frames);
             for (int i = 0; i <= frames; i++) Engine.Frame();
         }
