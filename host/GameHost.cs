@@ -115,8 +115,8 @@ namespace Host
             foreach (var root in Engine.Roots().ToList())
                 foreach (var go in root.SelfAndDescendants(false))
                 {
-                    // Scaled to nothing (a closed speech bubble) is not on the screen.
-                    if (go.transform.lossyScale.x == 0 || go.transform.lossyScale.y == 0) continue;
+                    // Scaled to nothing (a closed speech bubble) or slid off by a tween is not on the screen.
+                    if (go.transform.lossyScale.x == 0 || go.transform.lossyScale.y == 0 || TweenedOff(go.transform)) continue;
                     foreach (var label in go.GetComponents<UILabel>())
                         if (label.enabled && label.alpha > 0 && label.text != "") output.WriteLine(go.Path + ": " + label.text);
                     foreach (var sprite in go.GetComponents<UISprite>())
@@ -127,5 +127,9 @@ namespace Host
                             output.WriteLine(go.Path + ": ~" + e.text);
                 }
         }
+
+        /// <summary>Moved past the screen's edge by a finished tween (a page that GenericHudTweener slid out), or under such an object.</summary>
+        static bool TweenedOff(Transform t) => t != null && (t.GetComponent<TweenPosition>() is TweenPosition p && !p.enabled
+            && (Math.Abs(p.to.x) >= Screen.width || Math.Abs(p.to.y) >= Screen.height) || TweenedOff(t.parent));
     }
 }

@@ -44,7 +44,7 @@ namespace Host
                 };
                 if (tutorial == null) Add("StarterGame", sounds); else Add<StarterGameTutorial>("StarterGameTutorial", sounds);
                 Add<HUDRoot>("HUDRoot");
-                Add<PopupHandler>("PopupHandler");
+                Popup();
                 Add<IngameHandler>("IngameHandler", h => h.hudTweeners = new GenericHudTweener[1], Hud);
                 Add<CameraHandler>("CameraHandler", setup: CameraRig);
                 Add<EffectsHandler>("EffectsHandler");
@@ -121,13 +121,18 @@ namespace Host
             }
 
             /// <summary>The pause panel that PauseButton slides in: the title, and the general and
-            /// controls pages that ControlsButton swaps.</summary>
+            /// controls pages that ControlsButton swaps, each page's tweener sliding its parts in and
+            /// out (the general page to the left, the controls to the right).</summary>
             static void Pause(PauseHandler p)
             {
-                Under(p.generalContentHud.gameObject, p.controlsLabel, p.menuLabel, p.resumeLabel, p.musicLabel, p.musicToggle,
-                    p.sfxLabel, p.sfxToggle, p.fullscreenLabel, p.fullscreenToggle, p.fullscreenToggleLabel);
-                Under(p.controlsContentHud.gameObject, p.controlsBack, p.controlsMovement, p.controlsAim, p.controlsAttack,
-                    p.controlsSwitch, p.controlsAction, p.controlsSkill, p.controlsPotion, p.controlsMap, p.controlsRoll);
+                Component[] general = { p.controlsLabel, p.menuLabel, p.resumeLabel, p.musicLabel, p.musicToggle,
+                    p.sfxLabel, p.sfxToggle, p.fullscreenLabel, p.fullscreenToggle, p.fullscreenToggleLabel };
+                Component[] controls = { p.controlsBack, p.controlsMovement, p.controlsAim, p.controlsAttack,
+                    p.controlsSwitch, p.controlsAction, p.controlsSkill, p.controlsPotion, p.controlsMap, p.controlsRoll };
+                Under(p.generalContentHud.gameObject, general);
+                Under(p.controlsContentHud.gameObject, controls);
+                p.generalContentHud.leftCenter = general.Select(c => c.gameObject).ToArray();
+                p.controlsContentHud.rightCenter = controls.Select(c => c.gameObject).ToArray();
             }
         }
     }
