@@ -86,6 +86,11 @@ namespace Host
             if (words.Length < 2) { output.WriteLine("usage: send OBJECT MESSAGE [ARG]"); return; }
             var target = Find(words[0]);
             if (target == null) { output.WriteLine("no active object " + words[0]); return; }
+            // A message that buttons of the scene send to the target (or a click on a button itself)
+            // goes only while one of them is active with its collider on, as a click would.
+            var buttons = Engine.SceneObjects().Where(g => g.GetComponents<GenericButtonBehaviour>().Any(b => b.targetObject == target && b.message == words[1])
+                || g == target && words[1] == "OnButtonRelease" && g.collider != null).ToList();
+            if (buttons.Count > 0 && !buttons.Any(b => b.activeInHierarchy && b.collider.enabled)) { output.WriteLine("not on the screen: " + words[1]); return; }
             if (words.Length > 2) target.SendMessage(words[1], words[2]);
             else target.SendMessage(words[1]);
         }

@@ -117,6 +117,7 @@ namespace Host
                 var gameOver = h.gameOverTweener.gameObject;
                 Under(gameOver, h.gameOverLabel, h.gameOverChat.transform);
                 Under(Node(gameOver, "Portrait"), h.gameOverSprite);
+                TargetButton(gameOver, "ContinueButton", h.gameObject, "FinishGameOver");
                 Pause(Child<PauseHandler>(h.pauseTweener, "PauseHandler"));
             }
 

@@ -46,12 +46,10 @@ namespace Host
             return go.GetComponent<T>();
         }
 
-        /// <summary>A button: a collider on the GUI layer (so the mouse can reach it) with its sprite as a child.</summary>
-        static UISprite Button(GameObject parent, string name, string spriteName)
+        /// <summary>A button that sends message to target (TargetButton), with its sprite as a child.</summary>
+        static UISprite Button(GameObject parent, string name, string spriteName, GameObject target, string message)
         {
-            var button = Node(parent, name, typeof(BoxCollider));
-            button.layer = LayerMask.NameToLayer("GUILayer");
-            var sprite = Node(button, name + "Sprite", typeof(UISprite)).GetComponent<UISprite>();
+            var sprite = Node(TargetButton(parent, name, target, message), name + "Sprite", typeof(UISprite)).GetComponent<UISprite>();
             sprite.spriteName = spriteName;
             return sprite;
         }
@@ -59,7 +57,7 @@ namespace Host
         static void Menu(bool tutorial)
         {
             Add<StarterMainMenu>("StarterMainMenu", setup: s => { s.desiredMusicName = "Menu-Theme"; s.mainMenuSG = Prefab("Main-Menu-SG-Creator"); });
-            Add<PopupHandler>("PopupHandler");
+            Popup();
 
             var menuGO = new GameObject("MenuHandler");
             var menu = menuGO.AddComponent<MenuHandler>();
@@ -73,7 +71,8 @@ namespace Host
             menu.menuTweeners = new Component[] { home, skills, shop, missions, buffs, options, credits }
                 .Select(p => p.GetComponent<GenericHudTweener>()).ToArray();
 
-            // The menu bar: each tab has a locked and an open version, and MenuHandler shows one.
+            // The menu bar: each tab has a locked and an open version, and MenuHandler shows one;
+            // the open one is the button that opens the panel.
             var bar = Node(menuGO, "MenuBar", typeof(GenericListButtonHandler));
             Engine.FillPlaceholders(menuGO);
             foreach (var (tab, locked, open) in new[] {
@@ -81,7 +80,7 @@ namespace Host
                 ("Missions", menu.dmenuBarMissionsLabel, menu.menuBarMissionsLabel), ("PowerUps", menu.dmenuBarBuffsLabel, menu.menuBarBuffsLabel) })
             {
                 Under(Node(bar, tab + "TabLocked"), locked);
-                Under(Node(bar, tab + "Tab"), open);
+                TargetButton(bar, tab + "Tab", menuGO, tab + "Button", open);
             }
             Under(bar, menu.menuBarLogo);
 
@@ -114,11 +113,12 @@ namespace Host
             // The floor choice lives in the popup that PlayButton opens.
             var popup = home.popupHudTweener.gameObject;
             Under(popup, home.startingFloorTitle, home.startingFloorDesc, home.startingFloor);
-            foreach (var arrow in new[] { home.previousArrow, home.nextArrow })
+            foreach (var (arrow, message) in new[] { (home.previousArrow, "PreviousButton"), (home.nextArrow, "NextButton") })
             {
                 arrow.transform.parent = popup.transform;
-                arrow.gameObject.AddComponent<BoxCollider>();
+                MakeButton(arrow.gameObject, home.gameObject, message);
             }
+            MakeButton(home.playButtonCollider.gameObject, home.gameObject, "PlayButton");
             home.previousArrow.spriteName = "Previous-Arrow";
             home.nextArrow.spriteName = "Next-Arrow";
         }
@@ -136,7 +136,7 @@ namespace Host
             options.languageFrames = new UISprite[3];
             for (int i = 0; i < 3; i++)
             {
-                options.languageSprites[i] = Button(general, "Language" + languages[i], "Flag-" + languages[i]);
+                options.languageSprites[i] = Button(general, "Language" + languages[i], "Flag-" + languages[i], options.gameObject, "SelectLanguage" + languages[i]);
                 options.languageFrames[i] = Node(options.languageSprites[i].transform.parent.gameObject, "Frame", typeof(UISprite)).GetComponent<UISprite>();
                 options.languageSprites[i].color = options.languageFrames[i].color = Color.gray;
             }

@@ -19,11 +19,11 @@ namespace Host
             return button;
         }
 
-        /// <summary>Makes an object a button: a collider on the GUI layer and a GenericButtonBehaviour.</summary>
+        /// <summary>Makes an object a button: a collider on the GUI layer (its own if it has one) and a GenericButtonBehaviour.</summary>
         static void MakeButton(GameObject button, GameObject target, string message)
         {
             button.layer = LayerMask.NameToLayer("GUILayer");
-            button.AddComponent<BoxCollider>();
+            if (button.collider == null) button.AddComponent<BoxCollider>();
             var behaviour = button.AddComponent<GenericButtonBehaviour>();
             behaviour.targetObject = target;
             behaviour.message = message;

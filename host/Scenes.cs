@@ -76,10 +76,17 @@ namespace Host
             Add<InputHandlerGeneric>("InputHandlerGeneric", setup: h => { h.detectGUIEvents = true; h.detectClicks = true; h.detectDrag = true; });
         }
 
+        /// <summary>The popup, with its OK button in the single holder and confirm and deny in the dual one.</summary>
+        static void Popup() => Add<PopupHandler>("PopupHandler", setup: p =>
+        {
+            TargetButton(p.singleButtonHolder, "OkButton", p.gameObject, "OkButton");
+            foreach (var message in new[] { "ConfirmButton", "DenyButton" }) TargetButton(p.dualButtonHolder, message, p.gameObject, message);
+        });
+
         static void SlotSelection()
         {
             Add<StarterMenu>("StarterMenu", setup: s => s.desiredMusicName = "Menu-Theme");
-            Add<PopupHandler>("PopupHandler");
+            Popup();
             Add<SlotSelectionHandler>("SlotSelectionHandler",
                 h => { h.slots = new SlotItem[3]; h.hudTweeners = new GenericHudTweener[3]; },
                 h =>

@@ -40,19 +40,26 @@ namespace Game.Tests
             Assert.Contains("MenuBar/PowerUpsTab/menuBarBuffsLabel", shown);
             Assert.Contains("MenuBar/ShopTab/menuBarShopLabel", shown);
             Assert.Contains("MenuBar/MissionsTabLocked/dmenuBarMissionsLabel", shown);
+            // The locked tab's panel can't be reached; the open tab opens its own.
+            shown = play.Do("send MenuHandler MissionsButton", "send PowerUpsTab OnButtonRelease", "wait 1", "show");
+            Assert.Contains("not on the screen: MissionsButton", shown);
+            Assert.DoesNotContain("Missions/", shown);
+            Assert.Contains("PowerUps/menuTitle: Power-Up List", shown);
         }
 
         [Fact]
         public void TheStartingFloorStepsByFiveUpToTheDeepestFloor()
         {
             using var play = ToMenu("0dd=int:12");
-            var shown = play.Do("send HomeHandler PlayButton", "wait 1", "show");
+            var shown = play.Do("send HomeHandler PlayButton", "send HomeHandler NextButton", "wait 1", "show");
+            Assert.Contains("not on the screen: NextButton", shown);
             Assert.Contains("popupHudTweener/startingFloor: 12", shown);
             Assert.DoesNotContain("nextArrow", shown);
             shown = play.Do("send HomeHandler PreviousButton", "wait 1", "show");
             Assert.Contains("startingFloor: 11", shown);
             Assert.Contains("nextArrow", shown);
-            shown = play.Do("send HomeHandler PreviousButton", "send HomeHandler PreviousButton", "wait 1", "show");
+            Assert.Contains("startingFloor: 12", play.Do("send HomeHandler NextButton", "wait 1", "show"));
+            shown = play.Do("send HomeHandler PreviousButton", "send HomeHandler PreviousButton", "send HomeHandler PreviousButton", "wait 1", "show");
             Assert.Contains("startingFloor: 01", shown);
             Assert.DoesNotContain("previousArrow", shown);
         }

@@ -19,7 +19,7 @@ namespace Game.Tests
                 Assert.Equal(1, PlayerPrefs.GetInt("0ma" + m.missionId));
             }
             Assert.Equal(3, shown.Split('\n').Count(l => l.Contains("/missionHolder/missionTitle: ")));
-            play.Do("send MenuHandler OptionsButton", "wait 1", "send OptionsHandler SelectLanguageEn", "send PopupHandler ConfirmButton", "wait 2");
+            play.Do("send MenuHandler OptionsButton", "wait 1", "send OptionsHandler SelectLanguageEs", "send PopupHandler ConfirmButton", "wait 2");
             Assert.Single(Object.FindObjectsOfType<MissionsHandler>());
         }
 

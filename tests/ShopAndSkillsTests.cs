@@ -87,7 +87,7 @@ namespace Game.Tests
             Assert.Equal(1, PlayerPrefs.GetInt("0c00sk"));
             shown = play.Do("send Outfit02 OnButtonRelease", "send BuyButton OnButtonRelease", "wait 1", "show");
             Assert.Contains("descPriceLabel: [4cd3c8]Requirement:[-] [b][cf0000]Lv.30[-][/b]", shown);
-            Assert.Contains("PopupHandler/popupTitle: Max Power!!", shown);
+            Assert.Contains("not on the screen: OnButtonRelease", shown);
             Assert.Equal(1, PlayerPrefs.GetInt("0c00sk"));
         }
 
@@ -98,9 +98,9 @@ namespace Game.Tests
             var shown = play.Do("send MenuHandler SkillsButton", "wait 1", "send Talent01 OnButtonRelease", "show");
             Assert.Contains("descTitleLabel: [4cd3c8]Skill:[-] [b]+ Armor V[/b]", shown);
             Assert.Contains("buyButtonLabel: Maxed Out", shown);
-            // The button is off now; the handler itself refuses as well.
+            // The button is off now.
             shown = play.Do("send SkilltreeHandler BuyButton", "wait 1", "show");
-            Assert.Contains("PopupHandler/popupTitle: Max Power!!", shown);
+            Assert.Contains("not on the screen: BuyButton", shown);
             Assert.Contains("Talent01/pointsLabel: 5/5", shown);
             Assert.Equal(100, PlayerStats.playerGold);
             Assert.Equal(2, PlayerStats.currentCharacter.characterSkillPoints);
