@@ -69,7 +69,7 @@ namespace Host
                 case "": return true;
                 case "send": Send(rest); return true;
                 case "press": Press(rest); return true;
-                case "wait": Engine.RunSeconds(ParseFloat(rest)); return true;
+                case "wait": if (TryFloat(rest, out var seconds)) Engine.RunSeconds(seconds); else output.WriteLine("usage: wait SECONDS"); return true;
                 case "show": Show(); return true;
                 case "quit": return false;
                 default: output.WriteLine("unknown command: " + parts[0]); return true;
@@ -78,7 +78,7 @@ namespace Host
 
         public void Quit() => Engine.Quit();
 
-        static float ParseFloat(string s) => float.Parse(s, CultureInfo.InvariantCulture);
+        static bool TryFloat(string s, out float f) => float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out f);
 
         void Send(string args)
         {
@@ -86,6 +86,11 @@ namespace Host
             if (words.Length < 2) { output.WriteLine("usage: send OBJECT MESSAGE [ARG]"); return; }
             var target = Find(words[0]);
             if (target == null) { output.WriteLine("no active object " + words[0]); return; }
+            // A message that buttons of the scene send to the target (or a click on a button itself)
+            // goes only while one of them is active with its collider on, as a click would.
+            var buttons = Engine.SceneObjects().Where(g => g.GetComponents<GenericButtonBehaviour>().Any(b => b.targetObject == target && b.message == words[1])
+                || g == target && words[1] == "OnButtonRelease" && g.collider != null).ToList();
+            if (buttons.Count > 0 && !buttons.Any(b => b.activeInHierarchy && b.collider.enabled)) { output.WriteLine("not on the screen: " + words[1]); return; }
             if (words.Length > 2) target.SendMessage(words[1], words[2]);
             else target.SendMessage(words[1]);
         }
@@ -101,8 +106,9 @@ namespace Host
         void Press(string args)
         {
             var words = args.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-            if (words.Length == 0 || !Enum.TryParse<KeyCode>(words[0], out var key)) { output.WriteLine("usage: press KEY [SECONDS]"); return; }
-            int frames = words.Length > 1 ? Math.Max(1, (int)Math.Round(ParseFloat(words[1]) / Engine.FrameTime)) : 1;
+            float seconds = 0;
+            if (words.Length == 0 || !Enum.TryParse<KeyCode>(words[0], out var key) || words.Length > 1 && !TryFloat(words[1], out seconds)) { output.WriteLine("usage: press KEY [SECONDS]"); return; }
+            int frames = words.Length > 1 ? Math.Max(1, (int)Math.Round(seconds / Engine.FrameTime)) : 1;
             Input.Hold(key, frames);
             for (int i = 0; i <= frames; i++) Engine.Frame();
         }
@@ -114,8 +120,8 @@ namespace Host
             foreach (var root in Engine.Roots().ToList())
                 foreach (var go in root.SelfAndDescendants(false))
                 {
-                    // Scaled to nothing (a closed speech bubble) is not on the screen.
-                    if (go.transform.lossyScale.x == 0 || go.transform.lossyScale.y == 0) continue;
+                    // Scaled to nothing (a closed speech bubble) or slid off by a tween is not on the screen.
+                    if (go.transform.lossyScale.x == 0 || go.transform.lossyScale.y == 0 || TweenedOff(go.transform)) continue;
                     foreach (var label in go.GetComponents<UILabel>())
                         if (label.enabled && label.alpha > 0 && label.text != "") output.WriteLine(go.Path + ": " + label.text);
                     foreach (var sprite in go.GetComponents<UISprite>())
@@ -126,5 +132,9 @@ namespace Host
                             output.WriteLine(go.Path + ": ~" + e.text);
                 }
         }
+
+        /// <summary>Moved past the screen's edge by a finished tween (a page that GenericHudTweener slid out), or under such an object.</summary>
+        static bool TweenedOff(Transform t) => t != null && (t.GetComponent<TweenPosition>() is TweenPosition p && !p.enabled
+            && (Math.Abs(p.to.x) >= Screen.width || Math.Abs(p.to.y) >= Screen.height) || TweenedOff(t.parent));
     }
 }

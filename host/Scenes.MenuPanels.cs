@@ -19,11 +19,11 @@ namespace Host
             return button;
         }
 
-        /// <summary>Makes an object a button: a collider on the GUI layer and a GenericButtonBehaviour.</summary>
+        /// <summary>Makes an object a button: a collider on the GUI layer (its own if it has one) and a GenericButtonBehaviour.</summary>
         static void MakeButton(GameObject button, GameObject target, string message)
         {
             button.layer = LayerMask.NameToLayer("GUILayer");
-            button.AddComponent<BoxCollider>();
+            if (button.collider == null) button.AddComponent<BoxCollider>();
             var behaviour = button.AddComponent<GenericButtonBehaviour>();
             behaviour.targetObject = target;
             behaviour.message = message;
@@ -38,7 +38,7 @@ namespace Host
             return go.GetComponent<T>();
         }
 
-        /// <summary>A draggable area behind a list (as the credits have) that starts the handler's drag.</summary>
+        /// <summary>A draggable area behind a list (a collider in front of the GUI camera) that starts the handler's drag.</summary>
         static void DragArea(GameObject area, GameObject target, string message)
         {
             area.tag = "Draggable";
