@@ -143,7 +143,6 @@ public class OptionsHandler : MonoBehaviour {
 	void SelectLanguage (string lang) {
 		selectedLanguage = lang;
 		PopupHandler.Instance.OpenPopup (LanguageDictionary.genericStrings [200], LanguageDictionary.genericStrings [201], true);
-		// A handler is added on every call, so repeated picks before confirming stack handlers.
 		PopupHandler.Instance.onConfirm += SelectLanguageConfirm;
 	}
 	void SelectLanguageConfirm () {

@@ -90,6 +90,8 @@ public class PopupHandler : MonoBehaviour {
 	private void DenyButton () {
 		if (hasFired)
 			return;
+		// A denied question is over: its confirm handler must not run on a later popup's confirm.
+		onConfirm = null;
 		if (onDeny != null)
 			onDeny();
 		ClosePopup();

@@ -508,9 +508,6 @@ public class SkilltreeHandler : MonoBehaviour {
 	
 	void ResetButton () {
 		PopupHandler.Instance.OpenPopup(LanguageDictionary.talentStrings[121], LanguageDictionary.talentStrings[122], true);
-		// The handler is added on every open and removed only when the reset is confirmed.
-		// Cancelling and reopening adds it again, so one confirm could run the reset more than
-		// once.
 		PopupHandler.Instance.onConfirm += ConfirmResetTree;
 	}
 	

@@ -143,6 +143,17 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ALanguageAnsweredNoDoesNotChangeOnTheNextConfirmedQuestion()
+        {
+            using var play = MenuTests.ToMenu("0c00t00s10001=int:3");
+            play.Do("send MenuHandler OptionsButton", "wait 1", "send OptionsHandler SelectLanguageEs", "wait 1", "send PopupHandler DenyButton", "wait 1",
+                "send MenuHandler SkillsButton", "wait 1", "send ResetButton OnButtonRelease", "wait 1", "send PopupHandler ConfirmButton", "wait 2");
+            var shown = play.Do("show");
+            Assert.Contains("menuBarShopLabel: Shop", shown);
+            Assert.Contains("Talent01/pointsLabel: 0/5", shown);
+        }
+
+        [Fact]
         public void ThePowerUpListShowsEveryPowerUpAndTheTextOfTheOneSelected()
         {
             using var play = MenuTests.ToMenu();
