@@ -13,9 +13,7 @@ public class SkilltreeArmorItem : MonoBehaviour {
 
         selectionObject.SetActive(false);
 
-        // Strictly greater than the requirement, so a character exactly at the required level
-        // still sees this armour locked.
-        if(PlayerStats.currentCharacter.characterLevel > DataStore.Instance.armorLevelRequirements[itemIndex])
+        if(PlayerStats.currentCharacter.characterLevel >= DataStore.Instance.armorLevelRequirements[itemIndex])
         {
             iconSprite.color = Color.white;
 

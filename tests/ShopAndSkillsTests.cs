@@ -92,6 +92,14 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AnOutfitShowsUnlockedAtExactlyItsRequiredLevel()
+        {
+            using var play = MenuTests.ToMenu("0c00l=int:15");
+            var shown = play.Do("send MenuHandler SkillsButton", "wait 1", "send SetsButton OnButtonRelease", "wait 1", "show");
+            Assert.Contains("Outfit01/frameSprite: [Armor-Frame-On]", shown);
+        }
+
+        [Fact]
         public void AMaxedTalentTakesNoMorePointOrGold()
         {
             using var play = MenuTests.ToMenu("0pg=int:100", "0c00sp=int:2", "0c00t00s10001=int:5");
