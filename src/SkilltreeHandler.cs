@@ -214,14 +214,14 @@ public class SkilltreeHandler : MonoBehaviour {
 			if(treeItems[selectedTalent].IsActiveSkill) 
 			{
 				// Only a maxed active skill can be equipped. Below max level it shows a buy
-				// button, or a disabled one when there are no points.
+				// button, or a disabled one when there are no points or it is still locked.
 				if(treeItems[selectedTalent].MyTalent.talentLevel >= treeItems[selectedTalent].MyTalent.talentMaxLevel)
 				{
 					if(DataStore.Instance.GetEquippedSkill() == treeItems[selectedTalent].MyTalent.talentId)
 						EquippedBuyButton();
 					else
 						EquipBuyButton();
-				} else if(PlayerStats.currentCharacter.characterSkillPoints == 0)
+				} else if(PlayerStats.currentCharacter.characterSkillPoints == 0 || !treeItems[selectedTalent].Unlocked)
 					DeactivateBuyButton();
 				else
 					RegularBuyButton();

@@ -100,6 +100,16 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AnActiveSkillStillLockedInItsTreeCannotBeBought()
+        {
+            // Overpowering Blow needs 25 points spent in Tough.
+            using var play = MenuTests.ToMenu("0pg=int:1000", "0c00sp=int:8");
+            var shown = play.Do("send MenuHandler SkillsButton", "wait 1", "send Talent16 OnButtonRelease", "show");
+            Assert.Contains("descTitleLabel: [4cd3c8]Skill:[-] [b]Overpowering Blow[/b]", shown);
+            Assert.Contains("buyButtonLabel: Locked", shown);
+        }
+
+        [Fact]
         public void AMaxedTalentTakesNoMorePointOrGold()
         {
             using var play = MenuTests.ToMenu("0pg=int:100", "0c00sp=int:2", "0c00t00s10001=int:5");
