@@ -52,6 +52,7 @@ public class StarterGeneric : MonoBehaviour
 
         MasterAudio.TriggerPlaylistClip(desiredMusicName);
         MasterAudio.PlaylistMasterVolume = GlobalVars.isMusicMuted ? 0 : 1;
+        MasterAudio.FadeBusToVolume("SFX", GlobalVars.isSFXMuted ? 0 : 1, 0);
     }
 
 }

@@ -86,6 +86,14 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AnSFXMuteSavedBeforeIsAppliedAtLaunch()
+        {
+            using var play = new Play(null, "isSFXMuted=int:1");
+            play.Do("wait 1");
+            Assert.Equal(0, MasterAudio.BusVolume("SFX"));
+        }
+
+        [Fact]
         public void AChosenLanguageReloadsTheMenuAndIsUsedOnTheNextRun()
         {
             using var play = ToMenu();
