@@ -85,17 +85,11 @@ public class MissionsHandler : MonoBehaviour {
 			}
 		}
 
-		// Getting if the mission is active and the current progress if it was complete.
 		for(int i = 0; i < missionsList.Length; i++){
 			// Order matters: className keeps the bare id for the component lookup before missionId
 			// gets the target progress appended, e.g. "typeA" with target 20 becomes "typeA20".
 			missionsList[i].className = missionsList[i].missionId;
 			missionsList[i].missionId += missionsList[i].missionTargetProgress.ToString();
-			// Save keys are slot string + "ma"/"mc"/"mp" + full id, so two missions sharing a
-			// class but with different targets are stored apart.
-			missionsList[i].missionActive = PlayerPrefs.GetInt(PlayerStats.playerSlotString + "ma" + missionsList[i].missionId, 0) == 1? true: false;
-			missionsList[i].missionCompleted = PlayerPrefs.GetInt(PlayerStats.playerSlotString + "mc" + missionsList[i].missionId, 0) == 1? true: false;
-			missionsList[i].missionCurrentProgress = PlayerPrefs.GetInt(PlayerStats.playerSlotString + "mp" + missionsList[i].missionId, 0);
 		}
 	}
 
@@ -128,6 +122,7 @@ public class MissionsHandler : MonoBehaviour {
 				currentDifficulty = 0;
 				FirstStartMissions();
 			} else if(lastSelectedSlot != PlayerStats.playerSlot){ // if first time running.
+				currentDifficulty = 0;
 				FirstStartMissions();
 			}
 		} else { // if on story or character select
@@ -163,7 +158,14 @@ public class MissionsHandler : MonoBehaviour {
 			availableMissions.Add(i, new List<MissionTemplate>());
 		}
 
+		// Getting if the mission is active and the current progress if it was complete, for the
+		// slot now loaded.
 		for(int i = 0; i < missionsList.Length; i++){
+			// Save keys are slot string + "ma"/"mc"/"mp" + full id, so two missions sharing a
+			// class but with different targets are stored apart.
+			missionsList[i].missionActive = PlayerPrefs.GetInt(PlayerStats.playerSlotString + "ma" + missionsList[i].missionId, 0) == 1? true: false;
+			missionsList[i].missionCompleted = PlayerPrefs.GetInt(PlayerStats.playerSlotString + "mc" + missionsList[i].missionId, 0) == 1? true: false;
+			missionsList[i].missionCurrentProgress = PlayerPrefs.GetInt(PlayerStats.playerSlotString + "mp" + missionsList[i].missionId, 0);
 			if(!missionsList[i].missionActive && !missionsList[i].missionCompleted){
 				availableMissions[missionsList[i].missionDifficulty].Add(missionsList[i]);
 			} else if(missionsList[i].missionActive){

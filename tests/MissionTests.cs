@@ -48,6 +48,16 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AfterASlotChangeTheMissionsAreThoseOfTheSlotChosen()
+        {
+            using var play = MenuTests.ToMenu("1s=int:1", "1in=int:1", "1rgpt=int:1", "1rskt=int:1", "1rspt=int:1", "1rmst=int:1", "1rbft=int:1",
+                "1maSkeleton20=int:1", "1mpSkeleton20=int:5");
+            var shown = play.Do("send MenuHandler OptionsButton", "wait 1", "send OptionsHandler SlotSelection", "wait 2",
+                "send SlotSelectionHandler SecondSlot", "wait 2", "send MenuHandler MissionsButton", "wait 1", "show");
+            Assert.Contains("Slay 20 Weak Skeletons. (5/20)", shown);
+        }
+
+        [Fact]
         public void WhenEveryMissionIsDoneTheSetStartsAgainHarder()
         {
             var keys = Resources.Load<GameObject>("MissionsManager").GetComponent<MissionsHandler>().missionsList
