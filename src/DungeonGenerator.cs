@@ -440,12 +440,13 @@ public class DungeonGenerator : MonoSingleton<DungeonGenerator> {
 	/// <summary>
 	/// The corner of the special room across from its door: a north door puts the prize in the
 	/// south-west corner, east in the north-west, south in the north-east, west in the south-east.
-	/// PrizeSide 0 NW, 1 NE, 2 SE, 3 SW.
+	/// The chest throws its prize the way PrizeSide turns it (0 NW, 1 NE, 2 SE, 3 SW on the screen:
+	/// world west, north, east, south), so each corner gets the side that throws towards the door.
 	/// </summary>
 	int PrizeTile(out int row, out int col) {
-		int prizeSide = (specialSide + 3) % 4;
-		row = prizeSide < 2 ? specialRoom.boundary.TopTile() : specialRoom.boundary.BottomTile();
-		col = prizeSide == 0 || prizeSide == 3 ? specialRoom.boundary.LeftTile() : specialRoom.boundary.RightTile();
+		int prizeSide = (specialSide + 1) % 4;
+		row = prizeSide < 2 ? specialRoom.boundary.BottomTile() : specialRoom.boundary.TopTile();
+		col = prizeSide == 1 || prizeSide == 2 ? specialRoom.boundary.LeftTile() : specialRoom.boundary.RightTile();
 		return prizeSide;
 	}
 

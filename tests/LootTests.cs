@@ -58,7 +58,7 @@ namespace Game.Tests
             return door;
         }
 
-        /// <summary>Stands by the prize chest, on its side away from the wall, and presses E.</summary>
+        /// <summary>Stands by the prize chest, behind it (it throws its prize the other way), and presses E.</summary>
         static GenericChestBehavior OpenTheChest(Play play)
         {
             var chest = Active<GenericChestBehavior>().Single();
@@ -66,6 +66,17 @@ namespace Game.Tests
             Player.transform.position = new Vector3(front.x, Player.transform.position.y, front.z);
             play.Do("wait 0.5", "press E", "wait 1");
             return chest;
+        }
+
+        /// <summary>Walks with held arrow keys, each a diagonal of the isometric view, until within the distance of the point.</summary>
+        static void WalkTo(Play play, Vector3 point, float within)
+        {
+            for (int steps = 0; steps < 80; steps++)
+            {
+                var to = point - Player.transform.position;
+                if (new Vector2(to.x, to.z).magnitude < within) return;
+                play.Do("press " + (to.x < 0 ? (to.z > 0 ? "UpArrow" : "LeftArrow") : (to.z > 0 ? "RightArrow" : "DownArrow")) + " 0.1");
+            }
         }
 
         /// <summary>A key dropped where the player stands is picked up.</summary>
@@ -161,6 +172,21 @@ namespace Game.Tests
             foreach (var coin in coins) WalkOnto(play, coin);
             Assert.Equal(gold + amount, PlayerStats.playerGold);
             Assert.Contains("goldLabel: " + (gold + amount), play.Do("show"));
+        }
+
+        [Fact]
+        public void APrizeChestThrowsItsPowerUpIntoTheRoomWhereThePlayerWalksToIt()
+        {
+            using var play = EnterDungeon(QuietMissions);
+            FloorWith<GenericTreasureTrap>(play);
+            PickUpAKey(play);
+            TryTheDoor(play);
+            var chest = Active<GenericChestBehavior>().Single();
+            WalkTo(play, chest.transform.position, 2.8f);
+            play.Do("press E", "wait 2");
+            Assert.False(chest.isClosed);
+            WalkTo(play, Active<PowerUpItem>().Single().transform.position, 0.9f);
+            Assert.NotEmpty(Player.GetComponents<PowerUpBase>());
         }
 
         [Fact]
