@@ -92,6 +92,24 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AnOutfitShowsUnlockedAtExactlyItsRequiredLevel()
+        {
+            using var play = MenuTests.ToMenu("0c00l=int:15");
+            var shown = play.Do("send MenuHandler SkillsButton", "wait 1", "send SetsButton OnButtonRelease", "wait 1", "show");
+            Assert.Contains("Outfit01/frameSprite: [Armor-Frame-On]", shown);
+        }
+
+        [Fact]
+        public void AnActiveSkillStillLockedInItsTreeCannotBeBought()
+        {
+            // Overpowering Blow needs 25 points spent in Tough.
+            using var play = MenuTests.ToMenu("0pg=int:1000", "0c00sp=int:8");
+            var shown = play.Do("send MenuHandler SkillsButton", "wait 1", "send Talent16 OnButtonRelease", "show");
+            Assert.Contains("descTitleLabel: [4cd3c8]Skill:[-] [b]Overpowering Blow[/b]", shown);
+            Assert.Contains("buyButtonLabel: Locked", shown);
+        }
+
+        [Fact]
         public void AMaxedTalentTakesNoMorePointOrGold()
         {
             using var play = MenuTests.ToMenu("0pg=int:100", "0c00sp=int:2", "0c00t00s10001=int:5");
@@ -140,6 +158,17 @@ namespace Game.Tests
             Assert.Equal(0, PlayerPrefs.GetInt("0c00t00s10005e"));
             Assert.Equal("", PlayerStats.equippedSkillName);
             Assert.Equal(2, PlayerPrefs.GetInt("0c00t01s10019"));
+        }
+
+        [Fact]
+        public void ALanguageAnsweredNoDoesNotChangeOnTheNextConfirmedQuestion()
+        {
+            using var play = MenuTests.ToMenu("0c00t00s10001=int:3");
+            play.Do("send MenuHandler OptionsButton", "wait 1", "send OptionsHandler SelectLanguageEs", "wait 1", "send PopupHandler DenyButton", "wait 1",
+                "send MenuHandler SkillsButton", "wait 1", "send ResetButton OnButtonRelease", "wait 1", "send PopupHandler ConfirmButton", "wait 2");
+            var shown = play.Do("show");
+            Assert.Contains("menuBarShopLabel: Shop", shown);
+            Assert.Contains("Talent01/pointsLabel: 0/5", shown);
         }
 
         [Fact]
