@@ -166,9 +166,14 @@ namespace UnityEngine
         {
             get
             {
-                var size = Vector3.one * radius * 2;
-                size[direction] = Math.Max(height, radius * 2);
-                return BoxBounds(transform, center, size);
+                // Round about its axis: the two end spheres' centres, grown by the radius, so turning
+                // about the axis does not widen it.
+                var s = transform.lossyScale;
+                float r = radius * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z)));
+                var half = Vector3.zero;
+                half[direction] = Math.Max(height * 0.5f - radius, 0);
+                Vector3 a = transform.TransformPoint(center + half), b = transform.TransformPoint(center - half);
+                return new Bounds((a + b) * 0.5f, new Vector3(Math.Abs(a.x - b.x), Math.Abs(a.y - b.y), Math.Abs(a.z - b.z)) + Vector3.one * r * 2);
             }
         }
     }
@@ -343,11 +348,12 @@ namespace UnityEngine
             {
                 float d = v[axis] * dt;
                 if (d == 0) continue;
-                var before = Blocking(own, others);
+                var before = Blocking(own, others, axis);
                 var p = b.transform.position;
                 p[axis] += d;
                 b.transform.position = p;
-                if (Blocking(own, others).Any(s => !before.Contains(s)))
+                // A move is undone when it meets a new solid or goes on toward one it already overlaps.
+                if (Blocking(own, others, axis).Any(s => !before.Contains(s) || Math.Sign(d) == Math.Sign(s.CachedBounds().center[axis] - p[axis])))
                 {
                     p[axis] -= d;
                     b.transform.position = p;
@@ -364,14 +370,17 @@ namespace UnityEngine
             return new Bounds((min + max) * 0.5f, max - min);
         }
 
-        static HashSet<Collider> Blocking(List<Collider> own, List<Collider> others)
+        /// <summary>The solids the body's colliders overlap; for an up or down move, a capsule is
+        /// held only by solids under its centre, so one standing on an edge falls off it.</summary>
+        static HashSet<Collider> Blocking(List<Collider> own, List<Collider> others, int axis)
         {
             var set = new HashSet<Collider>();
             foreach (var o in own)
             {
                 var ob = o.CachedBounds();
                 foreach (var s in others)
-                    if (ob.Intersects(s.CachedBounds()) && o.Overlaps(s)) set.Add(s);
+                    if (ob.Intersects(s.CachedBounds()) && o.Overlaps(s)
+                        && (axis != 1 || !(o is CapsuleCollider) || s.CachedBounds().Contains(new Vector3(ob.center.x, s.CachedBounds().center.y, ob.center.z)))) set.Add(s);
             }
             return set;
         }
@@ -461,7 +470,8 @@ namespace UnityEngine
             for (int i = 0; i < 3; i++)
             {
                 float o = ray.origin[i], d = ray.direction[i], lo = b.min[i], hi = b.max[i];
-                if (Math.Abs(d) < 1e-8f) { if (o < lo || o > hi) return false; continue; }
+                // A ray along a face, within float rounding of it, still hits.
+                if (Math.Abs(d) < 1e-8f) { if (o < lo - 1e-5f || o > hi + 1e-5f) return false; continue; }
                 float t1 = (lo - o) / d, t2 = (hi - o) / d;
                 float s = -1;
                 if (t1 > t2) { (t1, t2) = (t2, t1); s = 1; }
