@@ -22,19 +22,25 @@ namespace Game.Tests
             return play;
         }
 
-        /// <summary>Up the corridor to the boss room's door, which opens, and into the room, where it
-        /// closes behind; the player then dodges everything, so the fight lasts.</summary>
+        /// <summary>Walked from the floor's start up the corridor to the boss room's door, which opens,
+        /// and into the room, where it closes behind and holds; the boss sees the player and hits,
+        /// then the player dodges everything, so the fight lasts.</summary>
         static BossHealthHandler EnterBossRoom(Play play)
         {
             var entrance = Find<BossDoorEntranceBehavior>();
-            Player.transform.position = entrance.transform.position + new Vector3(0, 1, -5);
-            play.Do("wait 0.5");
-            Assert.False(entrance.doorBehaviour.isClosed);
-            Player.transform.position = entrance.transform.position + new Vector3(0, 1, 7);
-            play.Do("wait 0.5");
+            var health = Player.GetComponent<HealthHandler>();
+            for (int i = 0; i < 12; i++)
+            {
+                play.Do("press RightArrow 0.3", "press UpArrow 0.3");
+                if (i == 8) Assert.False(entrance.doorBehaviour.isClosed);
+            }
             Assert.True(entrance.doorBehaviour.isClosed);
             Assert.True(entrance.doorBehaviour.doorColliders[0].enabled);
-            Player.GetComponent<HealthHandler>().ApplyEvasion(1000);
+            play.Do("press LeftArrow 1", "press DownArrow 1");
+            Assert.True(Player.transform.position.z > entrance.transform.position.z);
+            for (float t = 0; t < 10 && health.Health == health.MaxHealth; t += 0.25f) play.Do("wait 0.25");
+            Assert.True(health.Health < health.MaxHealth);
+            health.ApplyEvasion(1000);
             return Find<BossHealthHandler>();
         }
 

@@ -35,6 +35,13 @@ namespace Game.Tests
             var rig = Find<CameraHandler>().cameraTransform.position;
             Assert.Equal(Player.transform.position.x, rig.x, 3);
             Assert.Equal(Player.transform.position.z, rig.z, 3);
+            // Into a wall, then turning along it: the player slides, never into the wall or off the ground.
+            play.Do("press RightArrow 6");
+            int walls = LayerMask.GetMask("Wall");
+            Assert.True(Physics.CheckSphere(Player.transform.position + Vector3.up, 0.6f, walls));
+            play.Do("press UpArrow 1", "press LeftArrow 0.5", "press UpArrow 1");
+            Assert.False(Physics.CheckSphere(Player.transform.position + Vector3.up, 0.45f, walls));
+            Assert.True(Player.GetComponent<PlayerCharacterMover>().Grounded && Player.transform.position.y > 0);
 
             var map = Find<CameraHandler>().mapCameraGO;
             play.Do("press M", "wait 0.5");
@@ -70,12 +77,13 @@ namespace Game.Tests
 
             var door = Find<NextLevelDoorBehavior>();
             Assert.False(door.isLocked);
-            player.transform.position = door.transform.position + door.transform.up * 4 + Vector3.up;
+            player.transform.position = door.transform.position + door.transform.up * 3 + door.transform.right * 0.3f + Vector3.up;
             play.Do("wait 0.5", "press E", "wait 1");
             Assert.Empty(InteractiveObjectsHandler.Instance.interactiveObjects);
             Assert.False(door.groundCollider.enabled);
-            player.transform.position = door.transform.position + Vector3.up;
-            play.Do("wait 2");
+            // Into the pit aslant, over the edge of its side wall more than a unit off its middle.
+            var into = door.transform.right - door.transform.up;
+            play.Do("press " + (into.x > 0 ? (into.z > 0 ? "RightArrow" : "DownArrow") : (into.z > 0 ? "UpArrow" : "LeftArrow")) + " 1", "wait 2");
 
             Assert.Matches("^Dungeon0[0-2]$", Application.loadedLevelName);
             Assert.NotEqual(floor, Application.loadedLevelName);
