@@ -77,11 +77,11 @@ namespace Game.Tests
 
             var door = Find<NextLevelDoorBehavior>();
             Assert.False(door.isLocked);
-            player.transform.position = door.transform.position + door.transform.up * 3 + door.transform.right * 0.3f + Vector3.up;
+            player.transform.position = door.transform.position + door.transform.up * 3 + Vector3.up;
             play.Do("wait 0.5", "press E", "wait 1");
             Assert.Empty(InteractiveObjectsHandler.Instance.interactiveObjects);
             Assert.False(door.groundCollider.enabled);
-            // Into the pit aslant, over the edge of its side wall more than a unit off its middle.
+            // Into the pit aslant, a unit off its middle, over the edge of its side wall.
             var into = door.transform.right - door.transform.up;
             play.Do("press " + (into.x > 0 ? (into.z > 0 ? "RightArrow" : "DownArrow") : (into.z > 0 ? "UpArrow" : "LeftArrow")) + " 1", "wait 2");
 
