@@ -12,11 +12,8 @@ namespace Game.Tests
         /// <summary>Starts a run on floor 1 from the first slot, with the extra saved keys given.</summary>
         static Play EnterDungeon(params string[] keys)
         {
-            var play = new Play(null, Play.Veteran.Concat(keys).ToArray());
-            play.Do("wait 1", "send SlotSelectionHandler FirstSlot", "wait 1");
-            // Missions drawn at random would pay experience of their own.
-            Object.Destroy(MissionsHandler.Instance.gameObject);
-            play.Do("wait 0.1", "send HomeHandler PlayButton", "send HomeHandler StartButton", "wait 1");
+            // Missions drawn at random would pay experience of their own, even in the menu.
+            var play = Play.EnterDungeon(Play.QuietMissions.Concat(keys).ToArray());
             // And no hit is critical.
             Player.myAttributes.criticalChance = 0;
             return play;

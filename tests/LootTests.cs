@@ -10,8 +10,6 @@ namespace Game.Tests
     /// from the menu; then a locked door without a key, and a power-up that stacks.</summary>
     public class LootTests
     {
-        /// <summary>Three active missions that these tests cannot complete, so none pays gold meanwhile.</summary>
-        static readonly string[] QuietMissions = { "0maDodge20=int:1", "0maHoleKill5=int:1", "0maChests5=int:1" };
 
         static Play EnterDungeon(params string[] keys) => Play.EnterDungeon(keys);
 
@@ -147,7 +145,7 @@ namespace Game.Tests
         [Fact]
         public void TheKeyOpensTheGoldenRoomWhosePrizeGivesAPowerUpAndGoldAndShowersGold()
         {
-            using var play = EnterDungeon(QuietMissions);
+            using var play = EnterDungeon(Play.QuietMissions);
             FloorWith<GoldenHoleMaze>(play);
             PickUpAKey(play);
             var door = TryTheDoor(play);
@@ -177,7 +175,7 @@ namespace Game.Tests
         [Fact]
         public void APrizeChestThrowsItsPowerUpIntoTheRoomWhereThePlayerWalksToIt()
         {
-            using var play = EnterDungeon(QuietMissions);
+            using var play = EnterDungeon(Play.QuietMissions);
             FloorWith<GenericTreasureTrap>(play);
             PickUpAKey(play);
             TryTheDoor(play);

@@ -52,6 +52,9 @@ namespace Game.Tests
         /// <summary>A slot whose tutorials have all run.</summary>
         public static readonly string[] Veteran = { "0s=int:1", "0in=int:1", "0rgpt=int:1", "0rskt=int:1", "0rspt=int:1", "0rmst=int:1", "0rbft=int:1" };
 
+        /// <summary>Three active missions that a test's run cannot complete, so none pays gold or experience meanwhile.</summary>
+        public static readonly string[] QuietMissions = { "0maDodge20=int:1", "0maHoleKill5=int:1", "0maChests5=int:1" };
+
         /// <summary>Starts a run on floor 1 from the first slot, through the menu's home panel, with the extra saved keys given.</summary>
         public static Play EnterDungeon(params string[] keys)
         {
