@@ -27,7 +27,6 @@ namespace UnityEngine
         public static implicit operator int(LayerMask m) => m.mask;
         public static implicit operator LayerMask(int i) => new LayerMask { mask = i };
         public static int NameToLayer(string name) => Array.IndexOf(names, name);
-        public static string LayerToName(int layer) => layer >= 0 && layer < 32 ? names[layer] ?? "" : "";
         public static int GetMask(params string[] layerNames) => layerNames.Aggregate(0, (m, n) => NameToLayer(n) >= 0 ? m | 1 << NameToLayer(n) : m);
     }
 
@@ -48,7 +47,6 @@ namespace UnityEngine
     public abstract class Collider : Behaviour
     {
         public bool isTrigger;
-        public PhysicMaterial material;
         public Rigidbody attachedRigidbody => gameObject.GetComponentInParent<Rigidbody>();
         public abstract Bounds bounds { get; }
         /// <summary>A sphere collider's world centre and radius; other shapes give a negative radius.</summary>
@@ -127,7 +125,6 @@ namespace UnityEngine
             return CachedBounds().Intersects(o.CachedBounds());
         }
 
-        public Vector3 ClosestPointOnBounds(Vector3 p) => bounds.ClosestPoint(p);
     }
 
     public class BoxCollider : Collider
@@ -178,19 +175,7 @@ namespace UnityEngine
         }
     }
 
-    public class MeshCollider : Collider
-    {
-        public bool convex;
-        public override Bounds bounds => BoxBounds(transform, Vector3.zero, Vector3.one);
-        internal override (Vector3, Vector3) ShapeKey => (Vector3.zero, Vector3.zero);
-    }
-
-    public class PhysicMaterial : Object { }
-
     public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-    public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
-    public enum RigidbodyInterpolation { None, Interpolate, Extrapolate }
-    public enum CollisionDetectionMode { Discrete, Continuous, ContinuousDynamic }
 
     public class Rigidbody : Component
     {
@@ -200,23 +185,14 @@ namespace UnityEngine
         public Rigidbody() { all.Add(this); made++; }
 
         public Vector3 velocity;
-        public Vector3 angularVelocity;
         public float mass = 1;
         public float drag;
-        public float angularDrag = 0.05f;
         public bool useGravity = true;
         public bool isKinematic;
-        public bool freezeRotation;
-        public bool detectCollisions = true;
-        public RigidbodyConstraints constraints;
-        public RigidbodyInterpolation interpolation;
-        public CollisionDetectionMode collisionDetectionMode;
         internal Vector3 pendingVelocityChange;
 
         public Vector3 position { get => transform.position; set => transform.position = value; }
         public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
-        public void MovePosition(Vector3 p) => transform.position = p;
-        public void MoveRotation(Quaternion r) => transform.rotation = r;
 
         public void AddForce(Vector3 force) => AddForce(force, ForceMode.Force);
         public void AddForce(Vector3 force, ForceMode mode)
@@ -230,18 +206,7 @@ namespace UnityEngine
                 default: pendingVelocityChange += force; break;
             }
         }
-        public void AddForce(float x, float y, float z) => AddForce(new Vector3(x, y, z));
-        public void AddRelativeForce(Vector3 force) => AddForce(transform.rotation * force);
         public void AddRelativeForce(Vector3 force, ForceMode mode) => AddForce(transform.rotation * force, mode);
-        public void AddExplosionForce(float force, Vector3 position, float radius)
-        {
-            var d = transform.position - position;
-            if (d.magnitude <= radius) AddForce(d.normalized * force * (1 - d.magnitude / radius), ForceMode.Impulse);
-        }
-        public void AddTorque(Vector3 torque) { }
-        public void Sleep() { velocity = Vector3.zero; }
-        public void WakeUp() { }
-        public bool IsSleeping() => velocity.sqrMagnitude < 1e-6f;
     }
 
     public struct RaycastHit
@@ -333,7 +298,7 @@ namespace UnityEngine
             v *= Mathf.Clamp01(1 - b.drag * dt);
             var own = b.gameObject.GetComponentsInChildren<Collider>().Where(c => c.Live && !c.isTrigger).ToList();
             var others = new List<Collider>();
-            if (own.Count > 0 && b.detectCollisions)
+            if (own.Count > 0)
             {
                 // Only the solids within this step's reach: the body's bounds grown by its move.
                 var reach = own[0].CachedBounds();
@@ -505,8 +470,6 @@ namespace UnityEngine
         public static RaycastHit[] RaycastAll(Ray ray, float maxDistance) => RaycastAll(ray, maxDistance, DefaultRaycastLayers);
         public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask) => Hits(ray, maxDistance, layerMask).ToArray();
         public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance, int layerMask) => RaycastAll(new Ray(origin, direction), maxDistance, layerMask);
-        public static bool Linecast(Vector3 start, Vector3 end, int layerMask = DefaultRaycastLayers) =>
-            Raycast(new Ray(start, end - start), out _, (end - start).magnitude, layerMask);
 
         public static Collider[] OverlapSphere(Vector3 position, float radius) => OverlapSphere(position, radius, AllLayers);
         public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask) =>
