@@ -56,6 +56,7 @@ namespace UnityEngine
             Time.Reset();
             Input.Reset();
             Physics.Reset();
+            Renderer.all = new List<Renderer>();
             Resources.Reset();
         }
 
@@ -337,6 +338,7 @@ namespace UnityEngine
             RunInvokes();
             Coroutines.Tick(Coroutines.Mode.NextFrame);
             CallAll(Running(), "LateUpdate");
+            Renderer.SendVisibility();
             Coroutines.Tick(Coroutines.Mode.EndOfFrame);
             ProcessDestroys();
             if (pendingLevel.HasValue)

@@ -1,7 +1,7 @@
 // Stand-ins for the parts of Unity that draw, play sound or animate: cameras with the
-// screen/world conversions, renderers, materials and textures, particles, lights, line renderers,
-// audio, the legacy Animation and the settings classes. Nothing is drawn or heard; they keep the
-// values the scripts set.
+// screen/world conversions, renderers (told when they come into or leave the main camera's view),
+// materials and textures, particles, lights, line renderers, audio, the legacy Animation and the
+// settings classes. Nothing is drawn or heard; they keep the values the scripts set.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -149,6 +149,32 @@ namespace UnityEngine
         bool ownsMaterial;
         public Material[] materials { get => sharedMaterials.Length > 0 ? sharedMaterials : new[] { material }; set => sharedMaterials = value; }
         public Bounds bounds => new Bounds(transform.position, transform.lossyScale);
+        bool inView;
+        /// <summary>Every renderer made since the engine's last reset, so the view check need not walk the scene.</summary>
+        internal static List<Renderer> all = new List<Renderer>();
+        public Renderer() { all.Add(this); }
+
+        /// <summary>Sends OnBecameVisible or OnBecameInvisible to each object whose renderer comes into or leaves
+        /// the main camera's view: the area around the point on the ground (y = 0) that the camera looks at, as
+        /// wide and high as the camera sees at that distance.</summary>
+        internal static void SendVisibility()
+        {
+            all.RemoveAll(r => r.destroyed);
+            var cam = Camera.main;
+            if (cam == null) return;
+            var t = cam.transform;
+            var toCamera = Quaternion.Inverse(t.rotation);
+            float hh = (float)Math.Tan(cam.fieldOfView * Mathf.Deg2Rad / 2) * t.position.y / -t.forward.y, hw = hh * Screen.width / Screen.height;
+            for (int i = 0; i < all.Count; i++)
+            {
+                var r = all[i];
+                var p = toCamera * (r.transform.position - t.position);
+                bool seen = r.enabled && r.gameObject.activeInHierarchy && Math.Abs(p.x) <= hw && Math.Abs(p.y) <= hh;
+                if (seen == r.inView) continue;
+                r.inView = seen;
+                r.gameObject.SendMessage(seen ? "OnBecameVisible" : "OnBecameInvisible", SendMessageOptions.DontRequireReceiver);
+            }
+        }
     }
 
     public class MeshRenderer : Renderer { }
