@@ -107,7 +107,7 @@ namespace Host
             for (int i = 0; i <= frames; i++) Engine.Frame();
         }
 
-        /// <summary>What the screen shows: the scene, each visible label, each filled or named sprite, and floating HUD texts.</summary>
+        /// <summary>What the screen shows: the scene, each visible label, each filled or named sprite, floating HUD texts, and on a floor the map (FloorMap).</summary>
         public void Show()
         {
             output.WriteLine("scene: " + Application.loadedLevelName);
@@ -125,6 +125,7 @@ namespace Host
                         foreach (var e in hud.Entries)
                             output.WriteLine(go.Path + ": ~" + e.text);
                 }
+            FloorMap.Print(output);
         }
     }
 }
