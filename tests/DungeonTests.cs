@@ -50,6 +50,45 @@ namespace Game.Tests
             Assert.True(mob.activeSelf);
         }
 
+        /// <summary>The character that show draws at tile (x, z), on the rows it printed from the top row down and the left column on.</summary>
+        static char At(string shown, int top, int left, int x, int z)
+        {
+            var rows = shown.Split('\n').Where(l => l.StartsWith("|")).Select(l => l.TrimEnd('\r')).ToList();
+            return top - z >= 0 && top - z < rows.Count && x - left + 1 < rows[top - z].Length && x >= left ? rows[top - z][x - left + 1] : ' ';
+        }
+
+        [Fact]
+        public void ShowDrawsTheFloorRevealedAroundThePlayerWithItsMobs()
+        {
+            using var play = EnterDungeon();
+            var g = DungeonGenerator.Instance;
+            var start = Player.transform.position;
+            var shown = play.Do("press RightArrow 1.5", "show");
+            int px = Mathf.RoundToInt(Player.transform.position.x / g.TILE_SIZE), pz = Mathf.RoundToInt(Player.transform.position.z / g.TILE_SIZE);
+            Assert.Contains("map: you at x " + px + ", y " + pz + " ", shown);
+            Assert.Equal('@', At(shown, pz + 12, px - 12, px, pz));
+            for (int x = px - 1; x <= px + 1; x++)
+                for (int z = pz - 1; z <= pz + 1; z++)
+                    if (x != px || z != pz)
+                        Assert.Contains(At(shown, pz + 12, px - 12, x, z).ToString(), (new Tile(g.tiles[z, x].id % 1000).IsWalkable ? "." : "#") + "m$kap");
+
+            // The whole revealed map (M) has nothing of the room farthest away.
+            var far = XY.Round(g.rooms.OrderBy(r => XY.Distance(r.boundary.center, new XY(px, pz))).Last().boundary.center);
+            shown = play.Do("press M", "wait 0.5", "show");
+            var range = System.Text.RegularExpressions.Regex.Match(shown, @"rows y (-?\d+) to -?\d+, columns x (-?\d+)");
+            Assert.Equal(' ', At(shown, int.Parse(range.Groups[1].Value), int.Parse(range.Groups[2].Value), (int)far.x, (int)far.y));
+            play.Do("press M", "wait 0.5");
+
+            // A mob put on the start tile and woken is drawn there; killed, it is gone.
+            var mob = Engine.SceneObjects().Select(o => o.GetComponent<MobHealthHandler>()).First(m => m != null);
+            mob.transform.position = start;
+            mob.gameObject.SetActive(true);
+            int mx = Mathf.RoundToInt(start.x / g.TILE_SIZE), mz = Mathf.RoundToInt(start.z / g.TILE_SIZE);
+            Assert.Equal('m', At(play.Do("wait 0.1", "show"), pz + 12, px - 12, mx, mz));
+            mob.TakeDamage(mob.MaxHealth * 10, 0, 2, false);
+            Assert.NotEqual('m', At(play.Do("wait 0.1", "show"), pz + 12, px - 12, mx, mz));
+        }
+
         [Fact]
         public void ClearingTheFloorUnlocksTheDoorAndItsPitLeadsToTheNextFloor()
         {
