@@ -113,7 +113,7 @@ namespace Host
             for (int i = 0; i <= frames; i++) Engine.Frame();
         }
 
-        /// <summary>What the screen shows: the scene, each visible label, each filled or named sprite, and floating HUD texts.</summary>
+        /// <summary>What the screen shows: the scene, each visible label, each filled or named sprite, floating HUD texts, and on a floor the map (FloorMap).</summary>
         public void Show()
         {
             output.WriteLine("scene: " + Application.loadedLevelName);
@@ -131,6 +131,7 @@ namespace Host
                         foreach (var e in hud.Entries)
                             output.WriteLine(go.Path + ": ~" + e.text);
                 }
+            FloorMap.Print(output);
         }
 
         /// <summary>Moved past the screen's edge by a finished tween (a page that GenericHudTweener slid out), or under such an object.</summary>
