@@ -251,6 +251,7 @@ namespace UnityEngine
         public static int RoundToInt(float f) => (int)Math.Round(f, MidpointRounding.ToEven);
         public static float Round(float f) => (float)Math.Round(f, MidpointRounding.ToEven);
         public static int CeilToInt(float f) => (int)Math.Ceiling(f);
+        public static int FloorToInt(float f) => (int)Math.Floor(f);
         public static float Floor(float f) => (float)Math.Floor(f);
         public static float Sign(float f) => f >= 0 ? 1 : -1;
         public static float Repeat(float t, float length) => Clamp(t - Floor(t / length) * length, 0, length);

@@ -18,7 +18,6 @@ namespace UnityEngine
             get => PlayerPrefs.GetInt("Screenmanager Is Fullscreen mode", 1) == 1;
             set => PlayerPrefs.SetInt("Screenmanager Is Fullscreen mode", value ? 1 : 0);
         }
-        public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
     }
 
     public enum CursorMode { Auto, ForceSoftware }
@@ -35,8 +34,6 @@ namespace UnityEngine
         public float orthographicSize = 5;
         public bool orthographic;
         public float depth;
-        public float nearClipPlane = 0.3f, farClipPlane = 1000;
-        public int cullingMask = -1;
         public Color backgroundColor;
         public Rect rect = new Rect(0, 0, 1, 1);
 
@@ -80,7 +77,6 @@ namespace UnityEngine
         }
 
         public Vector3 ViewportToWorldPoint(Vector3 v) => ScreenToWorldPoint(new Vector3(v.x * Screen.width, v.y * Screen.height, v.z));
-        public Vector3 ViewportToScreenPoint(Vector3 v) => new Vector3(v.x * Screen.width, v.y * Screen.height, v.z);
     }
 
     public class Shader : Object
@@ -108,31 +104,20 @@ namespace UnityEngine
         public Color color { get; set; } = Color.white;
         public Texture mainTexture { get; set; }
         public Vector2 mainTextureOffset { get; set; }
-        public Vector2 mainTextureScale { get; set; } = Vector2.one;
         public Shader shader { get; set; }
         public void SetTextureOffset(string prop, Vector2 offset) { if (prop == "_MainTex") mainTextureOffset = offset; props[prop + ".offset"] = offset; }
-        public Vector2 GetTextureOffset(string prop) => props.TryGetValue(prop + ".offset", out var v) ? (Vector2)v : Vector2.zero;
-        public void SetColor(string prop, Color c) { if (prop == "_Color") color = c; props[prop] = c; }
-        public Color GetColor(string prop) => prop == "_Color" ? color : props.TryGetValue(prop, out var v) ? (Color)v : Color.white;
         public void SetFloat(string prop, float f) => props[prop] = f;
         public float GetFloat(string prop) => props.TryGetValue(prop, out var v) ? (float)v : 0;
-        public void SetTexture(string prop, Texture t) => props[prop] = t;
-        public bool HasProperty(string prop) => true;
     }
 
     public class Mesh : Object { }
     public class Sprite : Object { }
-    public class Font : Object { }
 
     public class Renderer : Component
     {
         public bool enabled = true;
-        public bool isVisible => enabled && gameObject.activeInHierarchy;
         public Material sharedMaterial;
         public Material[] sharedMaterials = new Material[0];
-        public bool castShadows, receiveShadows;
-        public int sortingOrder;
-        public string sortingLayerName = "Default";
 
         /// <summary>Like Unity, the first read gives this renderer its own copy of the shared material.</summary>
         public Material material
@@ -178,18 +163,12 @@ namespace UnityEngine
     }
 
     public class MeshRenderer : Renderer { }
-    public class SkinnedMeshRenderer : Renderer { }
-    public class SpriteRenderer : Renderer { public Sprite sprite; public Color color = Color.white; }
-    public class MeshFilter : Component { public Mesh mesh, sharedMesh; }
 
     public class LineRenderer : Renderer
     {
         public readonly List<Vector3> positions = new List<Vector3>();
-        public bool useWorldSpace = true;
         public void SetVertexCount(int n) { while (positions.Count < n) positions.Add(Vector3.zero); if (positions.Count > n) positions.RemoveRange(n, positions.Count - n); }
         public void SetPosition(int i, Vector3 p) { SetVertexCount(Math.Max(positions.Count, i + 1)); positions[i] = p; }
-        public void SetWidth(float start, float end) { }
-        public void SetColors(Color start, Color end) { }
     }
 
     public class Light : Behaviour
@@ -204,12 +183,9 @@ namespace UnityEngine
         public bool playOnAwake = true;
         public bool loop = true;
         public float duration = 1;
-        public float startSize = 1, startSpeed = 1, startLifetime = 1, emissionRate = 10;
-        public Color startColor = Color.white;
         public bool enableEmission = true;
         bool playing;
         public bool isPlaying => playing;
-        public bool isStopped => !playing;
         public int particleCount => playing ? 1 : 0;
         public void Play() => Play(true);
         public void Play(bool withChildren) { playing = true; if (withChildren) foreach (var p in Children()) p.playing = true; }
@@ -218,7 +194,6 @@ namespace UnityEngine
         public void Pause() { playing = false; }
         public void Clear() { }
         public void Clear(bool withChildren) { }
-        public void Emit(int count) { }
         public bool IsAlive() => playing;
         public bool IsAlive(bool withChildren) => playing || (withChildren && Children().Any(p => p.playing));
         IEnumerable<ParticleSystem> Children() => gameObject.GetComponentsInChildren<ParticleSystem>(true).Where(p => p != this);
@@ -235,7 +210,7 @@ namespace UnityEngine
         public float volume = 1, pitch = 1;
         public bool loop, mute, playOnAwake = true;
         public AudioRolloffMode rolloffMode;
-        public float minDistance = 1, maxDistance = 500;
+        public float maxDistance = 500;
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
@@ -246,16 +221,9 @@ namespace UnityEngine
 
     public enum AudioRolloffMode { Logarithmic, Linear, Custom }
 
-    public class AudioListener : Behaviour
-    {
-        public static float volume { get; set; } = 1;
-        public static bool pause { get; set; }
-    }
-
     /// <summary>The legacy Animation component: it keeps what is playing.</summary>
     public class Animation : Behaviour
     {
-        public bool playAutomatically = true;
         public string playing { get; private set; }
         public bool isPlaying => playing != null;
         public bool Play() { playing = "default"; return true; }
@@ -265,22 +233,9 @@ namespace UnityEngine
         public void Stop(string clip) { if (playing == clip) playing = null; }
     }
 
-    public static class QualitySettings
-    {
-        public static int currentLevel { get; set; }
-        public static int GetQualityLevel() => currentLevel;
-        public static void SetQualityLevel(int level) { currentLevel = level; }
-        public static void SetQualityLevel(int level, bool applyExpensiveChanges) { currentLevel = level; }
-        public static int antiAliasing { get; set; }
-        public static int vSyncCount { get; set; }
-    }
-
     public static class RenderSettings
     {
         public static bool fog { get; set; }
-        public static Color fogColor { get; set; }
-        public static float fogDensity { get; set; }
-        public static Color ambientLight { get; set; }
     }
 
     // Inspector attributes.
