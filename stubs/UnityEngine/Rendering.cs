@@ -207,7 +207,7 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1, pitch = 1;
+        public float volume = 1;
         public bool loop, mute, playOnAwake = true;
         public AudioRolloffMode rolloffMode;
         public float maxDistance = 500;
