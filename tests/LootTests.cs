@@ -66,10 +66,11 @@ namespace Game.Tests
             return chest;
         }
 
-        /// <summary>Walks with held arrow keys, each a diagonal of the isometric view, until within the distance of the point.</summary>
+        /// <summary>Walks with held arrow keys, each a diagonal of the isometric view, until within the distance of the point,
+        /// 12 seconds at most (the far corner of a 9-tile room is some 9 seconds from its door).</summary>
         static void WalkTo(Play play, Vector3 point, float within)
         {
-            for (int steps = 0; steps < 80; steps++)
+            for (int steps = 0; steps < 120; steps++)
             {
                 var to = point - Player.transform.position;
                 if (new Vector2(to.x, to.z).magnitude < within) return;
