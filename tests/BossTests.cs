@@ -12,7 +12,7 @@ namespace Game.Tests
     {
         static PlayerCharacterHandler Player => Play.Player;
 
-        static T Find<T>() where T : Component => Engine.SceneObjects().Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
+        static T Find<T>() where T : Component => Play.Find<T>();
 
         /// <summary>A run started from the menu at the deepest floor reached.</summary>
         static Play Run(int deepest, params string[] keys)

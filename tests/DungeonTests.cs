@@ -13,7 +13,7 @@ namespace Game.Tests
 
         static PlayerCharacterHandler Player => Play.Player;
 
-        static T Find<T>() where T : Component => Engine.SceneObjects().Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
+        static T Find<T>() where T : Component => Play.Find<T>();
 
         [Fact]
         public void AFloorIsExploredWithTheCameraFollowingAndTheMapToggled()
@@ -122,7 +122,7 @@ namespace Game.Tests
             Assert.False(door.groundCollider.enabled);
             // Into the pit aslant, a unit off its middle, over the edge of its side wall.
             var into = door.transform.right - door.transform.up;
-            play.Do("press " + (into.x > 0 ? (into.z > 0 ? "RightArrow" : "DownArrow") : (into.z > 0 ? "UpArrow" : "LeftArrow")) + " 1", "wait 2");
+            play.Do("press " + Play.ArrowToward(into) + " 1", "wait 2");
 
             Assert.Matches("^Dungeon0[0-2]$", Application.loadedLevelName);
             Assert.NotEqual(floor, Application.loadedLevelName);

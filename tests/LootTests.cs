@@ -74,7 +74,7 @@ namespace Game.Tests
             {
                 var to = point - Player.transform.position;
                 if (new Vector2(to.x, to.z).magnitude < within) return;
-                play.Do("press " + (to.x < 0 ? (to.z > 0 ? "UpArrow" : "LeftArrow") : (to.z > 0 ? "RightArrow" : "DownArrow")) + " 0.1");
+                play.Do("press " + Play.ArrowToward(to) + " 0.1");
             }
         }
 

@@ -63,6 +63,12 @@ namespace Game.Tests
             return play;
         }
 
+        /// <summary>The first object of the scene, active or not, with a component of the type.</summary>
+        public static T Find<T>() where T : Component => Engine.SceneObjects().Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
+
+        /// <summary>The arrow key that walks most nearly along the direction: each is a diagonal of the isometric view.</summary>
+        public static string ArrowToward(Vector3 d) => d.x < 0 ? (d.z > 0 ? "UpArrow" : "LeftArrow") : (d.z > 0 ? "RightArrow" : "DownArrow");
+
         public static PlayerCharacterHandler Player => UnityEngine.Object.FindObjectOfType(typeof(PlayerCharacterHandler)) as PlayerCharacterHandler;
 
         public void Dispose()
