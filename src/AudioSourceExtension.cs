@@ -5,18 +5,22 @@ public static class AudioSourceExtension
 {
     public static AudioSource[] AttachAudioSources(this AudioSource[] audioSources, AudioClip clip, Transform tf, int quantity, bool loop = false)
     {
-        // All sources share one child object placed on tf.
+        // Each source has a child object of its own under one holder placed on tf, so placing one
+        // source moves no other.
         GameObject asSource = new GameObject("AudioSources");
         asSource.transform.parent = tf;
         asSource.transform.localPosition = Vector3.zero;
         
         for (int i = 0; i < quantity; i++)
         {
-            asSource.AddComponent<AudioSource>();
+            GameObject source = new GameObject("AudioSource");
+            source.transform.parent = asSource.transform;
+            source.transform.localPosition = Vector3.zero;
+            source.AddComponent<AudioSource>();
         }
         
-        // Reads every AudioSource on the new object, so the count equals quantity.
-        audioSources = asSource.GetComponents<AudioSource>();
+        // Reads every AudioSource under the new holder, so the count equals quantity.
+        audioSources = asSource.GetComponentsInChildren<AudioSource>();
 
         for (int i = 0; i < audioSources.Length; i++)
         {

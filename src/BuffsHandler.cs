@@ -80,8 +80,9 @@ public class BuffsHandler : MonoBehaviour {
 		}
 
 		// The scroll limit is the grid's height minus 160 visible units, never below 0. Example: 7
-		// buffs end with currentActiveIndex 2, so -(2*-130+160) = 100.
-		powerUpListMaxPos = new Vector3(0, Mathf.Max(0, (currentActiveIndex * itemVerticalDistance + 160) * -1), 0);
+		// buffs end with currentActiveIndex 2, so -(2*-130+160) = 100. A full last row has already
+		// moved the index on to an empty row, so that row is not counted.
+		powerUpListMaxPos = new Vector3(0, Mathf.Max(0, ((banMemberCount == 0 ? currentActiveIndex - 1 : currentActiveIndex) * itemVerticalDistance + 160) * -1), 0);
 	}
 
 	public void SelectItem(int itemIndex) {
@@ -174,8 +175,8 @@ public class BuffsHandler : MonoBehaviour {
 		}
 
 		// The bar position follows the list's scroll fraction, from 0 at the top to the bar's max
-		// marker at the end.
-		powerUpScrollTargetPos = Vector3.Lerp(Vector3.zero, powerUpScrollBarMaxPos.localPosition, powerUpListTargetPos.y / powerUpListMaxPos.y);
+		// marker at the end; a list that fits has no fraction and keeps the bar at the top.
+		powerUpScrollTargetPos = Vector3.Lerp(Vector3.zero, powerUpScrollBarMaxPos.localPosition, powerUpListMaxPos.y > 0 ? powerUpListTargetPos.y / powerUpListMaxPos.y : 0);
 	}
 
 	void Update() {

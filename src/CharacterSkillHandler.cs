@@ -93,6 +93,9 @@ public class CharacterSkillHandler : MonoBehaviour {
     {
         if (healthHandler == null)
             Awake();
+        // Coroutines stop with the object, so a dash, cooldown or action that was running when it
+        // was switched off never cleared its flag; it is cleared here.
+        dashing = dashOnCooldown = defenseOnCooldown = isOnGlobalCooldown = inAction = false;
         healthHandler.onTakeDamage += new HealthHandler.OnTakeDamage(TakeDamage);
         healthHandler.onInterrupt += new HealthHandler.OnInterrupt(Interrupted);
     }

@@ -114,6 +114,9 @@ public class DataStore : MonoBehaviour
         PlayerStats.playerGold = PlayerPrefs.GetInt(PlayerStats.playerSlotString + "pg", 0);
         // A slot with no saved values starts with 0 gold and 5 potions.
         PlayerStats.playerPotions = PlayerPrefs.GetInt(PlayerStats.playerSlotString + "pp", 5);
+        // A slot with no equipped active talent has no skill, whatever the slot loaded before had.
+        PlayerStats.equippedSkillName = string.Empty;
+        PlayerStats.equippedSkillId = 0;
 
         for (int i = 0; i < playableCharacters.Length; i++)
         {

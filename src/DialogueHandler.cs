@@ -80,25 +80,27 @@ public class DialogueHandler : MonoBehaviour
         if(activeTexts < 2)
         {
             activeTexts++;
-            chatText[chatTextIndex].uiFollow.target = speaker;
-            chatText[chatTextIndex].uiFollow.enabled = true;
-            chatText[chatTextIndex].uiFollow.offsetToTarget = new Vector3(0, yOffset, 0);
-            chatText[chatTextIndex].cText.text = text;
-            chatText[chatTextIndex].myGameObject.SetActive(true);
-            // Waits one frame so the label can lay out the new text before its height is read.
-            yield return null;
-            // Sizes the background to the text. Example: a label 40 high gives a sprite 95 high
-            // and a text y of 3.5 + 10 = 13.5.
-            chatText[chatTextIndex].cSprite.height = Mathf.RoundToInt(55 + chatText[chatTextIndex].cText.height);
-            chatText[chatTextIndex].cText.transform.localPosition = new Vector3(chatText[chatTextIndex].cText.transform.localPosition.x,
-                                                                                3.5f + (chatText[chatTextIndex].cText.height - 20) * 0.5f,
-                                                                                chatText[chatTextIndex].cText.transform.localPosition.z);
-            chatText[chatTextIndex].Fadein(shout);
-            StartCoroutine(ShowDialogue(duration, chatTextIndex));
+            // The slot is taken now, so a second request before the wait below gets the next one.
+            int index = chatTextIndex;
             // Steps through the pool in a circle; index 8 wraps to 0.
             chatTextIndex++;
             if(chatTextIndex >= chatText.Count)
                     chatTextIndex = 0;
+            chatText[index].uiFollow.target = speaker;
+            chatText[index].uiFollow.enabled = true;
+            chatText[index].uiFollow.offsetToTarget = new Vector3(0, yOffset, 0);
+            chatText[index].cText.text = text;
+            chatText[index].myGameObject.SetActive(true);
+            // Waits one frame so the label can lay out the new text before its height is read.
+            yield return null;
+            // Sizes the background to the text. Example: a label 40 high gives a sprite 95 high
+            // and a text y of 3.5 + 10 = 13.5.
+            chatText[index].cSprite.height = Mathf.RoundToInt(55 + chatText[index].cText.height);
+            chatText[index].cText.transform.localPosition = new Vector3(chatText[index].cText.transform.localPosition.x,
+                                                                                3.5f + (chatText[index].cText.height - 20) * 0.5f,
+                                                                                chatText[index].cText.transform.localPosition.z);
+            chatText[index].Fadein(shout);
+            StartCoroutine(ShowDialogue(duration, index));
         }
     }
 

@@ -11,13 +11,13 @@ public class DungeonKiller : MonoBehaviour
 		if(hh == null)
 			return;
 		
-		// Damage only while alive, but the hole-kill stat is recorded on every physics step the
-		// mob stays inside.
-		if(!hh.Dead)
-			hh.TakeDamage(hh.MaxHealth, 0.1f, 2, false);
+		// Damage only while alive, and the hole-kill stat once, on the step that kills.
+		if(hh.Dead)
+			return;
+		hh.TakeDamage(hh.MaxHealth, 0.1f, 2, false);
 		
 		MobHealthHandler mhh = col.GetComponent<MobHealthHandler>();
-		if(mhh != null)
+		if(mhh != null && hh.Dead)
 			GlobalStats.EnemyKillHole(mhh.charType);
 	}
 }

@@ -19,6 +19,10 @@ public class EndlessRechargeableAttackHandler : EndlessAttackHandler
         base.OnEnable();
         if(continuousParticles != null)
             continuousParticles.Play(true);
+        // A recharge or PermanentlyDestroy stopped while the parts were hidden never shows them
+        // again, so enabling shows them with the collider.
+        for(byte i = 0; i < model.Length; i++)
+            model[i].SetActive(true);
     }
     #endregion
 

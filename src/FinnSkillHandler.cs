@@ -179,10 +179,10 @@ public class FinnSkillHandler : PlayerSkillHandler {
 		
 		if (skillList.Count >= 2) {
 			rangedAttacksHandler[0].InitializeSounds(skillList[1]);
-			
-			// Also, send message to specialSkill
-			SendMessage("NewLevelLoaded",SendMessageOptions.DontRequireReceiver);
 		}
+			
+		// Also, send message to specialSkill
+		SendMessage("NewLevelLoaded",SendMessageOptions.DontRequireReceiver);
 	}
 
 	#endregion

@@ -512,6 +512,12 @@ public class GameTutorialHandler : TutorialHandler
 		PlayerStats.onPotionUse += NextStep;
 	}
 
+	void OnDestroy()
+	{
+		// Leaving during step 13 would leave the potion event calling a destroyed handler.
+		PlayerStats.onPotionUse -= NextStep;
+	}
+
 	IEnumerator RunTutorialStep14()
 	{
 		PlayerStats.onPotionUse -= NextStep;

@@ -17,6 +17,12 @@ public class GameTutorialMonsterDoor : GenericDoorBehavior
 		PlayerStats.onMonsterKilled += OnMonsterKilled;
 	}
 
+	void OnDestroy()
+	{
+		// A door gone before its monsters are dead stops counting.
+		PlayerStats.onMonsterKilled -= OnMonsterKilled;
+	}
+
 	// register to global event for monster kill in <PlayerStats> and make count
 	void OnMonsterKilled()
 	{

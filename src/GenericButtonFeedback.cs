@@ -55,7 +55,7 @@ public class GenericButtonFeedback : MonoBehaviour {
     /// </summary>
     private void OnEnable() {
         //if its both active for specific objects, doesnt even bother
-        if (!tweenColorSpecificObject && !tweenColorMouseOverSpecificObject) {
+        if (!tweenColorSpecificObject || !tweenColorMouseOverSpecificObject) {
             mySprite = GetComponentsInChildren<UISprite>();
             myLabel = GetComponentsInChildren<UILabel>();
 

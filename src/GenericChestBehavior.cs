@@ -92,7 +92,9 @@ public class GenericChestBehavior : GenericInteractiveObject
 		if(chestParticlesContinuous)
 			chestParticlesContinuous.Play(true);
 		
-		// Needs chestLight; with no light assigned this fails, even though Start checks for it.
+		// A chest with no light assigned has nothing more to show, as Start also allows.
+		if(!chestLight)
+			yield break;
 		chestLight.enabled = true;
 		
 		while(chestLight.intensity < lightIntensity)

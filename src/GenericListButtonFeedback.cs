@@ -84,10 +84,9 @@ public class GenericListButtonFeedback : MonoBehaviour
 	
 	void OnEnable () 
 	{
-		// If either specific-object flag is set, only tweenColorObject is recorded and
-		// mySprite/myLabel stay unset, so every loop over them relies on the matching flags
-		// agreeing.
-		if(!tweenColorSpecificObject && !tweenColorMouseOverSpecificObject)
+		// Only when every tint goes to the specific object is tweenColorObject alone recorded and
+		// mySprite/myLabel left unset; a tint over all children needs them.
+		if(!tweenColorSpecificObject || !tweenColorMouseOverSpecificObject || !tweenColorSelectSpecificObject)
 		{
 			mySprite = GetComponentsInChildren<UISprite>();
 			myLabel = GetComponentsInChildren<UILabel>();

@@ -20,9 +20,7 @@ public class GenericListButtonHandler : MonoBehaviour
 
 	public void SelectButton(int index)
 	{
-		// A byte counter wraps at 256, so the loop never ends if the list has more than 255
-		// buttons.
-		for(byte i = 0; i < buttons.Count; i++)
+		for(int i = 0; i < buttons.Count; i++)
 		{
 			if(i != index)
 			{

@@ -320,12 +320,12 @@ public static class GlobalStats  {
 
 		gummyKilled = new Dictionary<int,int>();
 
-		// The loop bound is the highest boss difficulty recorded for this boss. Entries that read
-		// as 0 are skipped, so the dictionary only holds difficulties that have at least one kill.
+		// The loop bound is the highest boss difficulty recorded for this boss, which is loaded
+		// too. Entries that read as 0 are skipped, so the dictionary only holds difficulties that
+		// have at least one kill.
 		int keysAmount = PlayerPrefs.GetInt(PlayerStats.playerSlotString+"mgl",0);
 		MonoBehaviour.print(keysAmount);
-		// The index is a byte, so the stored bound is compared against values from 0 to 255.
-		for(byte index=0;index<keysAmount;index++)
+		for(int index=0;index<=keysAmount;index++)
 		{
 			if(PlayerPrefs.GetInt(PlayerStats.playerSlotString+"bgk"+index,0) == 0)
 				continue;
@@ -334,7 +334,7 @@ public static class GlobalStats  {
 		}
 		iceKingKilled = new Dictionary<int,int>();
 		keysAmount = PlayerPrefs.GetInt(PlayerStats.playerSlotString+"mikl",0);
-		for(byte index=0;index<keysAmount;index++)
+		for(int index=0;index<=keysAmount;index++)
 		{
 			if(PlayerPrefs.GetInt(PlayerStats.playerSlotString+"bikk"+index,0) == 0)
 				continue;
@@ -343,7 +343,7 @@ public static class GlobalStats  {
 		}
 		keeOthKilled = new Dictionary<int,int>();
 		keysAmount = PlayerPrefs.GetInt(PlayerStats.playerSlotString+"mkol",0);
-		for(byte index=0;index<keysAmount;index++)
+		for(int index=0;index<=keysAmount;index++)
 		{
 			if(PlayerPrefs.GetInt(PlayerStats.playerSlotString+"bkok"+index,0) == 0)
 				continue;
@@ -403,8 +403,9 @@ public static class GlobalStats  {
 		timePerFloor = new Dictionary<int, float>();
 
 		//Better to just allocate the memory that is actually going to be used instead of using the totalFloorsBeaten to make the array
-		keysAmount = PlayerPrefs.GetInt(PlayerStats.playerSlotString+"mfbr",0);
-		for(byte index=0;index<keysAmount;index++)
+		// Every floor won lies below the deepest floor reached, which is the bound.
+		keysAmount = PlayerPrefs.GetInt(PlayerStats.playerSlotString+"dd",1);
+		for(int index=0;index<keysAmount;index++)
 		{
 			if(PlayerPrefs.GetFloat(PlayerStats.playerSlotString+"tpf"+index,0f) == 0f)
 				continue;
@@ -446,7 +447,6 @@ public static class GlobalStats  {
 		if(currentRunFloorsBeaten>maxFloorsBeatenInARow)
 		{
 			maxFloorsBeatenInARow = currentRunFloorsBeaten;
-			// Writes the same key that LoadStats reads as the loop bound for timePerFloor.
 			PlayerPrefs.SetInt(PlayerStats.playerSlotString+"mfbr",maxFloorsBeatenInARow);
 		}
 		if(onRunEnded!=null)

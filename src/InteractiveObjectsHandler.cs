@@ -60,8 +60,9 @@ public class InteractiveObjectsHandler : MonoBehaviour
 	void OnLevelWasLoaded(int level)
 	{
 		// Entries from the previous scene are dropped on load, since their objects no longer
-		// exist.
+		// exist, and so is the target found among them.
 		interactiveObjects.Clear();
+		lastClosestObject = -1;
 	}
 	
 	public GenericInteractiveObject ClosestInteractiveObject(Vector3 casterPos)

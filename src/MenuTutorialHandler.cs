@@ -89,7 +89,7 @@ public class MenuTutorialHandler : TutorialHandler
 	}
 
 	/// <summary>
-	/// Unsubscribes from both events so they do not keep calling a destroyed handler.
+	/// Unsubscribes from the menu events so they do not keep calling a destroyed handler.
 	/// </summary>
 	void OnDestroy()
 	{
@@ -101,6 +101,12 @@ public class MenuTutorialHandler : TutorialHandler
 		if(skillTreeHandler != null)
 		{
 			skillTreeHandler.onMenuChange -= ChangedMenu;
+		}
+
+		// Step 414 may be waiting on the missions menu when this handler goes.
+		if(missionsMenu != null)
+		{
+			missionsMenu.onMenuChange -= ChangedMenu;
 		}
 	}
 

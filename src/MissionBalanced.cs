@@ -26,8 +26,20 @@ public class MissionBalanced : MissionRootClass
 	void OnEnable()
 	{
 
-		// Every power-up pickup, of any kind, is passed straight to CheckObjective.
-		GlobalStats.onPowerUpCollect += CheckObjective;
+		// Each kind of power-up counts on its own counter, in the order of PowerUpHandler.PowerUpList.
+		GlobalStats.onBrutalityCollect += CollectPw1;
+		GlobalStats.onFireOrbCollect += CollectPw2;
+		GlobalStats.onSprintCollect += CollectPw3;
+		GlobalStats.onLightningStrikeCollect += CollectPw4;
+		GlobalStats.onFuryCollect += CollectPw5;
+		GlobalStats.onTankCollect += CollectPw6;
+		GlobalStats.onVampirismCollect += CollectPw7;
+		GlobalStats.onRuthlessnessCollect += CollectPw8;
+		GlobalStats.onReflectCollect += CollectPw9;
+		GlobalStats.onBerserkCollect += CollectPw10;
+		GlobalStats.onDexteryCollect += CollectPw11;
+		GlobalStats.onVigorCollect += CollectPw12;
+		GlobalStats.onIntelligenceCollect += CollectPw13;
 		GlobalStats.onRunEnded += MissionInvalid;
 	}
 
@@ -219,6 +231,18 @@ public class MissionBalanced : MissionRootClass
 	{
 		// Both subscriptions are removed so the static events hold no destroyed mission.
 		GlobalStats.onRunEnded -= MissionInvalid;
-		GlobalStats.onPowerUpCollect -= CheckObjective;
+		GlobalStats.onBrutalityCollect -= CollectPw1;
+		GlobalStats.onFireOrbCollect -= CollectPw2;
+		GlobalStats.onSprintCollect -= CollectPw3;
+		GlobalStats.onLightningStrikeCollect -= CollectPw4;
+		GlobalStats.onFuryCollect -= CollectPw5;
+		GlobalStats.onTankCollect -= CollectPw6;
+		GlobalStats.onVampirismCollect -= CollectPw7;
+		GlobalStats.onRuthlessnessCollect -= CollectPw8;
+		GlobalStats.onReflectCollect -= CollectPw9;
+		GlobalStats.onBerserkCollect -= CollectPw10;
+		GlobalStats.onDexteryCollect -= CollectPw11;
+		GlobalStats.onVigorCollect -= CollectPw12;
+		GlobalStats.onIntelligenceCollect -= CollectPw13;
 	}
 }

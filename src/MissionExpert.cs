@@ -14,6 +14,17 @@ public class MissionExpert : MissionRootClass
 	{
 		GlobalStats.onFloorBeatenCleared += CheckObjective;
 		GlobalStats.onDamageTaken += MissionInvalid;
+		GlobalStats.onFloorBeaten += FloorEnded;
+		GlobalStats.onFloorBeatenPeaceful += FloorEnded;
+		GlobalStats.onRunEnded += FloorEnded;
+	}
+	
+	/// <summary>
+	/// A floor left uncleared, or a run that ends, takes its failure with it.
+	/// </summary>
+	void FloorEnded()
+	{
+		fail = false;
 	}
 	
 	/// <summary>
@@ -39,5 +50,8 @@ public class MissionExpert : MissionRootClass
 	{
 		GlobalStats.onFloorBeatenCleared -= CheckObjective;
 		GlobalStats.onDamageTaken -= MissionInvalid;
+		GlobalStats.onFloorBeaten -= FloorEnded;
+		GlobalStats.onFloorBeatenPeaceful -= FloorEnded;
+		GlobalStats.onRunEnded -= FloorEnded;
 	}
 }

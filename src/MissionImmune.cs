@@ -16,6 +16,15 @@ public class MissionImmune : MissionRootClass
 		GlobalStats.onFloorBeaten += CheckObjective;
 		GlobalStats.onFloorBeatenPeaceful += CheckObjective;
 		GlobalStats.onDamageTaken += MissionInvalid;
+		GlobalStats.onRunEnded += RunEnded;
+	}
+	
+	/// <summary>
+	/// A run that ends takes the failure of its last floor with it.
+	/// </summary>
+	void RunEnded()
+	{
+		fail = false;
 	}
 	
 	/// <summary>
@@ -43,5 +52,6 @@ public class MissionImmune : MissionRootClass
 		GlobalStats.onFloorBeaten -= CheckObjective;
 		GlobalStats.onFloorBeatenPeaceful -= CheckObjective;
 		GlobalStats.onDamageTaken -= MissionInvalid;
+		GlobalStats.onRunEnded -= RunEnded;
 	}
 }

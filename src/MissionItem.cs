@@ -64,6 +64,7 @@ public class MissionItem : MonoBehaviour
 				missionHolder.SetActive(false);
 				emptyHolder.SetActive(true);
 				missionIcon.spriteName = lastMissionId;
+				missionEmpty.text = LanguageDictionary.missionStrings[4];
 			}
 
 			yield break;

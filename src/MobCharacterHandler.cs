@@ -57,7 +57,7 @@ public class MobCharacterHandler : CharacterHandler
         for (int i = 0; i < DataStore.Instance.powerUpList.Length; i++)
         {
             if(powerupsQuantity.ContainsKey(i))
-                PowerUpHandler.Instance.PickupPowerup(thisGameObject, false, powerupsQuantity[i]);
+                PowerUpHandler.Instance.PickupPowerup(thisGameObject, false, powerupsQuantity[i], i);
         }
 
         // Grows linearly with player level: 100 health at 4% and level 6 gives 100 + 100*0.04*5 =

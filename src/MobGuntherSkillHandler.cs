@@ -51,6 +51,9 @@ public class MobGuntherSkillHandler : MobSkillHandler
 
 protected override void OnDisable()
 {
+    // A swing cut short never divides its mass back, so it is divided here.
+    if (inAction)
+        myRigidbody.mass /= 10;
     base.OnDisable();
 
     if (!healthHandler.Dead)
@@ -84,7 +87,7 @@ protected override void OnDisable()
         myAnimator.SetInteger("AttackType", attackType);
 
         // Mass is raised tenfold during the swing so pushes barely move it, and divided back
-        // afterwards; an interruption before that leaves it raised.
+        // afterwards, or in OnDisable when the swing is cut short.
         myRigidbody.mass *= 10;
 
         // timePerTicks is used here as the wind-up length before the animation is reset.

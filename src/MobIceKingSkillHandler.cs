@@ -501,7 +501,7 @@ public class MobIceKingSkillHandler : MobBossSkillHandler
         Vector3 fireDir = (mobMover.TargetToLookAt.position - placeholderProjectiles[2].position);
         fireDir.y = 0;
         pullAttacksHandler[pullAttacks.availableObjects[0]].Direction = fireDir.normalized;
-        pullAttacks.Spawn(placeholderProjectiles[1].position, myTransform.rotation);
+        pullAttacks.Spawn(placeholderProjectiles[2].position, myTransform.rotation);
     }
     // Launches the Freeze attack
     private void LaunchFreeze()
@@ -611,10 +611,19 @@ public class MobIceKingSkillHandler : MobBossSkillHandler
     protected override void Interrupted()
     {
         base.Interrupted();
-        // Stopping all coroutines also ends any running cast without removing its movement or
-        // rotation locks or its particles, and cuts short any TriggerCooldown started here with
-        // StartCoroutine.
+        // Stopping all coroutines also ends any running cast and cuts short any TriggerCooldown
+        // started here with StartCoroutine; the cast's locks, sound and particles end here.
         StopAllCoroutines();
+        if (inAction)
+        {
+            healthHandler.RemoveMovementLock();
+            healthHandler.RemoveRotationLock();
+            MasterAudio.FadeOutSoundGroupOfTransform(myTransform, "IceKing-Casting", 0.2f);
+            foreach (ParticleHandler hand in handParticles)
+            {
+                hand.Stop(true);
+            }
+        }
         inAction = false;
 		// After an interruption the boss waits four seconds before it may use any skill.
 		StartCoroutine(TriggerGlobalCooldown(4));

@@ -394,6 +394,13 @@ public class MobKeeOthSkillHandler : MobBossSkillHandler
     {
         base.Interrupted();
         StopAllCoroutines();
+        // The stopped cast never ends itself: its locks are released and the leech's shrink undone.
+        if (inAction)
+        {
+            healthHandler.RemoveMovementLock();
+            healthHandler.RemoveRotationLock();
+            TweenScale.Begin(myTransform.gameObject, 0, Vector3.one);
+        }
         inAction = false;
 		StartCoroutine(TriggerGlobalCooldown(4));
         // Stops any beam damage still ticking, because stopping the coroutines does not stop

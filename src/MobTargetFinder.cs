@@ -218,9 +218,10 @@ public class MobTargetFinder : MonoBehaviour
 	{
         if (tryingFleePath)
         {
+            // A failed flee leaves the mob chasing, so the chase path is asked for again.
+            tryingFleePath = false;
             if (!p.error)
             {
-                tryingFleePath = false;
                 hasFleePath = true;
                 // Passing false drops the chase without starting a new search; the search resumes
                 // when the flee ends.
@@ -229,6 +230,8 @@ public class MobTargetFinder : MonoBehaviour
                 myPath = p;
                 currentWaypoint = 0;
             }
+            else if (targetTransform != null)
+                UpdatePath();
         }
         else
         {

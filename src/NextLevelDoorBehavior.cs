@@ -36,9 +36,8 @@ public class NextLevelDoorBehavior : GenericInteractiveObject
 	
 	private void CheckEnemies ()
 	{
-		// Runs on every monster kill; later kills at zero enemies would show the popup and
-		// subscribe again.
-		if(GlobalVars.enemiesAlive == 0 && PlayerStats.playerKeys == 0)
+		// Runs on every monster kill; a door already open, with a key or by itself, is left as it is.
+		if(isLocked && GlobalVars.enemiesAlive == 0 && PlayerStats.playerKeys == 0)
 		{
 			isLocked = false;
 			

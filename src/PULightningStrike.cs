@@ -158,7 +158,9 @@ public class PULightningStrike : PowerUpBase
 			lightningStrikeRay.SetPosition (i, targetsList [i].position + Vector3.up);
 		}
 		
-		StartCoroutine (RunRay ());
+		// A later proc restarts the ray, so an earlier one cannot hide it mid-flicker.
+		StopCoroutine ("RunRay");
+		StartCoroutine ("RunRay");
 		
 		// A fresh list is needed for the next proc; clearing this one would also work.
 		targetsList = new List<Transform> ();

@@ -40,6 +40,9 @@ public class PlayerHealthHandler : HealthHandler
 
 	void OnEnable()
 	{
+		// Removed first, so a player switched off and on again between floors is subscribed once.
+		PlayerStats.onLevelUp -= this.OnLevelUp;
+		PlayerStats.onStatsUpdate -= this.UpdateStats;
 		PlayerStats.onLevelUp += this.OnLevelUp;
 		PlayerStats.onStatsUpdate += this.UpdateStats;
 	}
@@ -54,8 +57,10 @@ public class PlayerHealthHandler : HealthHandler
 	{
 		// health percentage should be restored when leveling up.
 		healthPercentage = 1f;
-		// The percentage is set to 1 first so that UpdateStats refills health to the new maximum.
-		// If max health did not change, UpdateStats returns early and health stays as it was.
+		// Refilled here, as UpdateStats returns early when max health did not change; then
+		// UpdateStats takes any new maximum.
+		health = maxHealth;
+		IngameHandler.Instance.UpdateHealth(health, maxHealth, healthPercentage);
 		UpdateStats();
 	}
 

@@ -182,8 +182,8 @@ public static class PlayerStats {
     public static void GainExperience(float expGained) {
         currentCharacter.characterExperience += expGained;
         
-        //use LevelUP
-        if(currentCharacter.characterExperience >= expToLevelUp) {
+        //use LevelUP, once for each level the gain pays for
+        while(currentCharacter.characterExperience >= expToLevelUp) {
             currentCharacter.characterLevel += 1;
             PlayerPrefs.SetInt(playerSlot + "c" + selectedCharacter.ToString("d2") + "l", currentCharacter.characterLevel);
             currentCharacter.characterSkillPoints += 1;

@@ -50,6 +50,8 @@ public class PopupHandler : MonoBehaviour {
 	}
 	
 	public void OpenPopup (string titleText, string contentText, bool isDualButton = false) {
+		// A close still waiting to hide the last popup must not hide this one.
+		StopAllCoroutines();
 		myGameObject.SetActive(true);
 		popupTitle.text = titleText;
 		popupContent.text = contentText;
@@ -82,9 +84,10 @@ public class PopupHandler : MonoBehaviour {
 	private void ConfirmButton () {
 		if (hasFired)
 			return;
+		// Closed first, so a popup that the answer opens stays open.
+		ClosePopup();
 		if (onConfirm != null)
 			onConfirm();
-		ClosePopup();
 	}
 	
 	private void DenyButton () {
@@ -92,16 +95,16 @@ public class PopupHandler : MonoBehaviour {
 			return;
 		// A denied question is over: its confirm handler must not run on a later popup's confirm.
 		onConfirm = null;
+		ClosePopup();
 		if (onDeny != null)
 			onDeny();
-		ClosePopup();
 	}
 	
 	private void OkButton () {
 		if (hasFired)
 			return;
+		ClosePopup();
 		if (onOk != null)
 			onOk();
-		ClosePopup();
 	}
 }

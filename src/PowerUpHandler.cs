@@ -68,10 +68,11 @@ public class PowerUpHandler : MonoBehaviour
 		MasterAudio.PlaySoundAndForget("PowerUp-Drop");
     }
 
-	public void PickupPowerup (GameObject targetObject, bool isPlayer = true, int stacks = 1)
+	public void PickupPowerup (GameObject targetObject, bool isPlayer = true, int stacks = 1, int powerUpIndex = -1)
 	{		
-		// The int overload excludes the upper bound, so every list index can be chosen.
-		int unityRandom = Random.Range (0, DataStore.Instance.powerUpList.Length);
+		// The int overload excludes the upper bound, so every list index can be chosen; a caller
+		// that rolled its own index gives it.
+		int unityRandom = powerUpIndex >= 0 ? powerUpIndex : Random.Range (0, DataStore.Instance.powerUpList.Length);
 		
 		string powerUpScript = null;
 

@@ -27,7 +27,9 @@ public class PowerUpItem : MonoBehaviour
     void OnTriggerEnter(Collider col)
     {
         // Runs for any collider entering the trigger and grants one power-up to that object before
-        // hiding the mesh and swapping particle effects.
+        // hiding the mesh and swapping particle effects; a hidden mesh means it was collected.
+        if(!meshObject.activeSelf)
+            return;
         PowerUpHandler.Instance.PickupPowerup(col.gameObject, true, 1);
         continuousParticles.Stop(true);
         collectParticles.Play(true);

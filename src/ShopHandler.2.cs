@@ -220,6 +220,10 @@ public class ShopHandler : MonoBehaviour {
 
         yield return new WaitForSeconds(0.2f);
 
+        // A list shown meanwhile that needs the bar keeps it.
+        if(hasScrollBar)
+            yield break;
+
         shopItemScrollBar.localPosition = Vector3.zero;
         shopItemScrollBar.gameObject.SetActive(false);
     }

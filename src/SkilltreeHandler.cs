@@ -183,10 +183,12 @@ public class SkilltreeHandler : MonoBehaviour {
 		descPriceLabel.text = string.Format(LanguageDictionary.talentStrings[102], "--");
 		descLabel.text = LanguageDictionary.talentStrings[111];
 		
-		// With zero points the early return leaves the buy button in its current state and keeps
-		// the old label.
+		// With zero points nothing can be bought, so the button shows that, with its own label.
 		if(PlayerStats.currentCharacter.characterSkillPoints == 0)
+		{
+			NoPointsBuyButton();
 			return;
+		}
 		
 		if(PlayerStats.currentCharacter.characterSkillPoints > 0)
 			DeactivateBuyButton();
@@ -228,10 +230,13 @@ public class SkilltreeHandler : MonoBehaviour {
 			} 
 			else 
 			{
-				// With no points left, passive talents never touch the button. It keeps the
-				// no-points state set when points ran out.
+				// With no points left, a passive talent gets the no-points button, whatever the
+				// talent selected before had.
 				if(PlayerStats.currentCharacter.characterSkillPoints == 0)
+				{
+					NoPointsBuyButton();
 					return;
+				}
 				
 				if(treeItems[selectedTalent].Unlocked) {
 					if(treeItems[selectedTalent].MyTalent.talentLevel >= treeItems[selectedTalent].MyTalent.talentMaxLevel)

@@ -80,6 +80,8 @@ public class SkilltreeSkillItem : MonoBehaviour {
 		}
 		// No talent at this id means the slot is unused in this tree, so the entry is hidden.
 		if (myTalent != null) {
+			// Hidden in a tree where this slot had no talent, and shown again here.
+			gameObject.SetActive(true);
 			bool hasPoints = PlayerStats.currentCharacter.characterSkillPoints > 0;
 			CheckUnlock(hasPoints);
 			pointsLabel.text = myTalent.talentLevel.ToString() + "/" + myTalent.talentMaxLevel.ToString();
@@ -190,6 +192,9 @@ public class SkilltreeSkillItem : MonoBehaviour {
 				if (prevTalent.talentLevel == prevTalent.talentMaxLevel) {
 					requirementArrow.spriteName = "Maxed-Arrow";
 					requirementArrowPoint.spriteName = "Maxed-Arrow-Point";
+					// An arrow greyed by an earlier refresh is drawn plain once maxed.
+					requirementArrow.color = Color.white;
+					requirementArrowPoint.color = Color.white;
 					return true;
 				} else if (PlayerStats.currentCharacter.talentTreePoints[SkilltreeHandler.Instance.SelectedTree] >= prevTalent.talentReq) {
 					if (hasPoints) {

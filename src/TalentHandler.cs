@@ -106,7 +106,7 @@ public class PassiveTalent : Talent
                 else
                     indexs += "3";
             }
-            // This attribute adds a two-character digit pair, so its code takes three digits.
+            // This attribute and the next have two-digit numbers, so their codes take three digits.
             if (talentAttributesPerLevel.aptitude > 0)
             {
                 indexs += "10";
@@ -117,10 +117,9 @@ public class PassiveTalent : Talent
                 else
                     indexs += "3";
             }
-            // Adds the same digit pair as the attribute above, so the two give the same code.
             if (talentAttributesPerLevel.hardness > 0)
             {
-                indexs += "10";
+                indexs += "11";
                 if (talentAttributesPerLevel.hardness <= 0.02f)
                     indexs += "1";
                 else if (talentAttributesPerLevel.hardness <= 0.04f)

@@ -23,14 +23,15 @@ public class TriggerStayCollider : AttackCollider
 
     #region Custom Methods
     /// <summary>
-    /// Opens a one-frame damage window, then closes it for tickTime seconds.
+    /// Opens a damage window of one physics step, whatever the frame rate, then closes it for
+    /// tickTime seconds.
     /// </summary>
     IEnumerator TickCounter()
     {
         while(true)
         {
             canDealDamage = true;
-            yield return null;
+            yield return new WaitForFixedUpdate();
             canDealDamage = false;
             yield return new WaitForSeconds(tickTime);
         }

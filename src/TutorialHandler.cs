@@ -206,6 +206,7 @@ public class TutorialHandler : MonoBehaviour
 		if (isFinnOpen)
 		{
 			yield return StartCoroutine(CloseFinnChat());
+			yield return StartCoroutine(CloseFinnThinking());
 			finnTweener.TweenOut();
 			isFinnOpen = false;
 		}
