@@ -353,6 +353,14 @@ public class MobGummySkillHandler : MobBossSkillHandler
         // what holds attacks back.
         StopAllCoroutines();
 
+        // The stopped cast never ends itself: its locks and the breath's slow turning end here.
+        if (inAction)
+        {
+            healthHandler.RemoveMovementLock();
+            healthHandler.RemoveRotationLock();
+            mobMover.TurningSpeed = originalTurningSpeed;
+        }
+
         inAction = false;
         StartCoroutine(TriggerGlobalCooldown(4));
 

@@ -41,6 +41,10 @@ namespace Game.Tests
             Assert.Contains("PopupHandler/popupTitle: Cannot delete!", shown);
             play.Do("send PopupHandler OkButton", "wait 1");
             Assert.Null(GameObject.Find("PopupHandler"));
+            // Asked again while the last answer's popup is still closing, it stays for its answer.
+            shown = play.Do("send SlotSelectionHandler DeleteSecondSlot", "wait 1", "send PopupHandler OkButton", "wait 0.3",
+                "send SlotSelectionHandler DeleteSecondSlot", "wait 1", "show");
+            Assert.Contains("PopupHandler/popupTitle: Cannot delete!", shown);
         }
 
         [Fact]

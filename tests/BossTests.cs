@@ -69,13 +69,24 @@ namespace Game.Tests
         [InlineData(30, "KeeOth", "bkok", "KeeOth-MeteorAttack", "KeeOth-FireAttack")]
         public void ABossFloorIsFoughtAndItsBossKilledOpensTheExit(int floor, string boss, string key, string skill, string other)
         {
-            using var play = Run(floor, "0maGummy1=int:1", "0maIceKing1=int:1", "0maKeeOth1=int:1");
+            // A kill saved before at the highest difficulty reached counts on.
+            using var play = Run(floor, "0maGummy1=int:1", "0maIceKing1=int:1", "0maKeeOth1=int:1", "0c00t00s10005=int:1", "0c00t00s10005e=int:1",
+                "0bgk1=int:1", "0mgl=int:1", "0bikk1=int:1", "0mikl=int:1", "0bkok1=int:1", "0mkol=int:1");
             Assert.Matches("^Dungeon0[0-2]" + boss + "$", Application.loadedLevelName);
             var health = EnterBossRoom(play);
             Assert.True(Used(play, skill));
             // The Ice King summons once below three quarters of his health.
             if (boss == "IceKing") health.TakeDamage(health.MaxHealth * 0.3f, 0, 2);
             Assert.True(Used(play, other));
+            // Stunned by Mighty Clap while casting, the boss is free again once the stun is over.
+            var skills = health.GetComponent<CharacterSkillHandler>();
+            for (float t = 0; t < 20 && !(skills.InAction && health.IsMovementLocked); t += 0.05f) play.Do("wait 0.05");
+            Player.transform.position = health.transform.position + (Player.transform.position - health.transform.position).normalized * 2;
+            play.Do("press X", "wait 0.5");
+            Assert.Contains(HealthHandler.Status.Stunned, health.afflictedStatus);
+            play.Do("wait 2.5");
+            Assert.False(health.IsMovementLocked || health.IsRotationLocked);
+            Assert.Equal(Vector3.one, health.transform.localScale);
 
             var exit = Find<BossDoorExitBehavior>();
             Assert.True(exit.doorBehaviour.isClosed);
@@ -85,7 +96,7 @@ namespace Game.Tests
             Assert.Contains("popupTitle: Door Unlocked!", play.Do("wait 0.5", "show"));
             Assert.False(exit.doorBehaviour.isClosed);
             Assert.Equal(1, PlayerPrefs.GetInt("0bk"));
-            Assert.Equal(1, PlayerPrefs.GetInt("0" + key + "1"));
+            Assert.Equal(2, PlayerPrefs.GetInt("0" + key + "1"));
             Assert.Equal(1, PlayerPrefs.GetInt("0mc" + boss + "1"));
         }
 

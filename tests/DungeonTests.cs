@@ -139,7 +139,11 @@ namespace Game.Tests
         [Fact]
         public void ALockedDoorOpensWithAKeyAndItsTriggerLeadsOn()
         {
-            using var play = EnterDungeon();
+            // Floor 1 again, by a slot that has reached floor 6 and once beat floor 1 in a second.
+            using var play = new Play(null, Play.Veteran.Concat(new[] { "0dd=int:6", "0tpf1=float:1" }).ToArray());
+            play.Do("wait 1", "send SlotSelectionHandler FirstSlot", "wait 1", "send HomeHandler PlayButton", "wait 1",
+                "send HomeHandler PreviousButton", "send HomeHandler StartButton", "wait 1");
+            Assert.Equal(1, GlobalVars.currentDungeonLevel);
             var door = Find<NextLevelDoorBehavior>();
             var player = Player;
             player.transform.position = door.transform.position + door.transform.up * 4 + Vector3.up;
@@ -154,10 +158,13 @@ namespace Game.Tests
             Assert.False(door.isLocked);
             Assert.Equal(0, PlayerStats.playerKeys);
             Assert.False(door.groundCollider.enabled);
-            play.Do("send NextLevelTrigger OnTriggerEnter", "wait 1");
+            // A dash still running as the floor changes is over on the next one.
+            play.Do("press Space", "send NextLevelTrigger OnTriggerEnter", "wait 1");
             Assert.Equal(2, GlobalVars.currentDungeonLevel);
-            Assert.Equal(2, PlayerPrefs.GetInt("0dd"));
+            Assert.Equal(6, PlayerPrefs.GetInt("0dd"));
+            Assert.Equal(1, PlayerPrefs.GetFloat("0tpf1"));
             Assert.Same(player, Player);
+            Assert.False(player.GetComponent<PlayerSkillHandler>().Dashing);
         }
 
         /// <summary>The walkable tiles (enemies' marks of 1000 aside) that can be walked to from the player's tile.</summary>

@@ -120,7 +120,7 @@ namespace Game.Tests
         [Fact]
         public void APowerUpDroppedByAMobIsPickedUpShownAndMakesThePlayerFaster()
         {
-            using var play = EnterDungeon("0maSprint3=int:1");
+            using var play = EnterDungeon("0maSprint3=int:1", "0maBalanced1=int:1");
             var list = DataStore.Instance.powerUpList;
             DataStore.Instance.powerUpList = new[] { list.Single(p => p.powerUpName == "PUSprint") };
             var player = Player;
@@ -129,8 +129,12 @@ namespace Game.Tests
             mob.GetComponent<MobCharacterHandler>().powerUpDropChance = 100;
             Kill(play, mob);
             play.Do("wait 1.5");
-            WalkOnto(play, Active<PowerUpItem>().Single());
+            var item = Active<PowerUpItem>().Single();
+            WalkOnto(play, item);
             Assert.NotNull(player.GetComponent<PUSprintPlayer>());
+            // Stepping off and back on while it fades out gives nothing more.
+            play.Do("press LeftArrow 0.5", "press RightArrow 0.5");
+            Assert.True(item.gameObject.activeSelf);
             var shown = play.WaitFor("powerUpStacks: x1", 6);
             Assert.Contains("IngameHandler/powerUpInfoHolder/PowerUp-Icon(Clone)/powerUpSprite: [102]", shown);
             Assert.Contains("popupTitle: Sprint", shown);
@@ -138,6 +142,8 @@ namespace Game.Tests
             Assert.Equal(1, PlayerPrefs.GetInt("0puc"));
             Assert.Equal(1, PlayerPrefs.GetInt("0puspc"));
             Assert.Equal(1, PlayerPrefs.GetInt("0mpSprint3"));
+            // One kind of power-up is not a balanced set.
+            Assert.Equal(0, PlayerPrefs.GetInt("0mcBalanced1"));
 
             // What the mover multiplies its speed by.
             Assert.Equal(1.1f, player.myAttributes.movementSpeed, 3);

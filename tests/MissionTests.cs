@@ -48,6 +48,19 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void DamageOnAFloorLeftUnclearedDoesNotSpoilALaterClearedOne()
+        {
+            using var play = MenuTests.ToMenu("0maExpert3=int:1");
+            GlobalStats.DamageTaken(10);
+            GlobalStats.ClearedFloorBeaten(0);
+            Assert.Equal(0, PlayerPrefs.GetInt("0mpExpert3"));
+            GlobalStats.DamageTaken(10);
+            GlobalStats.FloorBeaten(0);
+            GlobalStats.ClearedFloorBeaten(0);
+            Assert.Equal(1, PlayerPrefs.GetInt("0mpExpert3"));
+        }
+
+        [Fact]
         public void AfterASlotChangeTheMissionsAreThoseOfTheSlotChosen()
         {
             using var play = MenuTests.ToMenu("1s=int:1", "1in=int:1", "1rgpt=int:1", "1rskt=int:1", "1rspt=int:1", "1rmst=int:1", "1rbft=int:1",

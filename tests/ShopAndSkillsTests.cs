@@ -64,6 +64,8 @@ namespace Game.Tests
             using var play = MenuTests.ToMenu("0pg=int:200", "0c00sp=int:3", "0c00l=int:20", "0c00t00s10002=int:5");
             var shown = play.Do("send MenuHandler SkillsButton", "wait 1", "send Talent01 OnButtonRelease", "show");
             Assert.Contains("descTitleLabel: [4cd3c8]Skill:[-] [b]+ Armor I[/b]", shown);
+            // Hardness has an icon of its own, apart from aptitude's (1101).
+            Assert.Contains("Talent04/iconSprite: [1111]", shown);
             Assert.Contains("descPriceLabel: [4cd3c8]Cost:[-] [b][ebb800]6[-][/b]", shown);
             shown = play.Do("send BuyButton OnButtonRelease", "show");
             Assert.Contains("Talent01/pointsLabel: 1/5", shown);
@@ -139,6 +141,19 @@ namespace Game.Tests
             shown = play.Do("send TankButton OnButtonRelease", "send Talent05 OnButtonRelease", "show");
             Assert.Contains("buyButtonLabel: Equip", shown);
             Assert.Contains("Talent05/frameSprite: [Regular-Talent-Skill]", shown);
+            // With no points, neither a passive talent chosen next nor no choice at all, after coming
+            // back to the tree, leaves that Equip button on.
+            shown = play.Do("send Talent01 OnButtonRelease", "send BuyButton OnButtonRelease", "show");
+            Assert.Contains("not on the screen: OnButtonRelease", shown);
+            Assert.Contains("buyButtonSprite: [NoPoints-Buy-Button]", shown);
+            shown = play.Do("send Talent05 OnButtonRelease", "send MenuHandler HomeButton", "wait 1", "send MenuHandler SkillsButton", "wait 1",
+                "send BuyButton OnButtonRelease", "show");
+            Assert.Contains("not on the screen: OnButtonRelease", shown);
+            Assert.Equal("FinnPoisonCloud", PlayerStats.equippedSkillName);
+
+            // A new slot has no skill of its own.
+            play.Do("send MenuHandler OptionsButton", "wait 1", "send OptionsHandler SlotSelection", "wait 2", "send SlotSelectionHandler SecondSlot", "wait 1");
+            Assert.Equal(0, PlayerStats.equippedSkillId);
         }
 
         [Fact]
