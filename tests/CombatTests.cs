@@ -85,6 +85,20 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ALastingSkillHitsOnEachOfItsTicks()
+        {
+            // Poisoning Cloud lasts 8 ticks of half a second; the first passes as the mob comes into it.
+            using var play = EnterDungeon("0c00t01s10023=int:1", "0c00t01s10023e=int:1");
+            // Weak, so the mob lives through them all.
+            Player.myAttributes.attackPower = 0.1f;
+            var mob = Face(play);
+            int hits = 0;
+            mob.onTakeDamage += (damage, critical) => hits++;
+            play.Do("press X", "wait 6");
+            Assert.Equal(7, hits);
+        }
+
+        [Fact]
         public void ASkillOrWeaponOnCooldownDoesNothingUntilItIsReady()
         {
             using var play = EnterDungeon("0c00t00s10005=int:1", "0c00t00s10005e=int:1");
