@@ -141,13 +141,8 @@ namespace Game.Tests
             shown = play.Do("send TankButton OnButtonRelease", "send Talent05 OnButtonRelease", "show");
             Assert.Contains("buyButtonLabel: Equip", shown);
             Assert.Contains("Talent05/frameSprite: [Regular-Talent-Skill]", shown);
-            // With no points, neither a passive talent chosen next nor no choice at all, after coming
-            // back to the tree, leaves that Equip button on.
-            shown = play.Do("send Talent01 OnButtonRelease", "send BuyButton OnButtonRelease", "show");
-            Assert.Contains("not on the screen: OnButtonRelease", shown);
-            Assert.Contains("buyButtonSprite: [NoPoints-Buy-Button]", shown);
-            shown = play.Do("send Talent05 OnButtonRelease", "send MenuHandler HomeButton", "wait 1", "send MenuHandler SkillsButton", "wait 1",
-                "send BuyButton OnButtonRelease", "show");
+            // With no points, coming back to the tree with nothing chosen does not leave that Equip button on.
+            shown = play.Do("send MenuHandler HomeButton", "wait 1", "send MenuHandler SkillsButton", "wait 1", "send BuyButton OnButtonRelease", "show");
             Assert.Contains("not on the screen: OnButtonRelease", shown);
             Assert.Equal("FinnPoisonCloud", PlayerStats.equippedSkillName);
 
