@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>J1-J3: boot, save slots and the intro, run from the host.</summary>
+    /// <summary>Boot, save slots and the intro, run from the host.</summary>
     public class BootTests
     {
         [Fact]

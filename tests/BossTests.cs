@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>J23, J25 and J14 run from the host: the boss floors, the pause menu and the
+    /// <summary>Run from the host: the boss floors, the pause menu and the
     /// gameplay tutorial floor; then what they rest on: time stands still while paused, and the
     /// boss room's exit opens only when the boss is dead.</summary>
     public class BossTests

@@ -4,9 +4,9 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>J16, J17, J20, J24 and J26 on a floor reached through the menu, run from the host;
-    /// then what they rest on: ammo, cooldowns, the experience to the next level and the refund of
-    /// a potion at full health.</summary>
+    /// <summary>Fighting, skills, potions, holes and game over on a floor reached through the menu,
+    /// run from the host; then what they rest on: ammo, cooldowns, the experience to the next level
+    /// and the refund of a potion at full health.</summary>
     public class CombatTests
     {
         /// <summary>Starts a run on floor 1 from the first slot, with the extra saved keys given.</summary>

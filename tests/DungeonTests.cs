@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>J15 and J22: a generated floor explored and left through its door, run from the host;
+    /// <summary>A generated floor explored and left through its door, run from the host;
     /// then what they rest on: every room reachable, and damage.</summary>
     public class DungeonTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>J18, J19 and J21: drops, power-ups, chests, doors and special rooms on a floor reached
+    /// <summary>Drops, power-ups, chests, doors and special rooms on a floor reached
     /// from the menu; then a locked door without a key, and a power-up that stacks.</summary>
     public class LootTests
     {

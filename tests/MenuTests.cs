@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>J4, J5, J11, J12: the main menu, starting a run, options and credits.</summary>
+    /// <summary>The main menu, starting a run, options and credits.</summary>
     public class MenuTests
     {
         static readonly string[] TutorialsDone = { "0s=int:1", "0in=int:1", "0rskt=int:1", "0rspt=int:1", "0rmst=int:1", "0rbft=int:1", "0rgpt=int:1" };

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>J9, J10: the missions manager and the stats screen.</summary>
+    /// <summary>The missions manager and the stats screen.</summary>
     public class MissionTests
     {
         [Fact]

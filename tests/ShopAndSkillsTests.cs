@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>J6, J7, J8, J13: the shop, the skill tree, the power-up list and the menu tutorials.</summary>
+    /// <summary>The shop, the skill tree, the power-up list and the menu tutorials.</summary>
     public class ShopAndSkillsTests
     {
         [Fact]
