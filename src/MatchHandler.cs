@@ -18,7 +18,7 @@ public class MatchHandler : MonoBehaviour
 		{
 			if(instance == null)
 			{
-				instance = (MatchHandler)FindObjectOfType(typeof(MatchHandler));;
+				instance = (MatchHandler)FindObjectOfType(typeof(MatchHandler));
 			}
 
 			return instance;
