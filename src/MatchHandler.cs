@@ -98,21 +98,21 @@ public class MatchHandler : MonoBehaviour
 	// Gera uma nova sala aleatoria (bosses sao especiais).
 	void NewRandomLevel()
 	{
-		string state = string.Empty;
+		string boss = string.Empty;
 		
 		// The multiples of 30 are tested first, so floor 60 gets KeeOth rather than IceKing, and
 		// floor 40 gets IceKing rather than Gummy.
 		if (GlobalVars.currentDungeonLevel % 30 == 0)
 		{
-			state = "KeeOth";
+			boss = "KeeOth";
 		}
 		else if (GlobalVars.currentDungeonLevel % 20 == 0)
 		{
-			state = "IceKing";
+			boss = "IceKing";
 		}
 		else if (GlobalVars.currentDungeonLevel % 10 == 0)
 		{
-			state = "Gummy";
+			boss = "Gummy";
 		}
 		
 		// The upper bound is exclusive, so this picks tileset 0, 1 or 2 and never repeats the
@@ -126,6 +126,6 @@ public class MatchHandler : MonoBehaviour
 		GlobalVars.lastRandomTileset = rand;
 		
 		// For example, tileset 1 on floor 20 loads "Dungeon01IceKing".
-		SceneChanger.Instance.LoadScene("Dungeon" + rand.ToString("d2") + state);
+		SceneChanger.Instance.LoadScene("Dungeon" + rand.ToString("d2") + boss);
 	}
 }
