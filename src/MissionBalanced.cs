@@ -229,7 +229,7 @@ public class MissionBalanced : MissionRootClass
 	
 	void OnDestroy()
 	{
-		// Both subscriptions are removed so the static events hold no destroyed mission.
+		// Every subscription is removed so the static events hold no destroyed mission.
 		GlobalStats.onRunEnded -= MissionInvalid;
 		GlobalStats.onBrutalityCollect -= CollectPw1;
 		GlobalStats.onFireOrbCollect -= CollectPw2;
