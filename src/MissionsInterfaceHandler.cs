@@ -59,7 +59,7 @@ public class MissionsInterfaceHandler : MonoBehaviour {
 	/// <summary>
 	/// Stores if the window is open (to prevent spammage when completing several missions at once).
 	/// </summary>
-	private bool isMissionWindownOpen;
+	private bool isMissionWindowOpen;
 	/// <summary>
 	/// The time the mission window will remain open.
 	/// </summary>
@@ -121,11 +121,11 @@ public class MissionsInterfaceHandler : MonoBehaviour {
 
 		// While a window is showing, this call's item stays queued and is shown by the running
 		// loop.
-		if(isMissionWindownOpen){
+		if(isMissionWindowOpen){
 			yield break;
 		} else {
 
-			isMissionWindownOpen = true;
+			isMissionWindowOpen = true;
 
 			// Real-time waits keep the popup moving while the game is paused at timescale 0.
 			yield return StartCoroutine(GlobalVars.WaitForRealSeconds(0.1f));
@@ -183,7 +183,7 @@ public class MissionsInterfaceHandler : MonoBehaviour {
 				// just enqueues.
 				queueList.RemoveAt(0);
 			}
-			isMissionWindownOpen = false;
+			isMissionWindowOpen = false;
 		}
 	}
 }
