@@ -474,13 +474,13 @@ public class MobIceKingSkillHandler : MobBossSkillHandler
         }
 
         // Expects TargetToLookAt to be set; CallAttack sets it before any attack coroutine runs.
-        Vector3 fireDirz = (mobMover.TargetToLookAt.position - placeholderProjectiles[1].position);
+        Vector3 fireDir = (mobMover.TargetToLookAt.position - placeholderProjectiles[1].position);
         // Aim is flattened to the horizontal plane, so the shot ignores any height difference from
         // the target.
-        fireDirz.y = 0;
+        fireDir.y = 0;
         // Direction goes onto the next free pooled object, on the assumption that Spawn hands out
         // availableObjects[0].
-        basicAttacksHandler[basicAttacks.availableObjects[0]].Direction = fireDirz.normalized;
+        basicAttacksHandler[basicAttacks.availableObjects[0]].Direction = fireDir.normalized;
         basicAttacks.Spawn(placeholderProjectiles[1].position, myTransform.rotation);
     }
     /// <summary>
@@ -537,20 +537,20 @@ public class MobIceKingSkillHandler : MobBossSkillHandler
         {
             return;
         }
-        int weaponRepeat = 0;
+        int placeholderIndex = 0;
         if (basicAttackOrder)
         {
-            weaponRepeat = 0;
+            placeholderIndex = 0;
         }
         else {
-            weaponRepeat = 1;
+            placeholderIndex = 1;
         }
         numberOfAttacks--;
 
-        Vector3 fireDirz = (mobMover.TargetToLookAt.position - placeholderProjectiles[weaponRepeat].position);
-        fireDirz.y = 0;
-        basicAttacksHandler[basicAttacks.availableObjects[0]].Direction = fireDirz.normalized;
-        basicAttacks.Spawn(placeholderProjectiles[weaponRepeat].position, myTransform.rotation);
+        Vector3 fireDir = (mobMover.TargetToLookAt.position - placeholderProjectiles[placeholderIndex].position);
+        fireDir.y = 0;
+        basicAttacksHandler[basicAttacks.availableObjects[0]].Direction = fireDir.normalized;
+        basicAttacks.Spawn(placeholderProjectiles[placeholderIndex].position, myTransform.rotation);
         basicAttackOrder = !basicAttackOrder;
     }
 
