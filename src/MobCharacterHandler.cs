@@ -44,12 +44,12 @@ public class MobCharacterHandler : CharacterHandler
         {
             if (Random.Range(0, 100) < this.powerUpChance)
             {
-                int counter = Random.Range(0, DataStore.Instance.powerUpList.Length);
+                int powerUpIndex = Random.Range(0, DataStore.Instance.powerUpList.Length);
 
-                if (powerupsQuantity.ContainsKey(counter))
-                    powerupsQuantity[counter]++;
+                if (powerupsQuantity.ContainsKey(powerUpIndex))
+                    powerupsQuantity[powerUpIndex]++;
                 else
-                    powerupsQuantity.Add(counter, 1);
+                    powerupsQuantity.Add(powerUpIndex, 1);
             }
         }
 
