@@ -91,7 +91,7 @@ public class MissionsMenuHandler : MonoBehaviour {
 		statsValues = new string[statsLabels.Length];
 
 		// Completion
-		string completion = "";
+		string timePlayed = "";
 		// Splits rounded total seconds, e.g. 3725 gives 1h02m05s; hours are omitted when zero and
 		// minutes wrap at 60.
 		int timeSeconds = Mathf.RoundToInt(GlobalStats.totalTimePlayed) % 60;
@@ -99,10 +99,10 @@ public class MissionsMenuHandler : MonoBehaviour {
 		timeMinutes = timeMinutes % 60;
 		int timeHours = Mathf.RoundToInt(GlobalStats.totalTimePlayed) / 3600;
 		if(timeHours != 0){
-			completion += timeHours.ToString() + "h";
+			timePlayed += timeHours.ToString() + "h";
 		}
-		completion += timeMinutes.ToString("d2") + "m" + timeSeconds.ToString("d2") + "s";
-		statsValues[0] = completion;
+		timePlayed += timeMinutes.ToString("d2") + "m" + timeSeconds.ToString("d2") + "s";
+		statsValues[0] = timePlayed;
 		statsValues[1] = GlobalStats.timesLeveledUp.ToString();
 		statsValues[2] = GlobalStats.timesDied.ToString();
 		statsValues[3] = Mathf.RoundToInt(GlobalStats.totalDamageTaken).ToString();
@@ -178,23 +178,23 @@ public class MissionsMenuHandler : MonoBehaviour {
 		statsValues[55] = (GlobalStats.necromancersKilled + GlobalStats.eliteNecromancersKilled + GlobalStats.minibossNecromancersKilled).ToString();
 		statsValues[56] = (GlobalStats.toughSkeletonsKilled + GlobalStats.eliteToughSkeletonsKilled + GlobalStats.minibossToughSkeletonsKilled).ToString();
 		statsValues[57] = GlobalStats.bossesKilled.ToString();
-		int val = 0;
+		int bossKills = 0;
 		// Reads keys 1 to Count, so these collections must be keyed from 1 with no gaps or the
 		// lookup fails.
 		for(int i = 0; i < GlobalStats.gummyKilled.Count; i++){
-			val += GlobalStats.gummyKilled[i + 1];
+			bossKills += GlobalStats.gummyKilled[i + 1];
 		}
-		statsValues[58] = val.ToString();
-		val = 0;
+		statsValues[58] = bossKills.ToString();
+		bossKills = 0;
 		for(int i = 0; i < GlobalStats.iceKingKilled.Count; i++){
-			val += GlobalStats.iceKingKilled[i + 1];
+			bossKills += GlobalStats.iceKingKilled[i + 1];
 		}
-		statsValues[59] = val.ToString();
-		val = 0;
+		statsValues[59] = bossKills.ToString();
+		bossKills = 0;
 		for(int i = 0; i < GlobalStats.keeOthKilled.Count; i++){
-			val += GlobalStats.keeOthKilled[i + 1];
+			bossKills += GlobalStats.keeOthKilled[i + 1];
 		}
-		statsValues[60] = val.ToString();
+		statsValues[60] = bossKills.ToString();
 		statsValues[61] = GlobalStats.enemiesKilledHole.ToString();
 
 		// Floors
