@@ -23,18 +23,18 @@ public class MobBossSkillHandler : MobSkillHandler
 
 		// Steps down the dungeon level by alternating intervals, adding a level per full step.
 		// With intervals 3 and 2 and level 7: 4, 2, -1, so the boss level is 2.
-		int result = GlobalVars.currentDungeonLevel;
+		int remainingLevels = GlobalVars.currentDungeonLevel;
 
 		// Both intervals default to zero; unless a subclass sets one above zero, a positive
 		// dungeon level never ends this loop.
-		while (result > 0)
+		while (remainingLevels > 0)
 		{
-			result -= firstLevelInterval;
-            if(result >= 0)
+			remainingLevels -= firstLevelInterval;
+            if(remainingLevels >= 0)
 			    bossLevel++;
 
-			result -= secondLevelInterval;
-            if (result >= 0)
+			remainingLevels -= secondLevelInterval;
+            if (remainingLevels >= 0)
 			    bossLevel++;
 		}
 	}
