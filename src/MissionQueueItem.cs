@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The object for the mission queue on MissionInterfaceHandler, so missions don't appear when their opportunity is gone.
+/// The object for the mission queue on MissionsInterfaceHandler, so missions don't appear when their opportunity is gone.
 /// </summary>
 public class MissionQueueItem {
 	/// <summary>
