@@ -179,7 +179,7 @@ public class MissionsHandler : MonoBehaviour {
 				activeMissionsClass[activeMissionsClass.Count - 1].currentProgress = missionsList[i].missionCurrentProgress;
 				// Target is scaled and rounded up, e.g. 20 with a multiplier of 1.5 gives 30; the
 				// same formula is repeated wherever target is shown.
-				activeMissionsClass[activeMissionsClass.Count - 1].targetProgress = Mathf.CeilToInt((float)missionsList[i].missionTargetProgress * GlobalStats.missionMultiplier);
+				activeMissionsClass[activeMissionsClass.Count - 1].targetProgress = Mathf.CeilToInt(missionsList[i].missionTargetProgress * GlobalStats.missionMultiplier);
 				// Restored missions take indexes in missionsList order, which is not necessarily
 				// their order before the save.
 				activeMissionsClass[activeMissionsClass.Count - 1].index = activeMissionsClass.Count - 1;
@@ -217,7 +217,7 @@ public class MissionsHandler : MonoBehaviour {
 			int missionCurrentProgress = activeMissions[index].missionCurrentProgress;
 			// Captured before RemoveActiveMission so the completion popup still has the mission's
 			// data after it leaves the list.
-			int missionTargetProgress = Mathf.CeilToInt((float)activeMissions[index].missionTargetProgress * GlobalStats.missionMultiplier);
+			int missionTargetProgress = Mathf.CeilToInt(activeMissions[index].missionTargetProgress * GlobalStats.missionMultiplier);
 
 			bool lastMission = false;
 			
@@ -284,11 +284,11 @@ public class MissionsHandler : MonoBehaviour {
 			
 			// The new component's index equals its position at the end of both parallel lists.
 			activeMissionsClass[activeMissionsClass.Count - 1].index = activeMissionsClass.Count - 1;
-			activeMissionsClass[activeMissionsClass.Count - 1].targetProgress = Mathf.CeilToInt((float)activeMissions[activeMissions.Count - 1].missionTargetProgress * GlobalStats.missionMultiplier);
+			activeMissionsClass[activeMissionsClass.Count - 1].targetProgress = Mathf.CeilToInt(activeMissions[activeMissions.Count - 1].missionTargetProgress * GlobalStats.missionMultiplier);
 
 			missionsInterface.ShowMission(activeMissions[activeMissions.Count - 1].missionStringId, activeMissions[activeMissions.Count - 1].missionDifficulty, 
 			                              activeMissions[activeMissions.Count - 1].missionCurrentProgress, 
-			                              Mathf.CeilToInt((float)activeMissions[activeMissions.Count - 1].missionTargetProgress * GlobalStats.missionMultiplier));
+			                              Mathf.CeilToInt(activeMissions[activeMissions.Count - 1].missionTargetProgress * GlobalStats.missionMultiplier));
 		}
 		return ret;
 	}

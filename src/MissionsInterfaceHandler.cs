@@ -133,7 +133,7 @@ public class MissionsInterfaceHandler : MonoBehaviour {
 			while(queueList.Count > 0){
 				// filling the missions depending if it's adding a new mission or completing a new mission
 				missionIcon.spriteName = queueList[0].stringId.ToString();
-				missionTitle.text = LanguageDictionary.missionStrings[Mathf.RoundToInt(queueList[0].stringId)];
+				missionTitle.text = LanguageDictionary.missionStrings[queueList[0].stringId];
 				// A target of 1 uses a separate description key, (stringId + 1000) * 10, when
 				// present, falling back to the normal stringId + 1000 key.
 				if(queueList[0].targetProgress == 1){ // the first and second missions have different descriptions catching, so we must do this
