@@ -163,7 +163,7 @@ public class MobIceKingSkillHandler : MobBossSkillHandler
 	/// </summary>
 	protected override void Start()
     {
-        // Health intervals set before base.Start so the base class can read them when it works out
+        // Dungeon-level intervals set before base.Start so the base class can read them when it works out
         // bossLevel.
         firstLevelInterval = 20;
         secondLevelInterval = 40;

@@ -137,7 +137,7 @@ public class MobKeeOthSkillHandler : MobBossSkillHandler
 
     protected override void Start()
     {
-        // Health intervals set before base.Start so the base class can read them when it works out
+        // Dungeon-level intervals set before base.Start so the base class can read them when it works out
         // bossLevel.
         firstLevelInterval = 30;
         secondLevelInterval = 60;
