@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class PUIntelligence : PowerUpBase
 {
-	GameObject tankParticlePrefabs;
+	GameObject intelligenceParticlePrefabs;
 	
 	protected override void Awake ()
 	{

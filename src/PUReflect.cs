@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class PUReflect : PowerUpBase
 {
-	GameObject tankParticlePrefabs;
+	GameObject reflectParticlePrefabs;
 	
 	protected override void Awake ()
 	{

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class PURuthlessness : PowerUpBase
 {
-	GameObject tankParticlePrefabs;
+	GameObject ruthlessnessParticlePrefabs;
 	
 	protected override void Awake ()
 	{

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class PUVigor : PowerUpBase
 {
-	GameObject tankParticlePrefabs;
+	GameObject vigorParticlePrefabs;
 	
 	protected override void Awake ()
 	{
