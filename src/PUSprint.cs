@@ -30,10 +30,10 @@ public class PUSprint : PowerUpBase
         sprintParticlePrefabs = (GameObject)Resources.Load("PowerUps/PU-Sprint", typeof(GameObject));
 
 		// Parented to the character so the particles follow it.
-		GameObject sprintTabletInstance = (GameObject)Instantiate (sprintParticlePrefabs, myTransform.position, myTransform.rotation);
+		GameObject sprintParticlesInstance = (GameObject)Instantiate (sprintParticlePrefabs, myTransform.position, myTransform.rotation);
 
-		myParticles = sprintTabletInstance.GetComponent<ParticleHandler> ();
-		sprintTabletInstance.transform.parent = myTransform;
+		myParticles = sprintParticlesInstance.GetComponent<ParticleHandler> ();
+		sprintParticlesInstance.transform.parent = myTransform;
 
 		particlesInitialized = true;
 	}
