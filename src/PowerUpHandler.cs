@@ -72,17 +72,17 @@ public class PowerUpHandler : MonoBehaviour
 	{		
 		// The int overload excludes the upper bound, so every list index can be chosen; a caller
 		// that rolled its own index gives it.
-		int unityRandom = powerUpIndex >= 0 ? powerUpIndex : Random.Range (0, DataStore.Instance.powerUpList.Length);
+		int listIndex = powerUpIndex >= 0 ? powerUpIndex : Random.Range (0, DataStore.Instance.powerUpList.Length);
 		
 		string powerUpScript = null;
 
 		if (isPlayer) {
 			// Component names are the power-up name plus Player or Enemy, and must match a class
 			// name.
-			powerUpScript = DataStore.Instance.powerUpList [unityRandom].powerUpName + "Player";
+			powerUpScript = DataStore.Instance.powerUpList [listIndex].powerUpName + "Player";
 			MasterAudio.PlaySoundAndForget("PowerUp-Pickup");
 		} else {
-			powerUpScript = DataStore.Instance.powerUpList [unityRandom].powerUpName + "Enemy";		
+			powerUpScript = DataStore.Instance.powerUpList [listIndex].powerUpName + "Enemy";		
 		}
 		
 		PowerUpBase powerUpBase = (PowerUpBase)targetObject.GetComponent (powerUpScript);
@@ -102,7 +102,7 @@ public class PowerUpHandler : MonoBehaviour
 			if (onPowerUpPickup != null) {
 				onPowerUpPickup (powerUpBase);
 			}
-			GlobalStats.PowerUpCollected (DataStore.Instance.powerUpList[unityRandom].powerUpType);
+			GlobalStats.PowerUpCollected (DataStore.Instance.powerUpList[listIndex].powerUpType);
 		}
 	}
 }
