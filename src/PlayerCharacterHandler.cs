@@ -70,9 +70,9 @@ public class PlayerCharacterHandler : CharacterHandler {
 				primaryWeaponEquipped = i;
 				// The prefab is found by weapon id under Resources, so the asset name must equal
 				// the id as text.
-				GameObject tempWeapon = (GameObject) Resources.Load("PrimaryWeapons/"+PlayerStats.currentCharacter.meleeWeapons[i].weaponId.ToString(), typeof(GameObject));
+				GameObject weaponPrefab = (GameObject) Resources.Load("PrimaryWeapons/"+PlayerStats.currentCharacter.meleeWeapons[i].weaponId.ToString(), typeof(GameObject));
 				
-				primaryWeapon = (GameObject) Instantiate( tempWeapon,
+				primaryWeapon = (GameObject) Instantiate( weaponPrefab,
 				                                         skillHandler.mainHandWeaponHolder[0].position, skillHandler.mainHandWeaponHolder[0].rotation );
 				primaryWeapon.transform.parent = skillHandler.mainHandWeaponHolder[0];
 				// Scale and local pose are reset after parenting so the weapon sits exactly in the
@@ -93,9 +93,9 @@ public class PlayerCharacterHandler : CharacterHandler {
 			// loop.
 			if (PlayerStats.currentCharacter.rangedWeapons[i].weaponEquipped) {
 				secondaryWeaponEquipped = i;
-				GameObject tempWeapon = (GameObject) Resources.Load("SecondaryWeapons/"+PlayerStats.currentCharacter.rangedWeapons[i].weaponId.ToString(), typeof(GameObject));
+				GameObject weaponPrefab = (GameObject) Resources.Load("SecondaryWeapons/"+PlayerStats.currentCharacter.rangedWeapons[i].weaponId.ToString(), typeof(GameObject));
 				
-				secondaryWeapon = (GameObject) Instantiate( tempWeapon,
+				secondaryWeapon = (GameObject) Instantiate( weaponPrefab,
 				                                           skillHandler.mainHandWeaponHolder[0].position, skillHandler.mainHandWeaponHolder[0].rotation );
 				secondaryWeapon.transform.parent = skillHandler.mainHandWeaponHolder[0];
 				secondaryWeapon.transform.localScale = Vector3.one;
@@ -322,12 +322,12 @@ public class PlayerCharacterHandler : CharacterHandler {
 		yield return new WaitForSeconds(1f);
 		
 		// Launch portal
-		GameObject tempObject = (GameObject) Instantiate( (GameObject) Resources.Load("Game-Over-Portal") );
+		GameObject portal = (GameObject) Instantiate( (GameObject) Resources.Load("Game-Over-Portal") );
 		// The portal is placed one unit behind the hero.
-		tempObject.transform.position = myTransform.position - myTransform.forward;
+		portal.transform.position = myTransform.position - myTransform.forward;
 		// The portal waits 5 s before it begins to close, which is after the hero has sunk out of
 		// sight.
-		tempObject.SendMessage("FinishPortal",5f,SendMessageOptions.DontRequireReceiver);
+		portal.SendMessage("FinishPortal",5f,SendMessageOptions.DontRequireReceiver);
 		
 		yield return new WaitForSeconds(2f);
 		
