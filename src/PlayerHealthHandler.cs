@@ -79,18 +79,18 @@ public class PlayerHealthHandler : HealthHandler
 	public override Vector2 TakeDamage(float damage, float criticalChance = 0.1f, float criticalModifier = 2, bool playerTakingDamage = false)
 	{
 		// Prepare to verify how much damage taken
-		Vector2 damageDebuff = base.TakeDamage(damage, criticalChance, criticalModifier, true);
+		Vector2 damageResult = base.TakeDamage(damage, criticalChance, criticalModifier, true);
 
 		// Store damage
-		if(damageDebuff.x > 0)
+		if(damageResult.x > 0)
 		{
 			// Only a positive damage result is counted. Zero or negative results are not recorded.
-			GlobalStats.DamageTaken(damageDebuff.x);
+			GlobalStats.DamageTaken(damageResult.x);
 		}
 
 		IngameHandler.Instance.UpdateHealth(health, maxHealth, healthPercentage);
 
-		return damageDebuff;
+		return damageResult;
 	}
 
 	public override void RecoverHealth(float heal, float criticalChance = 0.1f, float criticalModifier = 1.5f)
