@@ -283,16 +283,16 @@ public static class PlayerStats {
     #region Expenders
     #region Gold
     /// <summary>
-    /// Decreases goldExpent from playerGold (but checks at start if the player has enough, and if not, dont do anything to avoid negative gold)
+    /// Decreases goldSpent from playerGold (but checks at start if the player has enough, and if not, dont do anything to avoid negative gold)
     /// </summary>
-    /// <param name="goldExpent"></param>
-    public static void ExpendGold(int goldExpent) {
-        if(goldExpent > playerGold) {
+    /// <param name="goldSpent"></param>
+    public static void ExpendGold(int goldSpent) {
+        if(goldSpent > playerGold) {
             MonoBehaviour.print("Nao tem dinheiro");
             return;
         }
 
-        playerGold -= goldExpent;
+        playerGold -= goldSpent;
 
         if(onGoldGain != null) {
             onGoldGain();
