@@ -42,7 +42,7 @@ public class PULightningStrike : PowerUpBase
 		base.Awake ();
 
 		powerUpCurrentStats = new float[3];
-		// Fourth displayed stat is the fixed total of targets a chain can hit.
+		// Third displayed stat is the fixed total of targets a chain can hit.
 		powerUpCurrentStats [2] = 4;
 
 		// Creates the sound group only once, when it is missing.
