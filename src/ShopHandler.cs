@@ -42,7 +42,7 @@ public class ShopHandler : MonoBehaviour {
     private int currentCategory = 0;
     private int currentSelectedItem = -1;
 
-    private Vector3 shopScrolliniPos;
+    private Vector3 shopScrollInitialPos;
 
     private float itemDistance = 380;
     private float maxOffset = 680;
