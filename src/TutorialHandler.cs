@@ -71,40 +71,40 @@ public class TutorialHandler : MonoBehaviour
 		finnThinkingSecondaryHolder.SetActive(false);
 		// A random period per guide keeps the two bobbing motions out of step; each ping-pongs 10
 		// units down and back.
-		float num = Random.Range(2f, 4f);
-		TweenPosition tweenPosition = TweenPosition.Begin(jakeHolder, num, jakeHolder.transform.localPosition + new Vector3(0f, -10f, 0f));
+		float duration = Random.Range(2f, 4f);
+		TweenPosition tweenPosition = TweenPosition.Begin(jakeHolder, duration, jakeHolder.transform.localPosition + new Vector3(0f, -10f, 0f));
 		tweenPosition.style = UITweener.Style.PingPong;
 		tweenPosition.method = UITweener.Method.EaseInOut;
-		num = Random.Range(2f, 4f);
-		tweenPosition = TweenPosition.Begin(finnHolder, num, finnHolder.transform.localPosition + new Vector3(0f, -10f, 0f));
+		duration = Random.Range(2f, 4f);
+		tweenPosition = TweenPosition.Begin(finnHolder, duration, finnHolder.transform.localPosition + new Vector3(0f, -10f, 0f));
 		tweenPosition.style = UITweener.Style.PingPong;
 		tweenPosition.method = UITweener.Method.EaseInOut;
-		num = Random.Range(2.5f, 4f);
+		duration = Random.Range(2.5f, 4f);
 		// The pulse scales the bubble's parent, not the holder, so it does not fight the open and
 		// close tweens that set the holder's own scale.
-		TweenScale tweenScale = TweenScale.Begin(jakeChatHolder.transform.parent.gameObject, num, new Vector3(1.03f, 1.03f, 1.03f));
+		TweenScale tweenScale = TweenScale.Begin(jakeChatHolder.transform.parent.gameObject, duration, new Vector3(1.03f, 1.03f, 1.03f));
 		tweenScale.style = UITweener.Style.PingPong;
 		tweenScale.method = UITweener.Method.EaseInOut;
-		num = Random.Range(2.5f, 4f);
-		tweenScale = TweenScale.Begin(finnChatHolder.transform.parent.gameObject, num, new Vector3(1.03f, 1.03f, 1.03f));
+		duration = Random.Range(2.5f, 4f);
+		tweenScale = TweenScale.Begin(finnChatHolder.transform.parent.gameObject, duration, new Vector3(1.03f, 1.03f, 1.03f));
 		tweenScale.style = UITweener.Style.PingPong;
 		tweenScale.method = UITweener.Method.EaseInOut;
-		num = Random.Range(2.5f, 4f);
-		tweenScale = TweenScale.Begin(finnThinkingSingleHolder.transform.parent.gameObject, num, new Vector3(1.03f, 1.03f, 1.03f));
+		duration = Random.Range(2.5f, 4f);
+		tweenScale = TweenScale.Begin(finnThinkingSingleHolder.transform.parent.gameObject, duration, new Vector3(1.03f, 1.03f, 1.03f));
 		tweenScale.style = UITweener.Style.PingPong;
 		tweenScale.method = UITweener.Method.EaseInOut;
-		num = Random.Range(2.5f, 4f);
-		tweenScale = TweenScale.Begin(finnThinkingPrimaryHolder.transform.parent.gameObject, num, new Vector3(1.03f, 1.03f, 1.03f));
+		duration = Random.Range(2.5f, 4f);
+		tweenScale = TweenScale.Begin(finnThinkingPrimaryHolder.transform.parent.gameObject, duration, new Vector3(1.03f, 1.03f, 1.03f));
 		tweenScale.style = UITweener.Style.PingPong;
 		tweenScale.method = UITweener.Method.EaseInOut;
-		num = Random.Range(2.5f, 4f);
-		tweenScale = TweenScale.Begin(finnThinkingSecondaryHolder.transform.parent.gameObject, num, new Vector3(1.03f, 1.03f, 1.03f));
+		duration = Random.Range(2.5f, 4f);
+		tweenScale = TweenScale.Begin(finnThinkingSecondaryHolder.transform.parent.gameObject, duration, new Vector3(1.03f, 1.03f, 1.03f));
 		tweenScale.style = UITweener.Style.PingPong;
 		tweenScale.method = UITweener.Method.EaseInOut;
 		// A byte counter, so more than 255 labels would wrap to zero and never end the loop.
-		for (byte b = 0; b < thinkingButtonLabels.Length; b = (byte)(b + 1))
+		for (byte i = 0; i < thinkingButtonLabels.Length; i++)
 		{
-			thinkingButtonLabels[b].text = LanguageDictionary.tutorialStrings[10000];
+			thinkingButtonLabels[i].text = LanguageDictionary.tutorialStrings[10000];
 		}
 	}
 
