@@ -3,7 +3,7 @@ using UnityEngine;
 public class TempScriptLava : MonoBehaviour 
 {
 	Material myMat;
-	Vector2 temp;
+	Vector2 textureOffset;
 	void Awake()
 	{
 		// This is the shared material, so the scrolling shows on every renderer that uses it.
@@ -14,8 +14,8 @@ public class TempScriptLava : MonoBehaviour
 	void Update () 
 	{
 		// The offset grows by 1 per second on both axes.
-		temp.x += Time.deltaTime;
-		temp.y += Time.deltaTime;
-		myMat.SetTextureOffset("_MainTex", temp);
+		textureOffset.x += Time.deltaTime;
+		textureOffset.y += Time.deltaTime;
+		myMat.SetTextureOffset("_MainTex", textureOffset);
 	}
 }
