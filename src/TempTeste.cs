@@ -16,7 +16,7 @@ public class TempTeste : MonoBehaviour
 	public int numberOfCardsForReforge = 10;
 	public int numberOfExtraDustFromDisenchanceRare = 1;
 
-	List<int> figurinhas;
+	List<int> collectedCards;
 	List<int> booster;
 
 	int boosterCounter;
@@ -37,7 +37,7 @@ public class TempTeste : MonoBehaviour
 	{
 		for(int i = 0; i < numberOfInteractions; i++)
 		{
-			figurinhas = new List<int>();
+			collectedCards = new List<int>();
 			collectedSetPieces = 0;
 			forged = 0;
 			discarded = 0;
@@ -69,9 +69,9 @@ public class TempTeste : MonoBehaviour
 				for(byte j = 0; j < booster.Count; j++)
 				{
 					// If not already collected, add it
-					if(!figurinhas.Contains(booster[j]))
+					if(!collectedCards.Contains(booster[j]))
 					{
-						figurinhas.Add(booster[j]);
+						collectedCards.Add(booster[j]);
 						
 						// Only ids below numberOfSpecificSetPieces count toward the goal.
 						if(booster[j] < numberOfSpecificSetPieces)
@@ -97,19 +97,19 @@ public class TempTeste : MonoBehaviour
 							forged++;
 							discarded -= numberOfCardsForReforge;
 							
-							int figurinhaToAdd = Random.Range(0, numberOfSpecificSetPieces);
+							int cardToAdd = Random.Range(0, numberOfSpecificSetPieces);
 							
 							antiBug = 0;
 							// Redraws up to 1000 times to avoid owned cards, so if every one is
 							// owned the result can be a duplicate.
-							while(figurinhas.Contains(figurinhaToAdd) && antiBug < 1000)
+							while(collectedCards.Contains(cardToAdd) && antiBug < 1000)
 							{
 								antiBug++;
-								figurinhaToAdd = Random.Range(0, numberOfSpecificSetPieces);
+								cardToAdd = Random.Range(0, numberOfSpecificSetPieces);
 							}
 							
-							figurinhas.Add(figurinhaToAdd);
-							if(figurinhaToAdd < numberOfSpecificSetPieces)
+							collectedCards.Add(cardToAdd);
+							if(cardToAdd < numberOfSpecificSetPieces)
 							{
 								collectedSetPieces++;
 							}
