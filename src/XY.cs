@@ -34,10 +34,10 @@ public class XY
 	/// </summary>
 	public static float Distance(XY a, XY b)
 	{
-		float tempX = b.x - a.x;
-		float tempY = b.y - a.y;
+		float dx = b.x - a.x;
+		float dy = b.y - a.y;
 		
-		return Mathf.Sqrt(tempX*tempX + tempY*tempY);
+		return Mathf.Sqrt(dx*dx + dy*dy);
 	}
 
 	public static XY operator + (XY a, XY b)
