@@ -14,122 +14,122 @@ public class PassiveTalent : Talent
     {
         get {
             // Example: health 0.03 and armor 0.05 give "12" then "43", so the result is 1243.
-            string indexs = string.Empty;
+            string indexDigits = string.Empty;
             // Attributes at zero or below add nothing; if every one is zero the string stays empty
             // and int.Parse throws.
             if (talentAttributesPerLevel.health > 0)
             {
-                indexs += "1";
+                indexDigits += "1";
                 if (talentAttributesPerLevel.health <= 0.02f)
-                    indexs += "1";
+                    indexDigits += "1";
                 else if (talentAttributesPerLevel.health <= 0.04f)
-                    indexs += "2";
+                    indexDigits += "2";
                 else
-                    indexs += "3";
+                    indexDigits += "3";
             }
             if (talentAttributesPerLevel.attackPower > 0)
             {
-                indexs += "2";
+                indexDigits += "2";
                 if (talentAttributesPerLevel.attackPower <= 0.02f)
-                    indexs += "1";
+                    indexDigits += "1";
                 else if (talentAttributesPerLevel.attackPower <= 0.04f)
-                    indexs += "2";
+                    indexDigits += "2";
                 else
-                    indexs += "3";
+                    indexDigits += "3";
             }
             if (talentAttributesPerLevel.criticalChance > 0)
             {
-                indexs += "3";
+                indexDigits += "3";
                 if (talentAttributesPerLevel.criticalChance <= 0.01f)
-                    indexs += "1";
+                    indexDigits += "1";
                 else if (talentAttributesPerLevel.criticalChance <= 0.02f)
-                    indexs += "2";
+                    indexDigits += "2";
                 else
-                    indexs += "3";
+                    indexDigits += "3";
             }
             if (talentAttributesPerLevel.armor > 0)
             {
-                indexs += "4";
+                indexDigits += "4";
                 if (talentAttributesPerLevel.armor <= 0.01f)
-                    indexs += "1";
+                    indexDigits += "1";
                 else if (talentAttributesPerLevel.armor <= 0.03f)
-                    indexs += "2";
+                    indexDigits += "2";
                 else
-                    indexs += "3";
+                    indexDigits += "3";
             }
             // Movement speed has only two tiers, with the split at 0.02.
             if (talentAttributesPerLevel.movementSpeed > 0)
             {
-                indexs += "5";
+                indexDigits += "5";
                 if (talentAttributesPerLevel.movementSpeed <= 0.02f)
-                    indexs += "1";
+                    indexDigits += "1";
                 else
-                    indexs += "2";
+                    indexDigits += "2";
             }
             if (talentAttributesPerLevel.lifeLeech > 0)
             {
-                indexs += "6";
+                indexDigits += "6";
                 if (talentAttributesPerLevel.lifeLeech <= 0.01f)
-                    indexs += "1";
+                    indexDigits += "1";
                 else if (talentAttributesPerLevel.lifeLeech <= 0.02f)
-                    indexs += "2";
+                    indexDigits += "2";
                 else
-                    indexs += "3";
+                    indexDigits += "3";
             }
             if (talentAttributesPerLevel.evasion > 0)
             {
-                indexs += "7";
+                indexDigits += "7";
                 if (talentAttributesPerLevel.evasion <= 0.01f)
-                    indexs += "1";
+                    indexDigits += "1";
                 else if (talentAttributesPerLevel.evasion <= 0.02f)
-                    indexs += "2";
+                    indexDigits += "2";
                 else
-                    indexs += "3";
+                    indexDigits += "3";
             }
             if (talentAttributesPerLevel.attackSpeed > 0)
             {
-                indexs += "8";
+                indexDigits += "8";
                 if (talentAttributesPerLevel.attackSpeed <= 0.01f)
-                    indexs += "1";
+                    indexDigits += "1";
                 else if (talentAttributesPerLevel.attackSpeed <= 0.02f)
-                    indexs += "2";
+                    indexDigits += "2";
                 else
-                    indexs += "3";
+                    indexDigits += "3";
             }
             if (talentAttributesPerLevel.resourcefulness > 0)
             {
-                indexs += "9";
+                indexDigits += "9";
                 if (talentAttributesPerLevel.resourcefulness <= 0.04f)
-                    indexs += "1";
+                    indexDigits += "1";
                 else if (talentAttributesPerLevel.resourcefulness <= 0.06f)
-                    indexs += "2";
+                    indexDigits += "2";
                 else
-                    indexs += "3";
+                    indexDigits += "3";
             }
             // This attribute and the next have two-digit numbers, so their codes take three digits.
             if (talentAttributesPerLevel.aptitude > 0)
             {
-                indexs += "10";
+                indexDigits += "10";
                 if (talentAttributesPerLevel.aptitude <= 0.02f)
-                    indexs += "1";
+                    indexDigits += "1";
                 else if (talentAttributesPerLevel.aptitude <= 0.04f)
-                    indexs += "2";
+                    indexDigits += "2";
                 else
-                    indexs += "3";
+                    indexDigits += "3";
             }
             if (talentAttributesPerLevel.hardness > 0)
             {
-                indexs += "11";
+                indexDigits += "11";
                 if (talentAttributesPerLevel.hardness <= 0.02f)
-                    indexs += "1";
+                    indexDigits += "1";
                 else if (talentAttributesPerLevel.hardness <= 0.04f)
-                    indexs += "2";
+                    indexDigits += "2";
                 else
-                    indexs += "3";
+                    indexDigits += "3";
             }
             // Several positive attributes can make the string too long for an int, and then
             // int.Parse throws an OverflowException.
-            return int.Parse(indexs);
+            return int.Parse(indexDigits);
         }
     }
 }
