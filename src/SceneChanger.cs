@@ -102,8 +102,6 @@ public class SceneChanger : MonoBehaviour {
 
     IEnumerator RunLoadScene(string levelToLoad)
     {
-        AsyncOperation asyncOp = null;
-
         Loading();
 
         // Waits for the 0.2 s fade-to-black from Loading before starting the load.
@@ -117,9 +115,7 @@ public class SceneChanger : MonoBehaviour {
             GlobalVars.loadingWheelRotation += loadingWheelRotationSpeed;
         }
 
-        asyncOp = Application.LoadLevelAsync(levelToLoad);
-
-        yield return asyncOp;
+        yield return Application.LoadLevelAsync(levelToLoad);
     }
 
     /// <summary>
@@ -136,8 +132,6 @@ public class SceneChanger : MonoBehaviour {
 
     IEnumerator RunLoadScene(int levelToLoad)
     {
-        AsyncOperation asyncOp = null;
-
         Loading();
 
         yield return new WaitForSeconds(0.2f);
@@ -149,9 +143,7 @@ public class SceneChanger : MonoBehaviour {
             GlobalVars.loadingWheelRotation += loadingWheelRotationSpeed;
         }
 
-        asyncOp = Application.LoadLevelAsync(levelToLoad);
-
-        yield return asyncOp;
+        yield return Application.LoadLevelAsync(levelToLoad);
     }
 
     void LateUpdate()
