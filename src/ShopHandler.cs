@@ -345,7 +345,7 @@ public class ShopHandler : MonoBehaviour {
 
                 itemName.text = LanguageDictionary.itemStrings[PlayerStats.currentCharacter.rangedWeapons[itemIndex].weaponId + 100];
                 itemPrice.text = string.Format(LanguageDictionary.shopStrings[4], PlayerStats.currentCharacter.rangedWeapons[itemIndex].weaponAmmoPrice.ToString());
-                // One purchase shows 10% of max ammo, rounded. For example, max 45 shows 5 (4.5
+                // One purchase shows 10% of max ammo, rounded. For example, max 45 shows 4 (4.5
                 // rounds to the even 4 under Mathf.RoundToInt banker's rounding).
                 itemAmmoQuantity.text = string.Format(LanguageDictionary.shopStrings[8], Mathf.RoundToInt(PlayerStats.currentCharacter.rangedWeapons[itemIndex].weaponMaxAmmo*0.1f).ToString());
                 itemAmmoCurrent.text = string.Format(LanguageDictionary.shopStrings[9], (PlayerStats.currentCharacter.rangedWeapons[itemIndex].weaponCurrentAmmo.ToString() + "/" + PlayerStats.currentCharacter.rangedWeapons[itemIndex].weaponMaxAmmo.ToString()));
