@@ -71,12 +71,12 @@ public class EnemyGenerator : MonoSingleton<EnemyGenerator> {
 							// One roll serves both tiers, so elite chance is chanceOfElite minus
 							// chanceOfMiniBoss. Defaults give 10% mini-boss, 20% elite, 70%
 							// regular. Both count toward the elite cap.
-							float wut = Random.Range(0f, 100f);
+							float roll = Random.Range(0f, 100f);
 
-							if(wut < chanceOfMiniBoss) {
+							if(roll < chanceOfMiniBoss) {
 								SpawnMiniBossEnemy(new Vector3(x * MonoSingleton<DungeonGenerator>.Instance.TILE_SIZE, 2f, y * MonoSingleton<DungeonGenerator>.Instance.TILE_SIZE));
 								eliteEnemiesPerRoom++;
-							} else if(wut < chanceOfElite) {
+							} else if(roll < chanceOfElite) {
 								SpawnEliteEnemy(new Vector3(x * MonoSingleton<DungeonGenerator>.Instance.TILE_SIZE, 2f, y * MonoSingleton<DungeonGenerator>.Instance.TILE_SIZE));
 								eliteEnemiesPerRoom++;
 							} else {
