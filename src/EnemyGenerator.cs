@@ -58,8 +58,8 @@ public class EnemyGenerator : MonoSingleton<EnemyGenerator> {
 				for(int y = r.boundary.BottomTile(); y <= r.boundary.TopTile(); y++) {
 					if(!MonoSingleton<DungeonGenerator>.Instance.tiles[y, x].IsWalkable)
 						continue;
-					// An id of 1000 or more marks a tile that already holds an enemy; line 312
-					// adds the mark.
+					// An id of 1000 or more marks a tile that already holds an enemy; the mark
+					// is added below.
 					if(MonoSingleton<DungeonGenerator>.Instance.tiles[y, x].id >= 1000)
 						continue;
 
