@@ -135,14 +135,14 @@ public class EnemyGenerator : MonoSingleton<EnemyGenerator> {
 	int CalculateEnemyPackIndex() {
 		int packIndex = 0;
 
-		int a = GlobalVars.currentDungeonLevel - enemyPacks[1].regularEnemies[0].minDungeonLevel;
+		int levelsLeft = GlobalVars.currentDungeonLevel - enemyPacks[1].regularEnemies[0].minDungeonLevel;
 
-		while(a >= enemyPacks[1].regularEnemies[0].minDungeonLevel) {
-			a -= enemyPacks[1].regularEnemies[0].minDungeonLevel;
+		while(levelsLeft >= enemyPacks[1].regularEnemies[0].minDungeonLevel) {
+			levelsLeft -= enemyPacks[1].regularEnemies[0].minDungeonLevel;
 			packIndex++;
 		}
 
-		if(Random.Range(0f, 1f) < (float)a / (float)enemyPacks[1].regularEnemies[0].minDungeonLevel) {
+		if(Random.Range(0f, 1f) < (float)levelsLeft / (float)enemyPacks[1].regularEnemies[0].minDungeonLevel) {
 			packIndex++;
 		}
 
