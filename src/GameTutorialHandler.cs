@@ -131,8 +131,8 @@ public class GameTutorialHandler : TutorialHandler
 						break;
 
 					case 72: // step 14 door
-						GameObject goor14 = Instantiate(specialTutorialObjects[2], new Vector3(j * tileSize, 0, i * tileSize), Quaternion.Euler(270, 90, 0)) as GameObject;
-						step14Door = goor14.GetComponent<GenericDoorBehavior>();
+						GameObject door14 = Instantiate(specialTutorialObjects[2], new Vector3(j * tileSize, 0, i * tileSize), Quaternion.Euler(270, 90, 0)) as GameObject;
+						step14Door = door14.GetComponent<GenericDoorBehavior>();
 						break;
 
 					case 73: // next level door
