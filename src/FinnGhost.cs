@@ -60,7 +60,7 @@ public class FinnGhost : SkillTemplate {
 			newMats.Add((Material)Resources.Load("Finn-Weapons-Ghost-Mat", typeof(Material)));
 		}
 				
-		Renderer[] charRenderersTemp = ((AnimatorEventHandler)myTransform.GetComponentInChildren<AnimatorEventHandler>()).transform.GetComponentsInChildren<Renderer>();
+		Renderer[] charRenderersTemp = myTransform.GetComponentInChildren<AnimatorEventHandler>().transform.GetComponentsInChildren<Renderer>();
 		
 		for(byte i = 0; i < charRenderersTemp.Length; i++) {
 			charRenderers.Add(charRenderersTemp[i]);
