@@ -10,8 +10,8 @@ using DarkTonic.MasterAudio;
 /// </summary>
 public class FinnBladestorm : SkillTemplate {
 	#region components
-	ObjectRecycler basicAttackAround;
-	InstantAttackHandler[] basicAttackAroundHandler;
+	ObjectRecycler skillAttacks;
+	InstantAttackHandler[] skillAttacksHandler;
 		
 	Transform myTransform;
 	FinnSkillHandler finnSkillHandler;
@@ -27,29 +27,29 @@ public class FinnBladestorm : SkillTemplate {
 		finnSkillHandler = skillHandler as FinnSkillHandler;
 		
 		//primary attack
-		basicAttackAround = new ObjectRecycler();
+		skillAttacks = new ObjectRecycler();
 		// Pool size is ticks rounded to an int, e.g. 4.6 ticks gives 5 areas, so every tick in one
 		// cast can have its own live area.
-		basicAttackAround.CreatePool("Player-Bladestorm", skillList[0].prefabs[0], Mathf.RoundToInt(skillList[0].ticks));
+		skillAttacks.CreatePool("Player-Bladestorm", skillList[0].prefabs[0], Mathf.RoundToInt(skillList[0].ticks));
 		// Reparents the pool holder (parent of the first pooled object) to the character, which is
 		// why BladestormDamage spawns at local zero.
-		basicAttackAround.all[0].transform.parent.parent = myTransform;
-		basicAttackAround.all[0].transform.parent.localPosition = Vector3.zero;
+		skillAttacks.all[0].transform.parent.parent = myTransform;
+		skillAttacks.all[0].transform.parent.localPosition = Vector3.zero;
 		
-		basicAttackAroundHandler = new InstantAttackHandler[basicAttackAround.all.Count];
-		for(byte i = 0; i < basicAttackAround.all.Count; i++) {
-			basicAttackAroundHandler[i] = basicAttackAround.all[i].GetComponent<InstantAttackHandler>();
-			basicAttackAroundHandler[i].Damage = skillList[0].damage;
-			basicAttackAroundHandler[i].Force = skillList[0].force;
-			basicAttackAroundHandler[i].AttackHandlerDuration = 0.5f;
+		skillAttacksHandler = new InstantAttackHandler[skillAttacks.all.Count];
+		for(byte i = 0; i < skillAttacks.all.Count; i++) {
+			skillAttacksHandler[i] = skillAttacks.all[i].GetComponent<InstantAttackHandler>();
+			skillAttacksHandler[i].Damage = skillList[0].damage;
+			skillAttacksHandler[i].Force = skillList[0].force;
+			skillAttacksHandler[i].AttackHandlerDuration = 0.5f;
 			// Scale is the diameter, radius*2 on every axis, e.g. radius 1.5 gives a 3x3x3 area.
-			basicAttackAroundHandler[i].gameObject.transform.localScale = new Vector3(skillList[0].radius*2, skillList[0].radius*2, skillList[0].radius*2);
-			basicAttackAroundHandler[i].CasterHealthHandler = skillHandler.HPHandler;
-			basicAttackAroundHandler[i].CanProc = true;
-			basicAttackAroundHandler[i].CasterSkillHandler = skillHandler;
-			basicAttackAroundHandler[i].InitializeSounds(skillList[0]);
+			skillAttacksHandler[i].gameObject.transform.localScale = new Vector3(skillList[0].radius*2, skillList[0].radius*2, skillList[0].radius*2);
+			skillAttacksHandler[i].CasterHealthHandler = skillHandler.HPHandler;
+			skillAttacksHandler[i].CanProc = true;
+			skillAttacksHandler[i].CasterSkillHandler = skillHandler;
+			skillAttacksHandler[i].InitializeSounds(skillList[0]);
 			if(skillList[0].debuffs != null) {
-				basicAttackAroundHandler[i].DebuffList(skillList[0].debuffs);
+				skillAttacksHandler[i].DebuffList(skillList[0].debuffs);
 			}
 		}
 		
@@ -110,8 +110,8 @@ public class FinnBladestorm : SkillTemplate {
 	void BladestormDamage() {
 		// Sets the push origin on the next free object before spawning, so this must run before
 		// SpawnLocal takes it.
-		basicAttackAroundHandler[basicAttackAround.availableObjects[0]].PushbackOrigin = myTransform.position;
-		basicAttackAround.SpawnLocal(Vector3.zero, Quaternion.identity);
+		skillAttacksHandler[skillAttacks.availableObjects[0]].PushbackOrigin = myTransform.position;
+		skillAttacks.SpawnLocal(Vector3.zero, Quaternion.identity);
 	}
 	#endregion
 }

@@ -8,8 +8,8 @@ using DarkTonic.MasterAudio;
 /// </summary>
 public class FinnGroundSlam : SkillTemplate {
 	#region components
-	ObjectRecycler basicAttackAround;
-	InstantAttackHandler[] basicAttackAroundHandler;
+	ObjectRecycler skillAttacks;
+	InstantAttackHandler[] skillAttacksHandler;
 		
 	Transform myTransform;
 	FinnSkillHandler finnSkillHandler;
@@ -25,24 +25,24 @@ public class FinnGroundSlam : SkillTemplate {
 		finnSkillHandler = skillHandler as FinnSkillHandler;
 		
 		//primary attack
-		basicAttackAround = new ObjectRecycler();
+		skillAttacks = new ObjectRecycler();
 		// Pool of one; a second slam while the first area is still out has no free object.
-		basicAttackAround.CreatePool("_PlayerHolder", "Player-GroundSlam", skillList[0].prefabs[0], 1);
+		skillAttacks.CreatePool("_PlayerHolder", "Player-GroundSlam", skillList[0].prefabs[0], 1);
 		
-		basicAttackAroundHandler = new InstantAttackHandler[basicAttackAround.all.Count];
-		for(byte i = 0; i < basicAttackAround.all.Count; i++) {
-			basicAttackAroundHandler[i] = basicAttackAround.all[i].GetComponent<InstantAttackHandler>();
-			basicAttackAroundHandler[i].Damage = skillList[0].damage;
-			basicAttackAroundHandler[i].Force = skillList[0].force;
+		skillAttacksHandler = new InstantAttackHandler[skillAttacks.all.Count];
+		for(byte i = 0; i < skillAttacks.all.Count; i++) {
+			skillAttacksHandler[i] = skillAttacks.all[i].GetComponent<InstantAttackHandler>();
+			skillAttacksHandler[i].Damage = skillList[0].damage;
+			skillAttacksHandler[i].Force = skillList[0].force;
 			// The area lives 3 s, longer than the hit itself, so it stays taken in the pool for
 			// that time.
-			basicAttackAroundHandler[i].AttackHandlerDuration = 3;
-			basicAttackAroundHandler[i].gameObject.transform.localScale = new Vector3(skillList[0].radius*2, skillList[0].radius*2, skillList[0].radius*2);
-			basicAttackAroundHandler[i].CasterHealthHandler = skillHandler.HPHandler;
-			basicAttackAroundHandler[i].CanProc = true;
-			basicAttackAroundHandler[i].CasterSkillHandler = skillHandler;
+			skillAttacksHandler[i].AttackHandlerDuration = 3;
+			skillAttacksHandler[i].gameObject.transform.localScale = new Vector3(skillList[0].radius*2, skillList[0].radius*2, skillList[0].radius*2);
+			skillAttacksHandler[i].CasterHealthHandler = skillHandler.HPHandler;
+			skillAttacksHandler[i].CanProc = true;
+			skillAttacksHandler[i].CasterSkillHandler = skillHandler;
 			if(skillList[0].debuffs != null) {
-				basicAttackAroundHandler[i].DebuffList(skillList[0].debuffs);
+				skillAttacksHandler[i].DebuffList(skillList[0].debuffs);
 			}
 		}
 		
@@ -116,8 +116,8 @@ public class FinnGroundSlam : SkillTemplate {
 	void SlamDamage() {
 		MasterAudio.PlaySoundAndForget("Finn-Slam-Damage");
 		// Push origin is set on the free pooled object before Spawn hands it out.
-		basicAttackAroundHandler[basicAttackAround.availableObjects[0]].PushbackOrigin = myTransform.position;
-		basicAttackAround.Spawn(myTransform.position, myTransform.rotation);
+		skillAttacksHandler[skillAttacks.availableObjects[0]].PushbackOrigin = myTransform.position;
+		skillAttacks.Spawn(myTransform.position, myTransform.rotation);
 	}
 	#endregion
 }

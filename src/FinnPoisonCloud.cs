@@ -9,8 +9,8 @@ using DarkTonic.MasterAudio;
 /// </summary>
 public class FinnPoisonCloud : SkillTemplate {
 	#region components
-	ObjectRecycler basicAttackAround;
-	LastingAttackHandler[] basicAttackAroundHandler;
+	ObjectRecycler skillAttacks;
+	LastingAttackHandler[] skillAttacksHandler;
 		
 	Transform myTransform;
 	FinnSkillHandler finnSkillHandler;
@@ -26,26 +26,26 @@ public class FinnPoisonCloud : SkillTemplate {
 		finnSkillHandler = skillHandler as FinnSkillHandler;
 		
 		//primary attack
-		basicAttackAround = new ObjectRecycler();
+		skillAttacks = new ObjectRecycler();
 		// Pool of one; the cloud lasts 3 s, so a recast inside that time finds no free object.
-		basicAttackAround.CreatePool("_PlayerHolder", "Player-PoisonCloud", skillList[0].prefabs[0], 1);
+		skillAttacks.CreatePool("_PlayerHolder", "Player-PoisonCloud", skillList[0].prefabs[0], 1);
 		
-		basicAttackAroundHandler = new LastingAttackHandler[basicAttackAround.all.Count];
-		for(byte i = 0; i < basicAttackAround.all.Count; i++) {
-			basicAttackAroundHandler[i] = basicAttackAround.all[i].GetComponent<LastingAttackHandler>();
-			basicAttackAroundHandler[i].Damage = skillList[0].damage;
-			basicAttackAroundHandler[i].AttackHandlerDuration = 3;
+		skillAttacksHandler = new LastingAttackHandler[skillAttacks.all.Count];
+		for(byte i = 0; i < skillAttacks.all.Count; i++) {
+			skillAttacksHandler[i] = skillAttacks.all[i].GetComponent<LastingAttackHandler>();
+			skillAttacksHandler[i].Damage = skillList[0].damage;
+			skillAttacksHandler[i].AttackHandlerDuration = 3;
 			// Flat scale: radius on x and z and 1 in height, unlike the instant skills that use
 			// radius*2.
-			basicAttackAroundHandler[i].gameObject.transform.localScale = new Vector3(skillList[0].radius, 1, skillList[0].radius);
-			basicAttackAroundHandler[i].CasterHealthHandler = skillHandler.HPHandler;
-			basicAttackAroundHandler[i].CanProc = true;
-			basicAttackAroundHandler[i].CasterSkillHandler = skillHandler;
+			skillAttacksHandler[i].gameObject.transform.localScale = new Vector3(skillList[0].radius, 1, skillList[0].radius);
+			skillAttacksHandler[i].CasterHealthHandler = skillHandler.HPHandler;
+			skillAttacksHandler[i].CanProc = true;
+			skillAttacksHandler[i].CasterSkillHandler = skillHandler;
 			// Ticks is rounded to an int, e.g. 2.5 rounds to 2 under Unity's round-half-to-even.
-			basicAttackAroundHandler[i].Ticks = Mathf.RoundToInt(skillList[0].ticks);
-			basicAttackAroundHandler[i].TickTime = skillList[0].timePerTicks;
+			skillAttacksHandler[i].Ticks = Mathf.RoundToInt(skillList[0].ticks);
+			skillAttacksHandler[i].TickTime = skillList[0].timePerTicks;
 			if(skillList[0].debuffs != null) {
-				basicAttackAroundHandler[i].DebuffList(skillList[0].debuffs);
+				skillAttacksHandler[i].DebuffList(skillList[0].debuffs);
 			}
 		}
 		
@@ -120,7 +120,7 @@ public class FinnPoisonCloud : SkillTemplate {
 	/// </summary>
 	void PoisonCloudDamage() {
 		MasterAudio.PlaySoundAndForget("Finn-Fart");
-		basicAttackAround.Spawn(myTransform.position, myTransform.rotation);
+		skillAttacks.Spawn(myTransform.position, myTransform.rotation);
 	}
 	#endregion
 }

@@ -9,8 +9,8 @@ using DarkTonic.MasterAudio;
 /// </summary>
 public class FinnPowerClap : SkillTemplate {
 	#region components
-	ObjectRecycler basicAttackAround;
-	InstantAttackHandler[] basicAttackAroundHandler;
+	ObjectRecycler skillAttacks;
+	InstantAttackHandler[] skillAttacksHandler;
 		
 	Transform myTransform;
 	FinnSkillHandler finnSkillHandler;
@@ -26,23 +26,23 @@ public class FinnPowerClap : SkillTemplate {
 		finnSkillHandler = skillHandler as FinnSkillHandler;
 		
 		//primary attack
-		basicAttackAround = new ObjectRecycler();
+		skillAttacks = new ObjectRecycler();
 		// Pool of one; the area stays taken for its 3 s lifetime.
-		basicAttackAround.CreatePool("_PlayerHolder", "Player-PowerClap", skillList[0].prefabs[0], 1);
+		skillAttacks.CreatePool("_PlayerHolder", "Player-PowerClap", skillList[0].prefabs[0], 1);
 		
-		basicAttackAroundHandler = new InstantAttackHandler[basicAttackAround.all.Count];
-		for(byte i = 0; i < basicAttackAround.all.Count; i++) {
-			basicAttackAroundHandler[i] = basicAttackAround.all[i].GetComponent<InstantAttackHandler>();
-			basicAttackAroundHandler[i].Damage = skillList[0].damage;
-			basicAttackAroundHandler[i].Force = skillList[0].force;
-			basicAttackAroundHandler[i].AttackHandlerDuration = 3;
+		skillAttacksHandler = new InstantAttackHandler[skillAttacks.all.Count];
+		for(byte i = 0; i < skillAttacks.all.Count; i++) {
+			skillAttacksHandler[i] = skillAttacks.all[i].GetComponent<InstantAttackHandler>();
+			skillAttacksHandler[i].Damage = skillList[0].damage;
+			skillAttacksHandler[i].Force = skillList[0].force;
+			skillAttacksHandler[i].AttackHandlerDuration = 3;
 			// Scale is the diameter, e.g. radius 2 gives a 4x4x4 area.
-			basicAttackAroundHandler[i].gameObject.transform.localScale = new Vector3(skillList[0].radius*2, skillList[0].radius*2, skillList[0].radius*2);
-			basicAttackAroundHandler[i].CasterHealthHandler = skillHandler.HPHandler;
-			basicAttackAroundHandler[i].CanProc = true;
-			basicAttackAroundHandler[i].CasterSkillHandler = skillHandler;
+			skillAttacksHandler[i].gameObject.transform.localScale = new Vector3(skillList[0].radius*2, skillList[0].radius*2, skillList[0].radius*2);
+			skillAttacksHandler[i].CasterHealthHandler = skillHandler.HPHandler;
+			skillAttacksHandler[i].CanProc = true;
+			skillAttacksHandler[i].CasterSkillHandler = skillHandler;
 			if(skillList[0].debuffs != null) {
-				basicAttackAroundHandler[i].DebuffList(skillList[0].debuffs);
+				skillAttacksHandler[i].DebuffList(skillList[0].debuffs);
 			}
 		}
 		
@@ -116,8 +116,8 @@ public class FinnPowerClap : SkillTemplate {
 		MasterAudio.PlaySoundAndForget("Finn-Clap");
 		// Pushback comes from the character's position even though the area spawns at placeholder
 		// 5.
-		basicAttackAroundHandler[basicAttackAround.availableObjects[0]].PushbackOrigin = myTransform.position;
-		basicAttackAround.Spawn(finnSkillHandler.projectilePlaceholders[5].position, myTransform.rotation);
+		skillAttacksHandler[skillAttacks.availableObjects[0]].PushbackOrigin = myTransform.position;
+		skillAttacks.Spawn(finnSkillHandler.projectilePlaceholders[5].position, myTransform.rotation);
 	}
 	#endregion
 }

@@ -7,9 +7,9 @@ using System.Collections;
 /// </summary>
 public class FinnSwordLaser : SkillTemplate {
 
-	// Basic attack around properties
-	ObjectRecycler basicAttackAround;
-	InstantAttackHandler[] basicAttackAroundHandler;
+	// Skill attack properties
+	ObjectRecycler skillAttacks;
+	InstantAttackHandler[] skillAttacksHandler;
 
 	Transform myTransform;
 	FinnSkillHandler finnSkillHandler;
@@ -25,26 +25,26 @@ public class FinnSwordLaser : SkillTemplate {
 		// Null if the skill handler is not a FinnSkillHandler.
 		finnSkillHandler = skillHandler as FinnSkillHandler;
 		
-		// Generate basic attack objects
-		basicAttackAround = new ObjectRecycler();
+		// Generate skill attack objects
+		skillAttacks = new ObjectRecycler();
 		// The pool holds one beam, so a second beam cannot start while the first is still active.
-		basicAttackAround.CreatePool("_PlayerHolder","Player-SwordLaser",skillList[0].prefabs[0],1);
+		skillAttacks.CreatePool("_PlayerHolder","Player-SwordLaser",skillList[0].prefabs[0],1);
 		
-		// Initialize basic attacks properties
-		basicAttackAroundHandler = new InstantAttackHandler[basicAttackAround.all.Count];
-		for (byte i=0; i<basicAttackAround.all.Count; i++) {
-			basicAttackAroundHandler[i] = basicAttackAround.all[i].GetComponent<InstantAttackHandler>();
-			basicAttackAroundHandler[i].Damage = skillList[0].damage;
-			basicAttackAroundHandler[i].Force = skillList[0].force;
-			basicAttackAroundHandler[i].AttackHandlerDuration = 3f;
-			basicAttackAroundHandler[i].gameObject.transform.localScale = new Vector3( 1, 1, skillList[0].range );
+		// Initialize skill attacks properties
+		skillAttacksHandler = new InstantAttackHandler[skillAttacks.all.Count];
+		for (byte i=0; i<skillAttacks.all.Count; i++) {
+			skillAttacksHandler[i] = skillAttacks.all[i].GetComponent<InstantAttackHandler>();
+			skillAttacksHandler[i].Damage = skillList[0].damage;
+			skillAttacksHandler[i].Force = skillList[0].force;
+			skillAttacksHandler[i].AttackHandlerDuration = 3f;
+			skillAttacksHandler[i].gameObject.transform.localScale = new Vector3( 1, 1, skillList[0].range );
 			
-			basicAttackAroundHandler[i].CasterHealthHandler = skillHandler.HPHandler;
-			basicAttackAroundHandler[i].CanProc = true;
-			basicAttackAroundHandler[i].CasterSkillHandler = skillHandler;
+			skillAttacksHandler[i].CasterHealthHandler = skillHandler.HPHandler;
+			skillAttacksHandler[i].CanProc = true;
+			skillAttacksHandler[i].CasterSkillHandler = skillHandler;
 
 			if (skillList[0].debuffs != null) {
-				basicAttackAroundHandler[i].DebuffList(skillList[0].debuffs);
+				skillAttacksHandler[i].DebuffList(skillList[0].debuffs);
 			}
 		}
 		
@@ -142,7 +142,7 @@ public class FinnSwordLaser : SkillTemplate {
 	void StraightPowerDamage() {
 		// The pushback origin is set on the object Spawn will take next, so index 0 of
 		// availableObjects must be the one spawned.
-		basicAttackAroundHandler[basicAttackAround.availableObjects[0]].PushbackOrigin = myTransform.position;
-		basicAttackAround.Spawn(myTransform.position,myTransform.rotation);
+		skillAttacksHandler[skillAttacks.availableObjects[0]].PushbackOrigin = myTransform.position;
+		skillAttacks.Spawn(myTransform.position,myTransform.rotation);
 	}
 }
