@@ -26,7 +26,7 @@ public class FinnBladestorm : SkillTemplate {
 		myTransform = transform;
 		finnSkillHandler = skillHandler as FinnSkillHandler;
 		
-		//primary attack
+		//skill attack
 		skillAttacks = new ObjectRecycler();
 		// Pool size is ticks rounded to an int, e.g. 4.6 ticks gives 5 areas, so every tick in one
 		// cast can have its own live area.

@@ -24,7 +24,7 @@ public class FinnGroundSlam : SkillTemplate {
 		myTransform = transform;
 		finnSkillHandler = skillHandler as FinnSkillHandler;
 		
-		//primary attack
+		//skill attack
 		skillAttacks = new ObjectRecycler();
 		// Pool of one; a second slam while the first area is still out has no free object.
 		skillAttacks.CreatePool("_PlayerHolder", "Player-GroundSlam", skillList[0].prefabs[0], 1);

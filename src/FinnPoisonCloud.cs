@@ -25,7 +25,7 @@ public class FinnPoisonCloud : SkillTemplate {
 		myTransform = transform;
 		finnSkillHandler = skillHandler as FinnSkillHandler;
 		
-		//primary attack
+		//skill attack
 		skillAttacks = new ObjectRecycler();
 		// Pool of one; the cloud lasts 3 s, so a recast inside that time finds no free object.
 		skillAttacks.CreatePool("_PlayerHolder", "Player-PoisonCloud", skillList[0].prefabs[0], 1);

@@ -25,7 +25,7 @@ public class FinnPowerClap : SkillTemplate {
 		myTransform = transform;	
 		finnSkillHandler = skillHandler as FinnSkillHandler;
 		
-		//primary attack
+		//skill attack
 		skillAttacks = new ObjectRecycler();
 		// Pool of one; the area stays taken for its 3 s lifetime.
 		skillAttacks.CreatePool("_PlayerHolder", "Player-PowerClap", skillList[0].prefabs[0], 1);
