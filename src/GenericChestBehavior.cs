@@ -68,7 +68,7 @@ public class GenericChestBehavior : GenericInteractiveObject
 		if(isOneShot)
 			SetInteractive(false);
 		
-		SucessfulInteract();
+		SuccessfulInteract();
 		
 		isClosed = false;;
 

@@ -96,7 +96,7 @@ public class GenericDoorBehavior : GenericInteractiveObject
 		if(isOneShot)
 			SetInteractive(false);
 		
-		SucessfulInteract();
+		SuccessfulInteract();
 		
 		isClosed = false;
 		

@@ -121,7 +121,7 @@ public class GenericInteractiveObject : MonoBehaviour
 		}
 	}
 	
-	protected void SucessfulInteract()
+	protected void SuccessfulInteract()
 	{
 		if(onSuccessfulInteract != null)
 			onSuccessfulInteract();

@@ -97,7 +97,7 @@ public class NextLevelDoorBehavior : GenericInteractiveObject
 		if(isOneShot)
 			SetInteractive(false);
 		
-		SucessfulInteract();
+		SuccessfulInteract();
 		
 		if(myAnimator != null)
 			myAnimator.SetTrigger("Open"); //this opens the door;
