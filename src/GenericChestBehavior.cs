@@ -70,7 +70,7 @@ public class GenericChestBehavior : GenericInteractiveObject
 		
 		SuccessfulInteract();
 		
-		isClosed = false;;
+		isClosed = false;
 
 		if(myAnimator != null)
 			myAnimator.SetBool("Open", true);
