@@ -58,20 +58,20 @@ public class BuffsHandler : MonoBehaviour {
 	void PopulateList() {
 		itemList = new List<BuffsItemHandler>();
 
-		int currentActiveIndex = 0;
-		int banMemberCount = 0;
+		int row = 0;
+		int column = 0;
 
 		for(byte i = 0; i < DataStore.Instance.powerUpList.Length; i++) {
 			GameObject itemObject = (GameObject)Instantiate(powerUpItemPrefab);
 			itemObject.transform.parent = powerUpItemContainer;
-			itemObject.transform.localPosition = new Vector3(banMemberCount * itemHorizontalDistance, currentActiveIndex * itemVerticalDistance, 0);
+			itemObject.transform.localPosition = new Vector3(column * itemHorizontalDistance, row * itemVerticalDistance, 0);
 			itemObject.transform.localScale = Vector3.one;
 
-			banMemberCount++;
+			column++;
 			// Three icons per row; every third icon starts a new row 130 units lower.
-			if(banMemberCount == 3) {
-				banMemberCount = 0;
-				currentActiveIndex++;
+			if(column == 3) {
+				column = 0;
+				row++;
 			}
 
 			itemList.Add(itemObject.GetComponent<BuffsItemHandler>());
@@ -80,9 +80,9 @@ public class BuffsHandler : MonoBehaviour {
 		}
 
 		// The scroll limit is the grid's height minus 160 visible units, never below 0. Example: 7
-		// buffs end with currentActiveIndex 2, so -(2*-130+160) = 100. A full last row has already
+		// buffs end with row 2, so -(2*-130+160) = 100. A full last row has already
 		// moved the index on to an empty row, so that row is not counted.
-		powerUpListMaxPos = new Vector3(0, Mathf.Max(0, ((banMemberCount == 0 ? currentActiveIndex - 1 : currentActiveIndex) * itemVerticalDistance + 160) * -1), 0);
+		powerUpListMaxPos = new Vector3(0, Mathf.Max(0, ((column == 0 ? row - 1 : row) * itemVerticalDistance + 160) * -1), 0);
 	}
 
 	public void SelectItem(int itemIndex) {
