@@ -67,15 +67,15 @@ public class CursorHandler : MonoBehaviour
 	void SetCursor(int index)
 	{
 		// Any index other than 0, 1 or 2 leaves the cursor unchanged.
-		if(index == 0)
+		if(index == (int)Cursors.Regular)
 		{
 			Cursor.SetCursor(cursorMenu, defaultCursorOffset, CursorMode.Auto);
 		}
-		else if(index == 1)
+		else if(index == (int)Cursors.Sword)
 		{
 			Cursor.SetCursor(cursorSword, defaultCursorOffset, CursorMode.Auto);
 		}
-		else if(index == 2)
+		else if(index == (int)Cursors.Crosshair)
 		{
 			Cursor.SetCursor(cursorCrosshair, cursorCrosshairOffset, CursorMode.Auto);
 		}
