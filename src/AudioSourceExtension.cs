@@ -7,20 +7,20 @@ public static class AudioSourceExtension
     {
         // Each source has a child object of its own under one holder placed on tf, so placing one
         // source moves no other.
-        GameObject asSource = new GameObject("AudioSources");
-        asSource.transform.parent = tf;
-        asSource.transform.localPosition = Vector3.zero;
+        GameObject holder = new GameObject("AudioSources");
+        holder.transform.parent = tf;
+        holder.transform.localPosition = Vector3.zero;
         
         for (int i = 0; i < quantity; i++)
         {
             GameObject source = new GameObject("AudioSource");
-            source.transform.parent = asSource.transform;
+            source.transform.parent = holder.transform;
             source.transform.localPosition = Vector3.zero;
             source.AddComponent<AudioSource>();
         }
         
         // Reads every AudioSource under the new holder, so the count equals quantity.
-        audioSources = asSource.GetComponentsInChildren<AudioSource>();
+        audioSources = holder.GetComponentsInChildren<AudioSource>();
 
         for (int i = 0; i < audioSources.Length; i++)
         {
