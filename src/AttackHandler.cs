@@ -12,7 +12,7 @@ public class AttackHandler : MonoBehaviour
     public AttackCollider atkCollider;
 
     //Change these variables from outside to set attack damage and shake screen intesity (or other settings)
-    //Change this value to make a slower/shorter attack. Keep EndlessAttacHandler colliders enabled and code your 
+    //Change this value to make a slower/shorter attack. Keep EndlessAttackHandler colliders enabled and code your 
     //own attack pattern if you don't want a single attack handler to show itself as a collider more than once
     protected float criticalMultiplier = 2f;
     protected float atkColliderDuration = 0.1f;
