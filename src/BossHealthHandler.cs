@@ -17,7 +17,7 @@ public class BossHealthHandler : HealthHandler
 
     protected override void Awake()
     {
-        // Must be set before base.Awake, which presumably uses it to find the HUD text.
+        // HealthHandler.Start loads the HUD text from it.
         charHudTextEnd = "MobHudText";
 
         base.Awake();

@@ -494,7 +494,7 @@ public class DungeonGenerator : MonoSingleton<DungeonGenerator> {
 	}
 
 	/// <summary>
-	/// Which of the 4 shapes of a side mask it is, and how many quarter turns from turn 0.
+	/// Which of the 5 shapes of a side mask it is, and how many quarter turns from turn 0.
 	/// </summary>
 	static int Shape(int mask, out int turn) {
 		for(int s = 0; s < shapes.Length; s++) {

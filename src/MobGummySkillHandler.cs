@@ -104,7 +104,7 @@ public class MobGummySkillHandler : MobBossSkillHandler
 
     protected override void Start()
     {
-        // Set before base.Start, which presumably reads them to derive bossLevel.
+        // Set before base.Start, which reads them to derive bossLevel.
         firstLevelInterval = 10;
         secondLevelInterval = 50;
         base.Start();
