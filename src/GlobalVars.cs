@@ -17,7 +17,7 @@ public static class GlobalVars {
     public static bool isSFXMuted;
     public static bool isMusicMuted;
 
-    //the difficultyThreshold is the integer that will get us out of the random tileset picking (tilesetRandomizer.cs)
+    //the difficultyThreshold is the integer that will get us out of the random tileset picking
     //to guarantee this tileset is only picked once (literally)
     public static int difficultyThreshold;
 
