@@ -150,20 +150,20 @@ public class HomeHandler : MonoBehaviour
 		int tileset = UnityEngine.Random.Range(0, 3);
 		GlobalVars.lastRandomTileset = tileset;
 		GlobalStats.SkillUsed(PlayerStats.equippedSkillId);
-		for (byte b = 0; b < PlayerStats.currentCharacter.meleeWeapons.Length; b += 1)
+		for (byte i = 0; i < PlayerStats.currentCharacter.meleeWeapons.Length; i += 1)
 		{
-			if (PlayerStats.currentCharacter.meleeWeapons[(int)b].weaponEquipped)
+			if (PlayerStats.currentCharacter.meleeWeapons[i].weaponEquipped)
 			{
-				GlobalStats.WeaponUsed(PlayerStats.currentCharacter.meleeWeapons[(int)b].weaponId);
+				GlobalStats.WeaponUsed(PlayerStats.currentCharacter.meleeWeapons[i].weaponId);
 			}
 		}
 		bool hasRangedWeapon = false;
 		// Only the first equipped ranged weapon is counted; -1 is recorded when none is equipped.
 		for (byte r = 0; r < PlayerStats.currentCharacter.rangedWeapons.Length; r += 1)
 		{
-			if (PlayerStats.currentCharacter.rangedWeapons[(int)r].weaponEquipped)
+			if (PlayerStats.currentCharacter.rangedWeapons[r].weaponEquipped)
 			{
-				GlobalStats.WeaponUsed(PlayerStats.currentCharacter.rangedWeapons[(int)r].weaponId);
+				GlobalStats.WeaponUsed(PlayerStats.currentCharacter.rangedWeapons[r].weaponId);
 				hasRangedWeapon = true;
 				break;
 			}
