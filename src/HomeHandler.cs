@@ -14,7 +14,7 @@ public class HomeHandler : MonoBehaviour
 	private int maxDifficulty;
 	private bool isPopupOpen;
 	private MenuHandler menuHandler;
-	private bool notMultipleOf5;
+	private bool lastStepAtDeepestFloor;
 	private void Awake()
 	{
 		this.startingFloorTitle.text = LanguageDictionary.genericStrings[5];
@@ -37,7 +37,7 @@ public class HomeHandler : MonoBehaviour
 		if (deepestLevel != 0 && deepestLevel != 1)
 		{
 			this.maxDifficulty++;
-			this.notMultipleOf5 = true;
+			this.lastStepAtDeepestFloor = true;
 		}
 		this.targetDifficulty = this.maxDifficulty;
 		this.UpdateButtons();
@@ -109,7 +109,7 @@ public class HomeHandler : MonoBehaviour
 			this.previousArrow.alpha = 0f;
 			this.previousArrow.collider.enabled = false;
 		}
-		if (this.notMultipleOf5)
+		if (this.lastStepAtDeepestFloor)
 		{
 			// The last step of a flagged profile shows the deepest floor instead of the computed
 			// step start.
@@ -129,7 +129,7 @@ public class HomeHandler : MonoBehaviour
 	private void StartButton()
 	{
 		PlayerStats.LoadCharacterStats();
-		if (this.notMultipleOf5)
+		if (this.lastStepAtDeepestFloor)
 		{
 			if (this.targetDifficulty == this.maxDifficulty)
 			{
