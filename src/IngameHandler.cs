@@ -428,7 +428,7 @@ public class IngameHandler : MonoBehaviour
     {
         if (toPrimary)
         {
-            CursorHandler.Instance.defaultCursorIndex = 1;
+            CursorHandler.Instance.defaultCursorIndex = (int)CursorHandler.Cursors.Sword;
             // Depths shift by 3 only when the main weapon is currently below, so repeated calls do
             // not keep raising it. The ammo label moves with the secondary sprite.
             if (mainWeaponSprite.depth < secondaryWeaponSprite.depth)
@@ -457,7 +457,7 @@ public class IngameHandler : MonoBehaviour
         }
         else
         {
-            CursorHandler.Instance.defaultCursorIndex = 2;
+            CursorHandler.Instance.defaultCursorIndex = (int)CursorHandler.Cursors.Crosshair;
             if (mainWeaponSprite.depth > secondaryWeaponSprite.depth)
             {
                 mainWeaponSprite.depth -= 3;
