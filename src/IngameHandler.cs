@@ -588,7 +588,7 @@ public class IngameHandler : MonoBehaviour
             }
         }
 
-        int tempInt = -1;
+        int newIndex = -1;
         GameObject tempPowerUp = (GameObject)Instantiate(powerUpIconPrefab);
         tempPowerUp.transform.parent = powerUpInfoHolder;
         // Places the new icon far off-screen until AdjustPowerUp moves it into its slot, so it
@@ -606,9 +606,9 @@ public class IngameHandler : MonoBehaviour
         powerUps.Add(powerUpBase);
         // The new entry is last, so its index in both lists is Count - 1. powerUps and
         // powerUpInfos are always appended together, which keeps their indices matched.
-        tempInt = powerUpInfos.Count - 1;
+        newIndex = powerUpInfos.Count - 1;
 
-        StartCoroutine(powerUpPopup.OpenPopup(LanguageDictionary.powerUpStrings[powerUpBase.PowerUpIndex], FixPowerUpDescription(powerUpBase), powerUpBase.PowerUpIndex, tempInt));
+        StartCoroutine(powerUpPopup.OpenPopup(LanguageDictionary.powerUpStrings[powerUpBase.PowerUpIndex], FixPowerUpDescription(powerUpBase), powerUpBase.PowerUpIndex, newIndex));
         powerUpPopup.onPowerUpReady += new PowerUpPopupHandler.OnPowerUpReady(AdjustPowerUp);
     }
 
@@ -737,9 +737,9 @@ public class IngameHandler : MonoBehaviour
         }
 
         // The portrait bobs 10 units down and back continuously.
-        TweenPosition temp = TweenPosition.Begin(gameOverSprite.transform.parent.gameObject, 2.5F, gameOverSprite.transform.parent.localPosition + new Vector3(0, -10, 0));
-        temp.style = UITweener.Style.PingPong;
-        temp.method = UITweener.Method.EaseInOut;
+        TweenPosition portraitTween = TweenPosition.Begin(gameOverSprite.transform.parent.gameObject, 2.5F, gameOverSprite.transform.parent.localPosition + new Vector3(0, -10, 0));
+        portraitTween.style = UITweener.Style.PingPong;
+        portraitTween.method = UITweener.Method.EaseInOut;
 
         yield return new WaitForSeconds(1F);
         TweenScale.Begin(gameOverChat, 0.4F, Vector3.one);
