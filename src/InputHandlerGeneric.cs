@@ -109,7 +109,7 @@ public class InputHandlerGeneric : MonoBehaviour
 			{
 				// A GUI hit sets the override to 0 and a miss sets it to -1, so the cursor follows
 				// whether the pointer is over the GUI.
-				CursorHandler.Instance.cursorOverride = 0;
+				CursorHandler.Instance.cursorOverride = (int)CursorHandler.Cursors.Regular;
 				// Start and end messages fire only when the hovered collider changes, not every
 				// frame.
 				if (objectBeingMousedOver != hit.collider.transform)
