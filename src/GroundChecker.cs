@@ -31,10 +31,10 @@ public class GroundChecker : MonoBehaviour {
             floorChecks.parent = transform;
             floorChecks.localPosition = Vector3.zero;
             
-            GameObject FC_T = new GameObject();
-            FC_T.name = "Check1";
-            FC_T.transform.parent = floorChecks;
-            FC_T.transform.localPosition = Vector3.zero;
+            GameObject check = new GameObject();
+            check.name = "Check1";
+            check.transform.parent = floorChecks;
+            check.transform.localPosition = Vector3.zero;
 
             Debug.LogWarning("No 'floorChecks' assigned to PlayerMove script, so a single floorcheck has been created", floorChecks);
         }
