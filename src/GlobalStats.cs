@@ -195,9 +195,9 @@ public static class GlobalStats  {
 	public static int rangedGladiatorsKilled = 0;
 	public static int eliteRangedGladiatorsKilled = 0;
 	public static int minibossRangedGladiatorsKilled = 0;
-	public static int mutantGladiatorSkilled = 0;
-	public static int eliteMutantGladiatorSkilled = 0;
-	public static int minibossMutantGladiatorSkilled = 0;
+	public static int mutantGladiatorsKilled = 0;
+	public static int eliteMutantGladiatorsKilled = 0;
+	public static int minibossMutantGladiatorsKilled = 0;
 	public static int necromancersKilled = 0;
 	public static int eliteNecromancersKilled = 0;
 	public static int minibossNecromancersKilled = 0;
@@ -307,9 +307,9 @@ public static class GlobalStats  {
 		rangedGladiatorsKilled = PlayerPrefs.GetInt(PlayerStats.playerSlotString+"ekw2",0);
 		eliteRangedGladiatorsKilled = PlayerPrefs.GetInt(PlayerStats.playerSlotString+"ekew2",0);
 		minibossRangedGladiatorsKilled = PlayerPrefs.GetInt(PlayerStats.playerSlotString+"ekmbw2",0);
-		mutantGladiatorSkilled = PlayerPrefs.GetInt(PlayerStats.playerSlotString+"ekw3",0);
-		eliteMutantGladiatorSkilled = PlayerPrefs.GetInt(PlayerStats.playerSlotString+"ekew3",0);
-		minibossMutantGladiatorSkilled = PlayerPrefs.GetInt(PlayerStats.playerSlotString+"ekmbw3",0);
+		mutantGladiatorsKilled = PlayerPrefs.GetInt(PlayerStats.playerSlotString+"ekw3",0);
+		eliteMutantGladiatorsKilled = PlayerPrefs.GetInt(PlayerStats.playerSlotString+"ekew3",0);
+		minibossMutantGladiatorsKilled = PlayerPrefs.GetInt(PlayerStats.playerSlotString+"ekmbw3",0);
 		necromancersKilled = PlayerPrefs.GetInt(PlayerStats.playerSlotString+"ekn",0);
 		eliteNecromancersKilled = PlayerPrefs.GetInt(PlayerStats.playerSlotString+"eken",0);
 		minibossNecromancersKilled = PlayerPrefs.GetInt(PlayerStats.playerSlotString+"ekmbn",0);
@@ -517,8 +517,8 @@ public static class GlobalStats  {
 					onMeleeGladiatorKilledElite();
 				break;
 			case HealthHandler.CharacterType.EliteMutantGladiator:
-				eliteMutantGladiatorSkilled++;
-				PlayerPrefs.SetInt(PlayerStats.playerSlotString+"ekew3",eliteMutantGladiatorSkilled);
+				eliteMutantGladiatorsKilled++;
+				PlayerPrefs.SetInt(PlayerStats.playerSlotString+"ekew3",eliteMutantGladiatorsKilled);
 				if(onMutantGladiatorKilledElite!=null)
 					onMutantGladiatorKilledElite();
 				break;
@@ -565,8 +565,8 @@ public static class GlobalStats  {
 					onMeleeGladiatorKilled();
 				break;
 			case HealthHandler.CharacterType.MutantGladiator:
-				mutantGladiatorSkilled++;
-				PlayerPrefs.SetInt(PlayerStats.playerSlotString+"ekw3",mutantGladiatorSkilled);
+				mutantGladiatorsKilled++;
+				PlayerPrefs.SetInt(PlayerStats.playerSlotString+"ekw3",mutantGladiatorsKilled);
 				if(onMutantGladiatorKilled!=null)
 					onMutantGladiatorKilled();
 				break;
@@ -613,8 +613,8 @@ public static class GlobalStats  {
 					onMeleeGladiatorKilledMiniboss();
 				break;
 			case HealthHandler.CharacterType.MinibossMutantGladiator:
-				minibossMutantGladiatorSkilled++;
-				PlayerPrefs.SetInt(PlayerStats.playerSlotString+"ekmbw3",minibossMutantGladiatorSkilled);
+				minibossMutantGladiatorsKilled++;
+				PlayerPrefs.SetInt(PlayerStats.playerSlotString+"ekmbw3",minibossMutantGladiatorsKilled);
 				if(onMutantGladiatorKilledMiniboss!=null)
 					onMutantGladiatorKilledMiniboss();
 				break;

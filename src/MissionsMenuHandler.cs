@@ -167,14 +167,14 @@ public class MissionsMenuHandler : MonoBehaviour {
 		statsValues[46] = GlobalStats.enemiesKilled.ToString();
 		// Elite and miniboss totals sum every enemy type's counter; the per-type rows below add
 		// regular, elite and miniboss kills.
-		statsValues[47] = (GlobalStats.eliteKnightsKilled + GlobalStats.eliteMeleeGladiatorsKilled + GlobalStats.eliteMutantGladiatorSkilled + GlobalStats.eliteNecromancersKilled + GlobalStats.eliteRangedGladiatorsKilled + GlobalStats.eliteSkeletonsKilled + GlobalStats.eliteThievesKilled + GlobalStats.eliteToughSkeletonsKilled).ToString();
-		statsValues[48] = (GlobalStats.minibossKnightsKilled + GlobalStats.minibossMeleeGladiatorsKilled + GlobalStats.minibossMutantGladiatorSkilled + GlobalStats.minibossNecromancersKilled + GlobalStats.minibossRangedGladiatorsKilled + GlobalStats.minibossSkeletonsKilled + GlobalStats.minibossThievesKilled + GlobalStats.minibossToughSkeletonsKilled).ToString();
+		statsValues[47] = (GlobalStats.eliteKnightsKilled + GlobalStats.eliteMeleeGladiatorsKilled + GlobalStats.eliteMutantGladiatorsKilled + GlobalStats.eliteNecromancersKilled + GlobalStats.eliteRangedGladiatorsKilled + GlobalStats.eliteSkeletonsKilled + GlobalStats.eliteThievesKilled + GlobalStats.eliteToughSkeletonsKilled).ToString();
+		statsValues[48] = (GlobalStats.minibossKnightsKilled + GlobalStats.minibossMeleeGladiatorsKilled + GlobalStats.minibossMutantGladiatorsKilled + GlobalStats.minibossNecromancersKilled + GlobalStats.minibossRangedGladiatorsKilled + GlobalStats.minibossSkeletonsKilled + GlobalStats.minibossThievesKilled + GlobalStats.minibossToughSkeletonsKilled).ToString();
 		statsValues[49] = (GlobalStats.skeletonsKilled + GlobalStats.eliteSkeletonsKilled + GlobalStats.minibossSkeletonsKilled).ToString();
 		statsValues[50] = (GlobalStats.thievesKilled + GlobalStats.eliteThievesKilled + GlobalStats.minibossThievesKilled).ToString();
 		statsValues[51] = (GlobalStats.knightsKilled + GlobalStats.eliteKnightsKilled + GlobalStats.minibossKnightsKilled).ToString();
 		statsValues[52] = (GlobalStats.meleeGladiatorsKilled + GlobalStats.eliteMeleeGladiatorsKilled + GlobalStats.minibossMeleeGladiatorsKilled).ToString();
 		statsValues[53] = (GlobalStats.rangedGladiatorsKilled + GlobalStats.eliteRangedGladiatorsKilled + GlobalStats.minibossRangedGladiatorsKilled).ToString();
-		statsValues[54] = (GlobalStats.mutantGladiatorSkilled + GlobalStats.eliteMutantGladiatorSkilled + GlobalStats.minibossMutantGladiatorSkilled).ToString();
+		statsValues[54] = (GlobalStats.mutantGladiatorsKilled + GlobalStats.eliteMutantGladiatorsKilled + GlobalStats.minibossMutantGladiatorsKilled).ToString();
 		statsValues[55] = (GlobalStats.necromancersKilled + GlobalStats.eliteNecromancersKilled + GlobalStats.minibossNecromancersKilled).ToString();
 		statsValues[56] = (GlobalStats.toughSkeletonsKilled + GlobalStats.eliteToughSkeletonsKilled + GlobalStats.minibossToughSkeletonsKilled).ToString();
 		statsValues[57] = GlobalStats.bossesKilled.ToString();
