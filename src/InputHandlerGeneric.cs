@@ -5,7 +5,7 @@ public class InputHandlerGeneric : MonoBehaviour
 {
 	public delegate void OnGroundClick(Vector3 targetPoint);
 
-	public delegate void OnGroundLeftClick(Vector3 targetPoint);
+	public delegate void OnGroundRightClick(Vector3 targetPoint);
 
 	public delegate void OnZoomChange(float zoomDelta);
 
@@ -54,7 +54,7 @@ public class InputHandlerGeneric : MonoBehaviour
 
 	public event OnGroundClick onGroundClick;
 
-	public event OnGroundLeftClick onGroundLeftClick;
+	public event OnGroundRightClick onGroundRightClick;
 
 	public event OnZoomChange onZoomChange;
 
@@ -181,14 +181,14 @@ public class InputHandlerGeneric : MonoBehaviour
 					this.onGroundClick(hit.point);
 				}
 			}
-			// The right button, index 1, raises the event named onGroundLeftClick.
+			// The right button, index 1, raises onGroundRightClick.
 			if (Input.GetMouseButtonDown(1))
 			{
 				ray = mainCamera.ScreenPointToRay(Input.mousePosition);
 				hit = default(RaycastHit);
-				if (Physics.Raycast(ray, out hit, float.PositiveInfinity, layerGroundTarget) && this.onGroundLeftClick != null)
+				if (Physics.Raycast(ray, out hit, float.PositiveInfinity, layerGroundTarget) && this.onGroundRightClick != null)
 				{
-					this.onGroundLeftClick(hit.point);
+					this.onGroundRightClick(hit.point);
 				}
 			}
 		}

@@ -206,14 +206,14 @@ public class KeyboardInputManager : MonoBehaviour {
 		// Instance is used here without a null check, so the generic handler must exist when this
 		// component is enabled.
 		InputHandlerGeneric.Instance.onGroundClick += AttackPosition;
-		InputHandlerGeneric.Instance.onGroundLeftClick += SpecialAttackPosition;
+		InputHandlerGeneric.Instance.onGroundRightClick += SpecialAttackPosition;
 	}
 
 	void OnDisable() {
 		// During shutdown the generic handler may already be gone, so unsubscribing is guarded.
 		if (InputHandlerGeneric.Instance != null) {
 			InputHandlerGeneric.Instance.onGroundClick -= AttackPosition;
-			InputHandlerGeneric.Instance.onGroundLeftClick -= SpecialAttackPosition;
+			InputHandlerGeneric.Instance.onGroundRightClick -= SpecialAttackPosition;
 		}
 	}
 
@@ -316,7 +316,7 @@ public class KeyboardInputManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Left ground clicks start a special attack at the clicked point.
+	/// Right ground clicks start a special attack at the clicked point.
 	/// </summary>
 	void SpecialAttackPosition(Vector3 targetPos){
 		if (onSpecialAttackStart != null) {
