@@ -51,6 +51,8 @@ namespace Game.Tests
         public void DamageOnAFloorLeftUnclearedDoesNotSpoilALaterClearedOne()
         {
             using var play = MenuTests.ToMenu("0maExpert3=int:1");
+            // As a run's start does, so a drawn mission's reward can level the character up.
+            PlayerStats.LoadCharacterStats();
             GlobalStats.DamageTaken(10);
             GlobalStats.ClearedFloorBeaten(0);
             Assert.Equal(0, PlayerPrefs.GetInt("0mpExpert3"));
